@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class LedgeHang : MonoBehaviour {
+
+	public Transform playerPosition;
+	public CameraFollowPlayer mainCamera;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	/// <summary>
+	/// There is no tag check, so the entering collider must carry a Player. The camera then follows
+	/// the ledge, and the player snaps to playerPosition.
+	/// </summary>
+	void OnTriggerEnter2D(Collider2D collider) {
+		Player player = collider.GetComponent<Player> ();
+		player.SetCurrentState (Player.PlayerStates.edgeIdle);
+		mainCamera.follow = this.transform;
+		player.animation.state.SetAnimation (0, "edgeIdle", true);
+		player.transform.position = this.playerPosition.position;
+	}
+}

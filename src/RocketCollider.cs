@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+/// <summary>
+/// Holds the building this collider belongs to.
+/// </summary>
+public class RocketCollider : MonoBehaviour {
+	public Building building;
+}

@@ -1,0 +1,83 @@
+using UnityEngine.UI;
+using UnityEngine;
+
+/// <summary>
+/// Trades coins for a day's worth of idle cash.
+/// </summary>
+public class StoreItem : MonoBehaviour
+{
+    public delegate void StoreItemHandler(int itemId);
+
+    [SerializeField]
+    Text cashText;
+
+    [SerializeField]
+    Text priceText;
+
+    [SerializeField]
+    Button exchangeButton;
+
+    StoreItemHandler storeItemHandler;
+
+    int price;
+    int id;
+
+    public void Initialize(int id, int price, int dayInSeconds, int coinCount, double idleCash)
+    {
+        this.id = id;
+        this.price = price;
+
+        priceText.text = price.ToString();
+        // The payout is the per-second idle cash over a day, e.g. 2.5/s × 86400 s = 216000.
+        cashText.text = NumberUtils.GetNumberString(idleCash * dayInSeconds);
+
+        if (coinCount < price)
+        {
+            SetNotInteractableExchangeButton();
+        }
+    }
+
+    /// <summary>
+    /// Can only disable the button; a coin count that later covers the price does not enable it
+    /// again.
+    /// </summary>
+    public void UpdateItem(int coinCount)
+    {
+        if (coinCount < price)
+        {
+            SetNotInteractableExchangeButton();
+        }
+    }
+
+    public void SetHandler(StoreItemHandler storeItemHandler)
+    {
+        this.storeItemHandler = storeItemHandler;
+    }
+
+    void SetResult(int result)
+    {
+        if (storeItemHandler != null)
+        {
+            storeItemHandler(result);
+        }
+    }
+
+    void SetNotInteractableExchangeButton()
+    {
+        this.exchangeButton.interactable = false;
+    }
+
+    void OnExchangeButtonClicked()
+    {
+        SetResult(id);
+    }
+
+    /// <summary>
+    /// Listener is added in Awake so clicks work even when the item is enabled and used during the
+    /// same frame.
+    /// </summary>
+    private void Awake()
+    {
+        this.exchangeButton.onClick.AddListener(OnExchangeButtonClicked);
+    }
+}

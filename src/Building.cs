@@ -1,10 +1,5 @@
 using System;
-using TriangleNet.Algorithm;
-using TriangleNet.Data;
-using TriangleNet.Meshing;
-using Unity.Collections.LowLevel.Unsafe;
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 

@@ -92,7 +92,7 @@ public class BusinessPanelController : MonoBehaviour
     private void SwipeToLeft(float animationDuration, int unlockedShaftCount)
     {
         //if tutorial hasn't finished, don't allow swipes
-        if (gameController.gameState.tutorialStep < 7) {
+        if ((int)gameController.gameState.tutorialStep < 7) {
             return;
         }
 

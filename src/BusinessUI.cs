@@ -1,5 +1,4 @@
 using DG.Tweening;
-using PlayFab;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -892,7 +891,7 @@ public class BusinessUI : MonoBehaviour
         // its affordability stays current while it is open.
         if (!BusinessIsAutomaticOrBoosted() && shafManagerIsSet)
         {
-            Facade.I.Popups.UpdateHireManagerPopup(myIndex, _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(), ManagerIsAffordToBuy());
+            Facade.I.Popups.UpdateHireManagerPopup(myIndex, _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(), ManagerIsAffordToBuy(), null);
 
             
         }

@@ -1,6 +1,3 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 public partial class CasaHouse_Anim : Anim
 {
 	
@@ -9,6 +6,15 @@ public partial class CasaHouse_Anim : Anim
 	/// </summary>
 	public CasaHouse_Anim() 
 	{
+	}
+
+	/// <summary>
+	/// Placeholder for the missing art: the labels and frame counts the callers play.
+	/// </summary>
+	public override void init()
+	{
+		placeholder(new string[] { "still" }, new int[] { 10 });
+		base.init();
 	}
 	
 }

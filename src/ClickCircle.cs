@@ -1,6 +1,5 @@
 using PrimitivesPro.GameObjects;
 using UnityEngine;
-using UnityEngine.AI;
 
 public class ClickCircle : MonoBehaviour
 {

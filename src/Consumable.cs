@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using StateMachine = pumpkin.fsm.StateMachine;
 
 public class Consumable : Resource
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Business;
+using static Business;
 
 /// <summary>
 /// Drives one dig cycle: move down, shake while digging, move up showing profit, then pay out and

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.AI;
 
 /// <summary>
 /// Single-size building with a shield overlay; the shield stays hidden until the building is

@@ -1,4 +1,3 @@
-using UnityEngine;
 public partial class Hanger_Anim : Anim{
 
 	/// <summary>
@@ -6,5 +5,14 @@ public partial class Hanger_Anim : Anim{
 	/// </summary>
 	public Hanger_Anim(){
 
+	}
+
+	/// <summary>
+	/// Placeholder for the missing art: the labels and frame counts the callers play.
+	/// </summary>
+	public override void init()
+	{
+		placeholder(new string[] { "still" }, new int[] { 10 });
+		base.init();
 	}
 }

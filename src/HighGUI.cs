@@ -221,7 +221,7 @@ public class HighGUI : MonoBehaviour {
             { 
                 switch(result)
                 {
-                    case StatsPopup.Result.Close:
+                    case StatsPopup.Result.OkButton:
                         closeStatsPopup = true;
                         return;
                 }
@@ -533,7 +533,7 @@ public class HighGUI : MonoBehaviour {
             {
                 switch(result)
                 {
-                    case VideoAdPopup.Result.Yes:
+                    case VideoAdPopup.Result.Watch:
                         gameController.platformUtils.ShowVideoAd( ); 
                         break;
                 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
-using PlayFab;
 
 /// <summary>
 /// Offers three buy options when no boss is hired, or three ad-paid swap options when one is.

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class IceTheme_Anim : Anim {
 			
 	public IceTheme_Anim ()
@@ -159,4 +157,18 @@ public class IceTheme_Anim : Anim {
         // Called last, so every field set above is already in place when the shared setup runs.
         base.init();
 	}
+}
+
+// Start frames of the eight plant labels, 1-9 as DesertTheme_Anim writes them.
+public enum ANIMATIONS
+{
+	IDLE = 1,
+	MOCK,
+	HAPPY,
+	WAVE,
+	JUMP,
+	STUNNED,
+	BLINK,
+	ANGRY,
+	OPEN_CLOSE
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 public class Logo : MonoBehaviour {
     private AnimController anim;

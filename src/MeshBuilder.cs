@@ -58,7 +58,7 @@ public class MeshBuilder
     public Mesh updateMesh (Mesh mesh) {
         mesh.vertices = m_Vertices.ToArray ();
         mesh.triangles = m_Indices.ToArray ();
-        if (m_Colours.Count == m_Colours.Count) {
+        if (m_Colours.Count == m_Vertices.Count) {
             mesh.colors32 = m_Colours.ToArray ();
         }
         if (m_Normals.Count == m_Vertices.Count) {

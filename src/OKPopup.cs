@@ -1,4 +1,3 @@
-using PlayFab.Internal;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using System;
-using DG.Tweening;
 
 public class OptionsMenu : MonoBehaviour {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.AI;
 
 /// <summary>
 /// Building with two hammers that are pulled back toward resting angles every physics step.

@@ -1,9 +1,4 @@
 using UnityEngine;
-using pumpkin.events;
-using Rewired;
-using DG.Tweening;
-using pumpkin.display;
-using StateMachine = pumpkin.fsm.StateMachine;
 
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using StateMachine = pumpkin.fsm.StateMachine;
 
 /// <summary>
 /// Base pickup: spawned objects are pushed outward and stop on the ground; a player touch collects

@@ -1,4 +1,3 @@
-using PlayFab.Internal;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,4 @@
-using TriangleNet.Meshing;
 using UnityEngine;
-using UnityEngine.AI;
 
 public class Studio : Building
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using PlayFab;
 
 [RequireComponent(typeof(Button))]
 public class UITab : UITabController.AbstractUITab

@@ -1,4 +1,3 @@
-using monetization;
 using UnityEngine;
 using UnityEngine.UI;
 

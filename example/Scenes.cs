@@ -1,0 +1,12 @@
+// The scenes the host can start: each builds its objects, components and Inspector values in code.
+using UnityEngine;
+
+public static partial class Scenes
+{
+    public const string Empty = "empty";
+
+    public static void Register()
+    {
+        EngineHost.RegisterScene(Empty, () => { });
+    }
+}

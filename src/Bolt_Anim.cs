@@ -1,0 +1,11 @@
+public class Bolt_Anim : Anim
+{
+    /// <summary>
+    /// Placeholder for the missing art: the labels and frame counts the callers play.
+    /// </summary>
+    public override void init()
+    {
+        placeholder(new string[] { "still" }, new int[] { 8 });
+        base.init();
+    }
+}

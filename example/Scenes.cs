@@ -8,5 +8,6 @@ public static partial class Scenes
     public static void Register()
     {
         EngineHost.RegisterScene(Empty, () => { });
+        EngineHost.RegisterScene(Platformer, BuildPlatformer);
     }
 }

@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class Goal : MonoBehaviour {
 
-	Player player;
+	TrumpChar player;
 	bool hit = false;
 	public Color color;
 
 	// Use this for initialization
 	void Start () {
-		this.player = GameObject.FindObjectOfType<Player> ();
+		this.player = GameObject.FindObjectOfType<TrumpChar> ();
 	}
 	
 	// Update is called once per frame
@@ -17,9 +17,9 @@ public class Goal : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D(Collider2D collider) {
-		// hit makes the goal fire only once, using the Player found in Start.
+		// hit makes the goal fire only once, using the TrumpChar found in Start.
 		if (!this.hit && collider.tag == "Player") {
-			this.player.SetCurrentState (Player.PlayerStates.celebration);
+			this.player.SetCurrentState (TrumpChar.PlayerStates.celebration);
 			this.GetComponent<SpriteRenderer>().color = color;
 			this.hit = true;
 		}

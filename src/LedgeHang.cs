@@ -16,12 +16,12 @@ public class LedgeHang : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// There is no tag check, so the entering collider must carry a Player. The camera then follows
+	/// There is no tag check, so the entering collider must carry a TrumpChar. The camera then follows
 	/// the ledge, and the player snaps to playerPosition.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D collider) {
-		Player player = collider.GetComponent<Player> ();
-		player.SetCurrentState (Player.PlayerStates.edgeIdle);
+		TrumpChar player = collider.GetComponent<TrumpChar> ();
+		player.SetCurrentState (TrumpChar.PlayerStates.edgeIdle);
 		mainCamera.follow = this.transform;
 		player.animation.state.SetAnimation (0, "edgeIdle", true);
 		player.transform.position = this.playerPosition.position;

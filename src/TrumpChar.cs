@@ -5,7 +5,7 @@ using System.Collections;
 
 public class TrumpChar : MonoBehaviour {
 
-	public enum PlayerStates{ idle, idleTired, jump, run };
+	public enum PlayerStates{ idle, idleTired, jump, run, edgeIdle, celebration };
 	PlayerStates currentState, previousState;
 
 	public float walkSpeed = 2;
@@ -45,6 +45,7 @@ public class TrumpChar : MonoBehaviour {
 		// UpdateLocal runs after the animation pose is applied, so MouseLook's rotations are added
 		// to each frame's pose.
 		animation.UpdateLocal += HandleUpdateLocal;
+		SetAnimation ();
 	}
 
 	void HandleUpdateLocal (ISkeletonAnimation skeletonRenderer) {
@@ -96,6 +97,8 @@ public class TrumpChar : MonoBehaviour {
 		if(jumping){
 			return;
 		}
+		// A new state cancels the previous state's timer.
+		StopAllCoroutines ();
 
 		switch (currentState) {
 		case PlayerStates.idle:

@@ -506,9 +506,9 @@ public class BusinessUI : MonoBehaviour
 
     public void IncreaseShaftProfit()
     {
-        // Each finished dig adds one load of the shaft capacity at the current multiplier to the
+        // Each finished dig adds one load of the shaft capacity (the profit its bot shows) to the
         // shaft's waiting profit.
-        _planetController.CurrentPlanet.businessConfig[myIndex].shaftProfit += gameController.GetMineCapacityForNext(myIndex, gameController.GetAmountMultiplier());
+        _planetController.CurrentPlanet.businessConfig[myIndex].shaftProfit += gameController.GetMineCapacityForNext(myIndex);
 
         profitPerShaftLabel.text =
             NumberUtils.GetNumberString(_planetController.CurrentPlanet.businessConfig[myIndex].shaftProfit);

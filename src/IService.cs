@@ -1,0 +1,7 @@
+/// <summary>
+/// A service Facade creates and then initializes in order.
+/// </summary>
+public interface IService
+{
+    void Initialize();
+}

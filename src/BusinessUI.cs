@@ -98,6 +98,8 @@ public class BusinessUI : MonoBehaviour
     private double diggingTime;
 
     private AdsController AdsController;
+    // Set while the ad this shaft's watch button asked for plays.
+    private bool adRequested;
     private double shaftManagerCost;
     private int swipeCount;
 
@@ -1441,6 +1443,7 @@ public class BusinessUI : MonoBehaviour
     private void OnWatchVideoButtonClicked()
     {
         gameController.platformUtils.SendEvent("Watch Video Mine Speedup", null, null);
+        adRequested = true;
         AdsController.ShowAd();
     }
 
@@ -1540,6 +1543,9 @@ public class BusinessUI : MonoBehaviour
 
     private void AdsHandler(ShowResult result)
     {
+        if (!adRequested)
+            return;
+        adRequested = false;
         switch (result)
         {
             case ShowResult.Finished:

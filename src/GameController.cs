@@ -293,6 +293,11 @@ public class GameController : Singleton<GameController>
     /// </summary>
     private void WelcomeBack()
     {
+        // Boosters count the time away down and tick on.
+        for (int i = 0; i < planetController.Planets.Count; i++)
+        {
+            planetController.GetCurrentPlanetRedyToCollectCash(i);
+        }
         double away = UnixTimeNow() - gameState.stopTime;
         double earned = planetController.CurrentPlanet.totalExtractionPerSec * away * gameState.idleCashMultiplier;
         if (gameState.stopTime <= 0 || away <= 120 || earned <= 0)

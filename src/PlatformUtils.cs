@@ -27,6 +27,7 @@ public class PlatformUtils : MonoBehaviour
     private bool failed;
     public bool showingAdNow;
     public bool goingToBackgroundForAd;
+    private AdsController ads;
     private int dataVersion;
     public bool fullReset;
 
@@ -194,6 +195,32 @@ public class PlatformUtils : MonoBehaviour
             adProvider++;
             if (adProvider >= 3)
                 adProvider = 0;
+
+            if (ads == null)
+            {
+                ads = FindObjectOfType<AdsController>();
+                ads.AdsManager.OnAdHandleResult += AdResult;
+            }
+            showingAdNow = true;
+            ShowingAd();
+            ads.ShowAd();
+        }
+    }
+
+    // Only the ad shown here (showingAdNow) pays the video bonus.
+    void AdResult(UnityEngine.Advertisements.ShowResult result)
+    {
+        if (!showingAdNow)
+            return;
+        if (result == UnityEngine.Advertisements.ShowResult.Finished)
+            AwardVideoBonus();
+        else if (result == UnityEngine.Advertisements.ShowResult.Failed)
+            AdFailed();
+        else
+        {
+            showingAdNow = false;
+            goingToBackgroundForAd = false;
+            gameController.gui.SwitchSoundForAds(true);
         }
     }
 

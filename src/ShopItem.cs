@@ -86,8 +86,8 @@ public class ShopItem : MonoBehaviour
         _amount = payoutQuantity;
         _iap = iap;
 
-        // Every Initialize call adds a subscription and none are removed, so calling it twice on
-        // one item runs the handler twice per purchase.
+        // Every Initialize call adds a subscription, removed when the item is destroyed, so calling
+        // it twice on one item runs the handler twice per purchase.
         _iap.IAPManager.OnAIPHandleResult += IAPHandler;
 
         Initialize((int)_amount, 0);
@@ -136,6 +136,15 @@ public class ShopItem : MonoBehaviour
     {
         _iap.BuyProduct(_productID);
         GameController.Instance.platformUtils.SendEvent("Click On Gold", "item", _productID);
+    }
+
+    // A destroyed row (its popup closed) no longer pays.
+    void OnDestroy()
+    {
+        if (_iap != null)
+        {
+            _iap.IAPManager.OnAIPHandleResult -= IAPHandler;
+        }
     }
 
     /// <summary>

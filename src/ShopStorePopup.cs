@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The shop: one tab sells the store's products for real money (ShopItem rows, through the
-/// scene's IAPController), the other trades coins for cash or boosters (StoreTabController).
+/// scene's IAPController), the other trades coins for cash or boosters (StoreTabController); a
+/// button opens the special deal.
 /// </summary>
 public class ShopStorePopup : SimpleAnimatedPopup
 {
@@ -19,6 +20,7 @@ public class ShopStorePopup : SimpleAnimatedPopup
     [SerializeField] private RectTransform shopContentRoot;
     [SerializeField] private StoreTabController storeTab;
     [SerializeField] private Button closeButton;
+    [SerializeField] private Button specialDealButton;
 
     private ShopStoreHandler handler;
 
@@ -57,8 +59,15 @@ public class ShopStorePopup : SimpleAnimatedPopup
         Hide();
     }
 
+    // The special deal takes the shop's place.
+    private void OnSpecialDealButtonClicked()
+    {
+        Facade.I.Popups.ShowSpecialDealPopup(null);
+    }
+
     private void Awake()
     {
         closeButton.onClick.AddListener(OnCloseButtonClicked);
+        specialDealButton.onClick.AddListener(OnSpecialDealButtonClicked);
     }
 }

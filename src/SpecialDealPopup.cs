@@ -1,27 +1,46 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Purchasing;
 
 /// <summary>
-/// A special offer: Buy reports and the caller buys it; either button closes the popup.
+/// A special offer: one store product, sold through its ShopItem row. The popup closes when the
+/// store reports the product paid for (Bought), or with Close.
 /// </summary>
 public class SpecialDealPopup : SimpleAnimatedPopup
 {
     public enum Result
     {
-        Buy,
+        Bought,
         Close
     }
 
     public delegate void SpecialDealHandler(Result result);
 
-    [SerializeField] private Button buyButton;
+    [SerializeField] private string productId = "special_deal";
+    [SerializeField] private ShopItem dealItem;
     [SerializeField] private Button closeButton;
 
     private SpecialDealHandler handler;
+    private IAPController iap;
 
     public void Initilize(SpecialDealHandler handler)
     {
         this.handler = handler;
+        iap = FindObjectOfType<IAPController>();
+        Product product = iap.IAPManager.Products.Find(p => p.definition.id == productId);
+        if (product != null)
+        {
+            dealItem.Initialize(product, iap);
+        }
+        iap.IAPManager.OnAIPHandleResult += OnPurchased;
+    }
+
+    private void OnPurchased(string id)
+    {
+        if (id == productId)
+        {
+            SetResult(Result.Bought);
+        }
     }
 
     private void SetResult(Result result)
@@ -35,7 +54,14 @@ public class SpecialDealPopup : SimpleAnimatedPopup
 
     private void Awake()
     {
-        buyButton.onClick.AddListener(() => SetResult(Result.Buy));
         closeButton.onClick.AddListener(() => SetResult(Result.Close));
+    }
+
+    private void OnDestroy()
+    {
+        if (iap != null)
+        {
+            iap.IAPManager.OnAIPHandleResult -= OnPurchased;
+        }
     }
 }

@@ -35,7 +35,6 @@ public class StoreItemCashBooster : MonoBehaviour
 
         string s = string.Empty;
 
-        // Plural suffix applies only to hours; days are always labelled " Day".
         if (incomeDuration > 1)
         {
             s = "s";
@@ -43,7 +42,7 @@ public class StoreItemCashBooster : MonoBehaviour
 
         // A length of exactly one day counts as hours, so the unit is days only above
         // dayInSeconds.
-        string period = timeInSeconds > DiggerJConstants.Constants.dayInSeconds ? " Day" : " Hour" + s;
+        string period = timeInSeconds > DiggerJConstants.Constants.dayInSeconds ? " Day" + s : " Hour" + s;
 
         incomeDurationText.text = incomeDuration + period;
 

@@ -140,7 +140,7 @@ public class StoreTabController : MonoBehaviour
 
     private void OnOkButtonClicked()
     {
-
+        Facade.I.Popups.HidePopup();
     }
     private void Awake()
     {

@@ -109,8 +109,15 @@ namespace UnityEngine
             }
             else
             {
-                WriteObject(sb, v ?? Activator.CreateInstance(type, true), pretty, depth);
+                WriteObject(sb, v ?? New(type), pretty, depth);
             }
+        }
+
+        // Like Unity's serializer, a class without a parameterless constructor is made without one.
+        static object New(Type type)
+        {
+            return type.IsValueType || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
         }
 
         static object Read(JsonElement e, Type type)
@@ -147,7 +154,7 @@ namespace UnityEngine
                 items.CopyTo(array, 0);
                 return array;
             }
-            object obj = Activator.CreateInstance(type, true);
+            object obj = New(type);
             foreach (FieldInfo f in Fields(type))
             {
                 JsonElement value;

@@ -26,6 +26,8 @@ public class ApplicationService : MonoBehaviour, IService
     public void Initialize()
     {
         Application.targetFrameRate = 60;
+        // Facade keeps its services for the whole run, so this one outlives scene loads too.
+        DontDestroyOnLoad(gameObject);
     }
     
     public void Clear()

@@ -42,11 +42,11 @@ public class BongTimerUI : MonoBehaviour {
 		}
 
 		gameController.soundManager.PlayTransition (); 
-		UpdateUI ();
 
 		// Every tap restarts the five-second window. A non-zero tokeTime is what marks the toke as
 		// running.
 		tokeTime = 0.1f;
+		UpdateUI ();
 	}
 
 	public void UpdateUI() {

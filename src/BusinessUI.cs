@@ -87,7 +87,7 @@ public class BusinessUI : MonoBehaviour
     private bool glintActive;
 
 
-    private bool affordToUpgrade;
+    private bool affordToUpgrade = true;
     private bool showMinePopup;
     private bool isMaxLevel;
     private int minersCount;
@@ -1582,12 +1582,12 @@ public class BusinessUI : MonoBehaviour
         _planetController.CurrentPlanet.businessConfig[myIndex].specialMineUnlockTimeLeft -= 1;
         
         // The leading zero is harmless. The threshold is 86400 s, one day, and at or above it the
-        // time is formatted the other way.
+        // time is shown with its days.
         if (_planetController.CurrentPlanet
                 .businessConfig[myIndex].specialMineUnlockTimeLeft >= 086400)
         {
             timeLeftToUnlockText.text = NumberUtils.TimeFormat(_planetController.CurrentPlanet
-                .businessConfig[myIndex].specialMineUnlockTimeLeft);
+                .businessConfig[myIndex].specialMineUnlockTimeLeft, true);
         }
         else
         {

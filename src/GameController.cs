@@ -217,6 +217,7 @@ public class GameController : Singleton<GameController>
         for (int i = 0; i < GetTotalMines(); i++)
         {
             BusinessUI business = Instantiate(businessPrefab, businessContainer);
+            business.name = "Shaft" + (i + 1);
             business.Initialize(i, Constants.mineXPositions[i]);
             Businesses.Add(business);
             business.CheckShafMinersCountAddDrillButts();
@@ -414,6 +415,11 @@ public class GameController : Singleton<GameController>
 
     private void Update()
     {
+        // The taps' profit has reached the pad: now the rocket takes it.
+        if (loaded && gameState.tutorialStep == TutorialStep.Digger_Bot2 && Pad.launchPadProfit > 0)
+        {
+            NextTutorial(false);
+        }
         if (!loaded || !moneyChanged)
         {
             return;

@@ -116,9 +116,9 @@ public class LandingRocket : MonoBehaviour
 
 	private void MovingRocketToLand()
 	{
-		// The target y is taken from the current local x, and the landing is reported once this
-		// 1-second tween ends.
-		base.transform.DOLocalMoveY(base.transform.localPosition.x, 1f).OnComplete(delegate
+		// It comes down to the height it stood at on the pad at the start, and the landing is
+		// reported once this 1-second tween ends.
+		base.transform.DOLocalMoveY(pos.y, 1f).OnComplete(delegate
 		{
 			SetResult(Result.RocketFinishedLanding);
 		});

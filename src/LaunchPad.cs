@@ -24,8 +24,8 @@ public class LaunchPad : Building
 	[SerializeField]
 	private List<Button> showPopupButtons;
 	/// <summary>
-	/// The panel and profit methods use the game state's launch-pad data; this field only backs
-	/// LaunchPadProfit.
+	/// Unused: LaunchPadProfit, the panel and the profit methods use the game state's launch-pad
+	/// data.
 	/// </summary>
 	private double launchPadProfit;
 	public double tempLaunchPadProfit;
@@ -37,7 +37,7 @@ public class LaunchPad : Building
 	{
 		get
 		{
-			return launchPadProfit;
+			return gameController.gameState.launchPadData.launchPadProfit;
 		}
 	}
 
@@ -52,7 +52,7 @@ public class LaunchPad : Building
 
 	public void EnableLaunchPadProfitPanel(bool enable)
 	{
-		launchPadProfitPanel.SetActive(value: true);
+		launchPadProfitPanel.SetActive(enable);
 	}
 
 	public void IncreaseLaunchPadProfit(double profitToAdd)

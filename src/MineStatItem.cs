@@ -13,9 +13,9 @@ public class MineStatItem : MonoBehaviour {
     {
         // id is zero-based and shown one-based: id 0 displays as "Mine #1".
         mineIndexText.text = "Mine #" + (id + 1);
-        mineEarnedAmounText.text = NumberUtils.GetNumberString(amount, false);
+        mineEarnedAmounText.text = NumberUtils.GetNumberString(amount, false, true);
         // The suffix text is hidden when the number has no suffix.
-        if (NumberUtils.GetNumberString(amount, false, false) == string.Empty)
+        if (NumberUtils.GetNumberString(amount, true, false) == string.Empty)
         {
             mineEarnedAmounSuffixText.gameObject.SetActive(false);
         }

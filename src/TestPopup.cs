@@ -30,10 +30,9 @@ public class TestPopup : SimpleAnimatedPopup {
 
     public void Initialize(double minesIdleCash, double launchPadIdleCash, TestPopupHandler testPopupHandler) {
 
-        // The number is formatted twice with different flags and the two strings are joined, with
-        // 1000 passed as the last argument both times.
-        minesIdleCashText.text = "Mines Idle Cash: " + NumberUtils.GetNumberString(minesIdleCash, true, false, 1000d) + NumberUtils.GetNumberString(minesIdleCash, false, true, 1000d);
-        launchPadIdleCashText.text = "LaunchPad Idle Cash: " + NumberUtils.GetNumberString(launchPadIdleCash, true, false, 1000d) + NumberUtils.GetNumberString(launchPadIdleCash, false, true, 1000d);
+        // The number, then its suffix name (from 1000 up), as the other cash labels show them.
+        minesIdleCashText.text = "Mines Idle Cash: " + NumberUtils.GetNumberString(minesIdleCash, false, true, 1000d) + " " + NumberUtils.GetNumberString(minesIdleCash, true, false, 1000d);
+        launchPadIdleCashText.text = "LaunchPad Idle Cash: " + NumberUtils.GetNumberString(launchPadIdleCash, false, true, 1000d) + " " + NumberUtils.GetNumberString(launchPadIdleCash, true, false, 1000d);
         this.testPopupHandler = testPopupHandler;
     }
         

@@ -120,8 +120,8 @@ public class ToolBoxMenuPopup : SimpleAnimatedPopup {
 		blowupButton.onClick.AddListener(OnBlowUpButtonClicked);
 		helpButton.onClick.AddListener(OnHelpButtonClicked);
         closeButton.onClick.AddListener(OnCloseButtonClicked);
-        // The test button is hidden when DEVELOPMENT is true and wired up only when it is false.
-        if (GameController.DEVELOPMENT) {
+        // The test (cheat) button is wired only in a DEVELOPMENT build and hidden otherwise.
+        if (!GameController.DEVELOPMENT) {
             testPopupButton.gameObject.SetActive(false);
         }
         else {

@@ -70,8 +70,13 @@ namespace UnityEngine
             get { return Runtime.sceneName; }
         }
 
+        // Behaviours hear OnApplicationQuit before the player quits.
         public static void Quit()
         {
+            foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
+            {
+                Runtime.SendMessage(b, "OnApplicationQuit");
+            }
             Debug.Log("[application] quit");
             EngineHost.quitRequested = true;
         }
@@ -161,6 +166,11 @@ namespace UnityEngine
                     return null;
                 }
                 assets[path] = asset;
+            }
+            // A prefab asked for by one of its root's components gives that component.
+            if (asset is GameObject prefab && typeof(Component).IsAssignableFrom(type))
+            {
+                return prefab.GetComponent(type);
             }
             return type.IsInstanceOfType(asset) ? asset : null;
         }

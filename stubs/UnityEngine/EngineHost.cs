@@ -32,6 +32,12 @@ namespace UnityEngine
             Runtime.scenes[name] = build;
         }
 
+        // A registered scene's build index, as SceneManager.LoadSceneAsync(int) takes it.
+        public static int BuildIndex(string name)
+        {
+            return Runtime.sceneOrder.IndexOf(name);
+        }
+
         public static void LoadScene(string name)
         {
             Runtime.LoadScene(name);

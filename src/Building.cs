@@ -100,7 +100,7 @@ public class Building : Unit
 			if (aS.Length > 2) fireChannel = aS[2];
 		}
 
-		if (!manager) manager = GameObject.Find("GameObject").GetComponent<GameManager>();
+		if (!manager) manager = GameObject.Find("GameManager").GetComponent<GameManager>();
 
 		if (manager)
 		{

@@ -25,6 +25,7 @@ public class AnimManager : MonoBehaviour
     public Madichin_Anim madichin;
     public MoneyConfetti_Anim moneyConfetti;
     public Odee_Anim odee;
+    public OverlayPanel_Anim overlayPanel;
     public Pad_Anim pad;
     public Player_Anim player;
     public Pod_Anim pod;
@@ -68,6 +69,7 @@ public class AnimManager : MonoBehaviour
         madichin = make(madichin);
         moneyConfetti = make(moneyConfetti);
         odee = make(odee);
+        overlayPanel = make(overlayPanel);
         pad = make(pad);
         player = make(player);
         pod = make(pod);

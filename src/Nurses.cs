@@ -61,7 +61,7 @@ public class Nurses : MonoBehaviour {
         transform.position = new Vector3(-2.956f, 30, 4.98f);
         anim.setAnimation("nurse1", "loop");
         
-        // Ship and shadow start hidden; commencePickup turns both renderers on.
+        // Ship and shadow start hidden; commenceLand and commencePickup turn both renderers on.
         shadow.GetComponent<Renderer>().enabled = false;
         GetComponent<Renderer>().enabled = false;
         yAccel = 0;
@@ -87,6 +87,8 @@ public class Nurses : MonoBehaviour {
 
     public void commenceLand() {
         resumeEngineAudio();
+        GetComponent<Renderer>().enabled = true;
+        shadow.GetComponent<Renderer>().enabled = true;
         landing = true;
         showing = true;
         xpos = transform.position.x;
@@ -99,6 +101,7 @@ public class Nurses : MonoBehaviour {
         shadow.GetComponent<Renderer>().enabled = true;
         showing = true;
         landing = true;
+        inStudio = false;
 
         //at this point it sees where the character is, goes there, so it can pick them up
 

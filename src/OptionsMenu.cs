@@ -421,7 +421,9 @@ public class OptionsMenu : MonoBehaviour {
 		if (uploadPercent > 100f) {
 			uploadPercent = 100f;
 		}
-		transform.Find ("Canvas/Background/UploadProgress/Label").gameObject.GetComponent<Text> ().text = GameText.uploadProgressText + "%" + uploadPercent.ToString("0.0");
+		// Once the upload has finished, the success or failure text set above stays.
+		if (saveLoad.isItemUploading())
+			transform.Find ("Canvas/Background/UploadProgress/Label").gameObject.GetComponent<Text> ().text = GameText.uploadProgressText + "%" + uploadPercent.ToString("0.0");
 
 		if(keyPrompt.activeInHierarchy){
 			string relevantKey = "Function";
@@ -706,6 +708,10 @@ public class OptionsMenu : MonoBehaviour {
 			controlMenu.transform.Find ("BackToOptions").gameObject.GetComponent<Button> ().interactable = true;
 			controlMenu.transform.Find ("DefaultControls").gameObject.GetComponent<Button> ().interactable = true;
 			controlMenu.transform.Find ("ControlToggle").gameObject.GetComponent<Button> ().interactable = true;
+			controlMenu.transform.Find ("ControlToggle/LastPage").gameObject.GetComponent<Button> ().interactable = true;
+			controlMenu.transform.Find ("ControlToggle/NextPage").gameObject.GetComponent<Button> ().interactable = true;
+			controlMenu.transform.Find ("Keyboard/PageToggle/LastPage").gameObject.GetComponent<Button> ().interactable = true;
+			controlMenu.transform.Find ("Keyboard/PageToggle/NextPage").gameObject.GetComponent<Button> ().interactable = true;
 
 			keyPrompt.SetActive (false);
 		} else {
@@ -727,6 +733,7 @@ public class OptionsMenu : MonoBehaviour {
 			controlMenu.transform.Find ("ControlToggle/NextPage").gameObject.GetComponent<Button> ().interactable = true;
 			controlMenu.transform.Find ("Keyboard/PageToggle/LastPage").gameObject.GetComponent<Button> ().interactable = true;
 			controlMenu.transform.Find ("Keyboard/PageToggle/NextPage").gameObject.GetComponent<Button> ().interactable = true;
+			controlMenu.transform.Find ("ControlToggle").gameObject.GetComponent<Button> ().interactable = true;
 			keyPrompt.SetActive (false);
 		}
 	}
@@ -851,6 +858,7 @@ public class OptionsMenu : MonoBehaviour {
 				testResolution = (int) saveLoad.resolutionMode;
 				quality = (int) saveLoad.detailLevel;
 				fullscreen = saveLoad.fullscreen;
+				vSync = saveLoad.vSync;
 				break;
 			case AUDIO:
 				// The sliders are set from saved volumes before the player can adjust them.
@@ -1061,6 +1069,7 @@ public class OptionsMenu : MonoBehaviour {
 		controlMenu.transform.Find ("ControlToggle/NextPage").gameObject.GetComponent<Button> ().interactable = true;
 		controlMenu.transform.Find ("Keyboard/PageToggle/LastPage").gameObject.GetComponent<Button> ().interactable = true;
 		controlMenu.transform.Find ("Keyboard/PageToggle/NextPage").gameObject.GetComponent<Button> ().interactable = true;
+		controlMenu.transform.Find ("ControlToggle").gameObject.GetComponent<Button> ().interactable = true;
 		keyPrompt.SetActive(false);
 
 		Debug.Log(" set key bigni" + keyIndex + " to " + getKeyString(codeIn));

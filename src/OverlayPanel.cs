@@ -54,6 +54,7 @@ public class OverlayPanel : MonoBehaviour {
         }
 
         saveload = GameObject.Find("GameManager").GetComponent<SaveLoad>();
+        anim = new AnimController(AnimManager.instance.overlayPanel, GetComponent<MeshFilter>(), 15);
         anim.animateOnPause = true;
         anim.setAnimation("spin", "loop");
         theText = gameObject.transform.Find("Text").GetComponent<Text>();

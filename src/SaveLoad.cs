@@ -294,7 +294,7 @@ public class SaveLoad : MonoBehaviour {
             return;
         }
 
-        if (pCallback.m_eResult == 0)
+        if (pCallback.m_eResult != EResult.k_EResultOK)
         {
             Debug.Log("Cannot upload.");
             return;
@@ -374,7 +374,7 @@ public class SaveLoad : MonoBehaviour {
             return;
         }
 
-        if (pCallback.m_eResult == 0)
+        if (pCallback.m_eResult != EResult.k_EResultOK)
         {
             Debug.Log("Cannot upload.");
             return;
@@ -478,7 +478,7 @@ public class SaveLoad : MonoBehaviour {
             return;
         }
 
-        if (pCallback.m_eResult == 0)
+        if (pCallback.m_eResult != EResult.k_EResultOK)
         {
             Debug.Log("Cannot upload.");
             return;
@@ -1027,15 +1027,10 @@ public class SaveLoad : MonoBehaviour {
 			spriteSet = playerData.spriteSet;
 			showSlider = playerData.showSlider;
 			showSigns = playerData.showSigns;
-			mixer.SetFloat("musicVolume", (float)musicVolume * musicRange + minMusic);
-			mixer.SetFloat("sfxVolume", (float)sfxVolume * sfxRange + minSfx);
-			mixer.SetFloat("voiceVolume", (float)voiceVolume * voiceRange + minVoice);
+			mixer.SetFloat("musicVolume", Mathf.Sqrt(Mathf.Sqrt((float)musicVolume)) * musicRange + minMusic);
+			mixer.SetFloat("sfxVolume", Mathf.Sqrt(Mathf.Sqrt((float)sfxVolume)) * sfxRange + minSfx);
+			mixer.SetFloat("voiceVolume", Mathf.Sqrt(Mathf.Sqrt((float)voiceVolume)) * voiceRange + minVoice);
 
-            //if droidKeys is null, then it's the first initialisation of a save
-            if(playerData.droidKeys == null)
-            {
-                defaultControls();
-            }
             droidKeys = playerData.droidKeys;
 			leftKey = playerData.leftKey;
 			rightKey = playerData.rightKey;
@@ -1062,6 +1057,11 @@ public class SaveLoad : MonoBehaviour {
 			confirmButton = playerData.confirmButton;
 			cancelButton = playerData.cancelButton;
 			cameraButton = playerData.cameraButton;
+            //if droidKeys is null, then it's the first initialisation of a save
+            if(playerData.droidKeys == null)
+            {
+                defaultControls();
+            }
 
 
 
@@ -1085,9 +1085,9 @@ public class SaveLoad : MonoBehaviour {
 			sfxVolume = 1.0f;
 			voiceVolume = 0.9f;
 			//load into mixer
-			mixer.SetFloat("musicVolume", (float)musicVolume * musicRange + minMusic);
-			mixer.SetFloat("sfxVolume", (float)sfxVolume * sfxRange + minSfx);
-			mixer.SetFloat("voiceVolume", (float)voiceVolume * voiceRange + minVoice);
+			mixer.SetFloat("musicVolume", Mathf.Sqrt(Mathf.Sqrt((float)musicVolume)) * musicRange + minMusic);
+			mixer.SetFloat("sfxVolume", Mathf.Sqrt(Mathf.Sqrt((float)sfxVolume)) * sfxRange + minSfx);
+			mixer.SetFloat("voiceVolume", Mathf.Sqrt(Mathf.Sqrt((float)voiceVolume)) * voiceRange + minVoice);
 			bloodOn = true;
 			useController = false;
 			//this is where the intro dialog thing occurs

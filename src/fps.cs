@@ -55,6 +55,5 @@ public class fps : MonoBehaviour
 			accum = 0f;
 			frames = 0;
 		}
-		GetComponent<GUIText>().text = string.Empty;
 	}
 }

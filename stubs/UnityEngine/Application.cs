@@ -205,8 +205,9 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        static readonly string[] levels = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
-        static int level = 5;
+        // The project's quality levels.
+        static readonly string[] levels = { "Normal", "Best" };
+        static int level = 1;
         public static int vSyncCount = 1;
 
         public static string[] names

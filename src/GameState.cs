@@ -105,18 +105,18 @@ using System.Reflection;
 	}
 
 	/// <summary>
-	/// Builds a name-to-text map from the public properties of the runtime type, converting each
+	/// Builds a name-to-text map from the public fields of the runtime type, converting each
 	/// value with ToString. Adding the same name twice would throw.
 	/// </summary>
 	public Dictionary<string, string> TurnToDict()
 	{
 		Dictionary<string, string> gameState = new Dictionary<string, string>();
 		var t = this.GetType();
-		var properties = t.GetProperties();
+		var properties = t.GetFields();
 		foreach(var p in properties)
 		{
 			UnityEngine.Debug.Log(p.Name);
-			gameState.Add(p.Name, p.GetValue(this, null).ToString());
+			gameState.Add(p.Name, p.GetValue(this).ToString());
 		}
 		foreach(var nameProperty in gameState.Keys)
 		{

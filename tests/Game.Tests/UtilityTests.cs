@@ -83,4 +83,15 @@ public class UtilityTests : GameTest
         Assert.Equal(2f, mesh.bounds.size.x);
         Assert.Equal(4f, mesh.bounds.size.y);
     }
+
+    [Fact]
+    public void GameStateTurnsItsFieldsIntoAMap()
+    {
+        new Host(Scenes.Empty);
+        GameState state = new GameState { planetConfigJSON = "{}", totalCoin = 12 };
+        var map = state.TurnToDict();
+        Assert.Equal("12", map["totalCoin"]);
+        Assert.Equal("0", map["tutorialStep"]);
+        Assert.Equal(typeof(GameState).GetFields().Length, map.Count);
+    }
 }

@@ -70,8 +70,13 @@ namespace UnityEngine
             get { return Runtime.sceneName; }
         }
 
+        // Behaviours hear OnApplicationQuit before the player quits.
         public static void Quit()
         {
+            foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
+            {
+                Runtime.SendMessage(b, "OnApplicationQuit");
+            }
             Debug.Log("[application] quit");
             EngineHost.quitRequested = true;
         }
@@ -162,6 +167,11 @@ namespace UnityEngine
                 }
                 assets[path] = asset;
             }
+            // A prefab asked for by one of its root's components gives that component.
+            if (asset is GameObject prefab && typeof(Component).IsAssignableFrom(type))
+            {
+                return prefab.GetComponent(type);
+            }
             return type.IsInstanceOfType(asset) ? asset : null;
         }
     }
@@ -205,8 +215,9 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        static readonly string[] levels = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
-        static int level = 5;
+        // The project's quality levels.
+        static readonly string[] levels = { "Normal", "Best" };
+        static int level = 1;
         public static int vSyncCount = 1;
 
         public static string[] names

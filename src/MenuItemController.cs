@@ -45,7 +45,7 @@ public class MenuItemController : MonoBehaviour
         planetConfig.PlanetInfo.stopTime = 0;
         planetConfig.PlanetInfo.multipliedCount = 0;
         planetConfig.PlanetInfo.planetBoostMultiplier = 1;
-        planetConfig.PlanetInfo.planetBoosterList = null;
+        planetConfig.PlanetInfo.planetBoosterList = new List<PlanetInfo.PlanetBooster>();
         if (planetConfig.PlanetInfo.planetId == 0)
         {
             // Planet 0 always stays unlocked after a reset so there is somewhere to play.

@@ -99,7 +99,6 @@ public class Planet : MonoBehaviour
     public void BuyPlanetBooster(int id)
     {
         GameController.Instance.platformUtils.SendEvent("Buy Planet Booster", "item", "" + id);
-        // The list must not be null here; a reset sets it to null.
         if (_planet.planetBoosterList.Count == 0)
         {
             AddPlanetBooster(id);

@@ -9,5 +9,6 @@ public static partial class Scenes
     {
         EngineHost.RegisterScene(Empty, () => { });
         EngineHost.RegisterScene(Platformer, BuildPlatformer);
+        EngineHost.RegisterScene(Studio, BuildStudio);
     }
 }

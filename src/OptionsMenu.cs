@@ -374,7 +374,7 @@ public class OptionsMenu : MonoBehaviour {
 			transform.Find ("Canvas/Background/UploadProgress/MenuButton").gameObject.SetActive(!saveLoad.isItemUploading());
 
 			if(transform.Find ("Canvas/Background/UploadProgress/MenuButton").gameObject.activeSelf){
-				transform.Find ("Canvas/Background/UploadProgress/Label").gameObject.GetComponent<Text> ().text = GameText.uploadProgressText + "100%";
+				transform.Find ("Canvas/Background/UploadProgress/Label").gameObject.GetComponent<Text> ().text = (saveLoad.getUploadResult() == EResult.k_EResultOK) ? GameText.uploadSuccessText : GameText.uploadFailedText;
 			}
 
 			if(totalBytes > 0){

@@ -537,7 +537,7 @@ public class player : Unit
 	
 	  private  void Update() 
 	{
-		
+		anim.animate();
 	}
 	
 	     void LoadingPanelEventListener()

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Steamworks;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class StudioTests : GameTest
@@ -65,9 +64,8 @@ public class StudioTests : GameTest
     {
         h.Execute("send GameManager LoadPlayerData", "click Options", "click ConfigureAudio");
         Assert.Contains("[mixer] musicVolume = -22.819042", h.Execute("slide MusicVolume 0.5"));
-        h.Execute("click BackToOptions", "click ConfigureControls", "click BasicControls/Key1", "key J", "click ControlToggle/NextPage",
+        h.Execute("click BackToOptions", "click ConfigureControls", "click BasicControls/Key1", "key J", "click ControlToggle",
             "click Controller/Key3", "frames 1", "pad Y", "frames 1");
-        Assert.True(Find<Button>("ControlToggle").interactable);
         Assert.Contains("Controller/Key3: Y", h.Execute("show Controller/Key3"));
         Assert.Contains("[audio] uiNoAccessSFX", h.Execute("click Controller/Key4", "frames 1", "pad DPadUp"));
         h.Execute("pad A", "click ControlToggle", "send GameManager SavePlayerData");

@@ -10,5 +10,7 @@ public static partial class Scenes
         EngineHost.RegisterScene(Empty, () => { });
         EngineHost.RegisterScene(Platformer, BuildPlatformer);
         EngineHost.RegisterScene(Studio, BuildStudio);
+        EngineHost.RegisterScene(Mine, BuildMine);
+        EngineHost.RegisterScene(Loader, BuildLoader);
     }
 }

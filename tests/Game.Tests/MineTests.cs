@@ -1,0 +1,365 @@
+// The idle mining game (`mine` and `loader` scenes): one test a job, driven through the host, then
+// the rules its purchases and views rest on.
+using System.Collections.Generic;
+using System.Linq;
+using PlayFab;
+using PlayFab.ClientModels;
+using UnityEngine;
+using Xunit;
+using Step = GameController.TutorialStep;
+
+public class MineTests : GameTest
+{
+    // A saved game with the privacy agreed: cash, coins, the tutorial step and Mars's first mines
+    // open (special ones finished).
+    static void Save(double cash, int coins = 0, Step step = Step.Done, int open = 0)
+    {
+        GameState state = new GameState { totalCash = cash, totalCoin = coins, tutorialStep = step };
+        List<PlanetInfo> planets = JsonHelper.FromJson<PlanetInfo>(Resources.Load<TextAsset>("Planets").text).ToList();
+        foreach (Business mine in planets[0].businessConfig.Take(open))
+        {
+            mine.baseAmount = 1;
+            mine.specialMineUnlocked = true;
+            mine.specialMineUnlockTimeLeft = 0;
+        }
+        PersistancePays.Save(state, planets);
+        PersistancePays.SavePlatformUtils(new PlatformUtilItems { showedPrivacy = true });
+    }
+
+    static Host Mine(double cash, int coins = 0, Step step = Step.Done, int open = 0)
+    {
+        Save(cash, coins, step, open);
+        Host host = new Host(Scenes.Mine);
+        host.Execute("frames 3");
+        return host;
+    }
+
+    static UnityEngine.UI.Button Button(string path)
+    {
+        return GameObject.Find(path).GetComponent<UnityEngine.UI.Button>();
+    }
+
+    static float X(string path)
+    {
+        return GameObject.Find(path).transform.localPosition.x;
+    }
+
+    [Fact]
+    public void NewGameOpensWithTheIntroAndPrivacyAndASaveContinuesIt()
+    {
+        Host host = new Host(Scenes.Mine);
+        string run = host.Execute("frames 3", "tree popupContainer", "click agreeButton", "wait 13", "show popupContainer");
+        Assert.Contains("ConfirmPrivacyPopup(Clone)", run);
+        Assert.Contains("[audio] podLand", run);
+        Assert.Contains("alertText: Let's get digging for that MELANIUM", run);
+        Assert.Contains("[application] quit", host.Execute("click okayButton", "frames 20", "key Escape"));
+        Assert.Equal(Step.Digger_Bot, PersistancePays.Load().tutorialStep);
+
+        run = new Host(Scenes.Mine).Execute("frames 3", "tree");
+        Assert.Contains("drillerTutorial", run);
+        Assert.DoesNotContain("ConfirmPrivacyPopup", run);
+        Assert.DoesNotContain("IntroRocket", run);
+    }
+
+    [Fact]
+    public void ShaftsUnlockAndUpgradeByOneTenHundredAndMaxWithBonusCoins()
+    {
+        Host host = Mine(1e30);
+        string run = host.Execute("click Shaft2/locked/buyBtn2", "show Shaft2/unlocked/currentAmtLabel", "click amountButton",
+            "click Shaft1/unlocked/buyBtn", "show Shaft1/unlocked/currentAmtLabel", "show diamondText", "click amountButton",
+            "click Shaft1/unlocked/buyBtn", "show Shaft1/unlocked/currentAmtLabel", "show diamondText", "click amountButton",
+            "click Shaft1/unlocked/buyBtn", "show Shaft1/unlocked", "show diamondText");
+        Assert.Contains("[audio] Building_Collected_01", run);
+        Assert.Contains("Shaft2/unlocked/currentAmtLabel: Level 1", run);
+        Assert.Contains("Shaft1/unlocked/currentAmtLabel: Level 11", run);
+        Assert.Contains("diamondText: 10\n", run);
+        Assert.Contains("Shaft1/unlocked/currentAmtLabel: Level 111", run);
+        Assert.Contains("diamondText: 100\n", run);
+        // Max with this cash reaches level 464: the 200 and 400 bands add 50 and 60 coins.
+        Assert.Contains("currentAmtLabel: Level 464", run);
+        Assert.Contains("diamondText: 210\n", run);
+        Assert.Contains("profitLabel: 9,280.00", run);
+    }
+
+    [Fact]
+    public void DrillBotDigsOnATapAndABossKeepsItDigging()
+    {
+        Host host = Mine(100);
+        Assert.Contains("shaftProfitPanel/label: 20.00", host.Execute("click Shaft1/unlocked/bots/drillButt", "wait 6.5", "show Shaft1/unlocked"));
+        string run = host.Execute("click getBossButton", "frames 20", "click buyButton1", "frames 20", "show popupContainer");
+        Assert.Contains("alertText: Can't afford a boss yet! Sad!!!", run);
+
+        run = host.Execute("click okayButton", "send GameController UpdateCashFromToolBoxMenu", "click getBossButton", "frames 20",
+            "click buyButton2", "wait 1", "tree Shaft1/unlocked/boss2", "show totalExtractionPerSecText", "wait 20", "show LaunchPad");
+        Assert.Contains("[audio] Droid_Collected_01", run);
+        Assert.Contains("boss2 [", run);
+        Assert.Contains("4.29  / Sec Idle", run);
+        Assert.Contains("launchPadProfitPanel/label: 80.00", run);
+    }
+
+    [Fact]
+    public void OdeeCarriesShaftProfitToThePadAndTheRocketPaysIt()
+    {
+        Host host = Mine(0);
+        string run = host.Execute("click Shaft1/unlocked/bots/drillButt", "wait 12", "show LaunchPad", "wait 40");
+        Assert.Contains("launchPadProfitPanel/label: 20.00", run);
+        Assert.Contains("[audio] rocketLand", run);
+        // The rocket comes down to where it stood on the pad.
+        Assert.Equal(2f, GameObject.Find("LaunchPad/LandingRocket").transform.localPosition.y, 2);
+        run = host.Execute("wait 5", "show totalText");
+        Assert.Contains("[audio] Money_Increase_01", run);
+        Assert.Contains("totalText: 20.00", run);
+        Assert.DoesNotContain("launchPadProfitPanel", host.Execute("tree LaunchPad"));
+    }
+
+    [Fact]
+    public void LaunchPadUpgradesFromItsPanelAndItsInfoPopup()
+    {
+        Host host = Mine(100000);
+        string run = host.Execute("click LaunchPadPanel/upgradeButton", "show LaunchPadPanel", "click LaunchPadPanel/infoButton", "frames 20",
+            "show popupContainer", "click launchPadTab/upgradeButton", "show launchPadTab/launchPadLeveText", "click launchPadTab/okButton", "frames 20");
+        Assert.Contains("launchPadButtonText: Level 2", run);
+        Assert.Contains("launchPadUpgradeCostText: 528.00", run);
+        Assert.Contains("rocketCapacityText: 1,212.00", run);
+        Assert.Contains("TotalTransportText: 24.00/s", run);
+        Assert.Contains("launchPadLeveText: Level 3", run);
+        Assert.DoesNotContain("LaunchPadInfoPopup", host.Execute("tree"));
+    }
+
+    [Fact]
+    public void MineInfoPopupShowsTheUpgradeAndUpgrades()
+    {
+        Host host = Mine(1000);
+        string run = host.Execute("click Shaft1/unlocked/shaftButton", "frames 20", "show popupContainer", "click upgradeButton", "frames 10",
+            "show mineLeveText", "click MineInfoPopup(Clone)/okButton", "frames 20", "show Shaft1/unlocked/currentAmtLabel");
+        Assert.Contains("mineIndexText: Mine #1", run);
+        Assert.Contains("mineLevelUpgradeCostText: 11.50", run);
+        Assert.Contains("drillbotCapacityUpgradeText: + 20.00", run);
+        Assert.Contains("mineLeveText: Level 2", run);
+        Assert.Contains("Shaft1/unlocked/currentAmtLabel: Level 2", run);
+        Assert.DoesNotContain("MineInfoPopup", host.Execute("tree"));
+    }
+
+    [Fact]
+    public void SwipesMoveBetweenMinesOnceTheTutorialAllows()
+    {
+        Host host = Mine(0, 0, Step.Get_Boss);
+        host.Execute("mouse 800 300", "mousedown", "frames 2", "mouse 500 300", "mouseup", "frames 40");
+        Assert.Equal(0f, X("Canvas/Mines"));
+
+        host = Mine(0);
+        string run = host.Execute("mouse 800 300", "mousedown", "frames 2", "mouse 500 300", "mouseup", "frames 40", "tree BottomBar");
+        Assert.Equal(-1400f, X("Canvas/Mines"));
+        Assert.Contains("previousButton", run);
+        host.Execute("mouse 300 300", "mousedown", "frames 2", "mouse 800 300", "mouseup", "frames 40");
+        Assert.Equal(0f, X("Canvas/Mines"));
+    }
+
+    [Fact]
+    public void StatsPopupListsEachMineAndTheTotals()
+    {
+        Host host = Mine(1e12, 0, Step.Done, 5);
+        string run = host.Execute("click amountButton", "click Shaft5/unlocked/buyBtn", "click totalCashButton", "frames 20", "show popupContainer",
+            "click StatsPopup(Clone)/okButton", "frames 20");
+        Assert.Contains("mineIndexText: Mine #5", run);
+        Assert.Contains("mineEarnedAmounText: 3.66\n", run);
+        Assert.Contains("mineEarnedAmounSuffixText: Million/s", run);
+        Assert.Contains("planetNameText: Mars - Blow Up Level 1", run);
+        Assert.Contains("m_TotalSippingText: 12.00 /s", run);
+        Assert.DoesNotContain("StatsPopup", host.Execute("tree"));
+    }
+
+    [Fact]
+    public void BlowingUpAPlanetAsksForLoyaltyAndRestartsItRicher()
+    {
+        Host host = Mine(2e6);
+        string run = host.Execute("click menuButton", "frames 20", "click blowupButton", "frames 20", "click Planet1/planetButton",
+            "click Planet1/blowUpButton", "click details/blowUpButton", "frames 20", "show popupContainer", "click okayButton2", "frames 20",
+            "show popupContainer", "click okayButton", "wait 1", "show HUD", "show Shaft1/unlocked/profitLabel");
+        Assert.Contains("alertText: Can I count on your eternal loyalty?", run);
+        Assert.Contains("alertText: We're going to get very rich together!", run);
+        Assert.Contains("[analytics] Blow Up Success", run);
+        Assert.Contains("totalTextSuffix: Million", run);
+        Assert.Contains("diamondText: 200", run);
+        Assert.Contains("profitLabel: 40.00", run);
+        host.Execute("key Escape");
+        Assert.Equal(1, PersistancePays.Load().loyalty);
+    }
+
+    [Fact]
+    public void TutorialRunsFromTheIntroToDone()
+    {
+        Host host = new Host(Scenes.Mine);
+        string run = host.Execute("frames 3", "click agreeButton", "wait 13", "click okayButton", "frames 20", "click Shaft1/unlocked/bots/drillButt",
+            "wait 7", "show drillerTutorial", "wait 4", "show waitForRocketTutorial", "wait 40", "show bossTutorial");
+        Assert.Contains("Keep Tapping!", run);
+        Assert.Contains("waitForRocketTutorial/Text: Wait for the rocket!", run);
+        Assert.Contains("bossTutorial/Text: Hire a boss!", run);
+        run = host.Execute("send GameController UpdateCashFromToolBoxMenu", "click getBossButton", "frames 20", "click buyButton1", "wait 3",
+            "show nextMineTutorial", "click Shaft2/locked/buyBtn2", "show launchUpgradeTutorial", "click LaunchPadPanel/upgradeButton", "tree HUD");
+        Assert.Contains("Swipe to the next mine!", run);
+        Assert.Contains("Upgrade the launch pad!", run);
+        Assert.Contains("[analytics] Tutorial 8 Launchpad Upgrade", run);
+        Assert.Contains("menuButton", run.Substring(run.LastIndexOf("HUD [")));
+        Assert.Equal(Step.Done, GameController.Instance.gameState.tutorialStep);
+    }
+
+    [Fact]
+    public void TokeRunsItsWindowThenCoolsDown()
+    {
+        Host host = Mine(0);
+        Assert.Contains("helpText: Keep Tapping, Mon!", host.Execute("click Toke/startBtn", "show Toke"));
+        string run = host.Execute("wait 6", "show Toke", "click Toke/startBtn", "show Toke");
+        Assert.Contains("timeLabel: 02:00:00", run);
+        Assert.DoesNotContain("helpText", run);
+    }
+
+    [Fact]
+    public void TestPanelAddsCashAndCoinsAndResetsTheGame()
+    {
+        Host host = Mine(0, 0, Step.Done, 3);
+        string run = host.Execute("click menuButton", "frames 20", "click testPopupButton", "frames 20", "click addTotalCashButton",
+            "click addTotalCoinButton", "show HUD", "show popupContainer");
+        Assert.Equal(1e6, GameController.Instance.gameState.totalCash);
+        Assert.Contains("diamondText: 100", run);
+        Assert.Contains("launchPadIdleCashText: LaunchPad Idle Cash: 12.00 ", run);
+        run = host.Execute("click resetButton", "frames 3", "show Shaft2", "show diamondText");
+        Assert.Contains("UNLOCK SHAFT #2", run);
+        Assert.Contains("diamondText: 0", run);
+        Assert.Equal(0, PersistancePays.Load().totalCoin);
+    }
+
+    [Fact]
+    public void PrivacyConsentOpensTheTermsAndIsKept()
+    {
+        Host host = new Host(Scenes.Mine);
+        string run = host.Execute("frames 3", "click termsButton", "click privacyButton", "click agreeButton", "frames 20");
+        Assert.Contains("[url] http://www.studio.example/terms/", run);
+        Assert.Contains("[url] http://www.studio.example/privacy/", run);
+        Assert.DoesNotContain("ConfirmPrivacyPopup", host.Execute("tree"));
+        Assert.True(PersistancePays.LoadPlatformUtils().showedPrivacy);
+    }
+
+    [Fact]
+    public void ToolboxTogglesMuteTheMixerAndAreSaved()
+    {
+        Host host = Mine(0);
+        string run = host.Execute("click menuButton", "frames 20", "toggle audioOnOffToggle/toggle off", "toggle m_SFXOnOffToggle/toggle off",
+            "frames 40", "show ToolBoxMenuPopup(Clone)", "key Escape");
+        Assert.Contains("[mixer] musicVolume = -80", run);
+        Assert.Contains("[mixer] sfxVolume = -80", run);
+        Assert.Contains("audioOnOffToggle/text2: OFF", run);
+        GameState saved = PersistancePays.Load();
+        Assert.False(saved.audioOn);
+        Assert.False(saved.sfxOn);
+    }
+
+    [Fact]
+    public void ASecondPopupWaitsForTheFirstToClose()
+    {
+        Host host = Mine(0);
+        string run = host.Execute("click totalCashButton", "frames 20", "click menuButton", "tree popupContainer");
+        Assert.Contains("StatsPopup", run);
+        Assert.DoesNotContain("ToolBoxMenuPopup", run);
+        run = host.Execute("frames 20", "tree popupContainer");
+        Assert.DoesNotContain("StatsPopup", run);
+        Assert.Contains("ToolBoxMenuPopup", run);
+    }
+
+    [Fact]
+    public void SoundsPlayThroughSoundManagerAudioManagerAndTheAudioService()
+    {
+        Host host = Mine(1e6);
+        string run = host.Execute("click Shaft2/locked/buyBtn2", "click getBossButton", "frames 20", "click buyButton3", "click Toke/startBtn",
+            "wait 2", "click LaunchPadPanel/upgradeButton", "click totalCashButton", "frames 5");
+        foreach (string clip in new[] { "mouse_left_click", "sfx_asset_buy", "sfx_transition", "Building_Place_01", "Droid_Collected_01",
+            "Building_Rotate_LP_01", "Building_Collected_01", "DBGS4B_Intro", "GOFU-shield-animation" })
+        {
+            Assert.Contains("[audio] " + clip + "\n", run);
+        }
+    }
+
+    [Fact]
+    public void PlatformUtilsLogsInSchedulesNotificationsAndSyncsCoins()
+    {
+        string run = new Host(Scenes.Mine).Execute("frames 3");
+        Assert.Contains("Got PlayFabID", run);
+        Assert.Equal(5, run.Split('\n').Count(l => l.StartsWith("[notification] scheduled")));
+        PlayFabClientAPI.AddUserVirtualCurrency(new AddUserVirtualCurrencyRequest { VirtualCurrency = "TC", Amount = 50 }, null, null);
+        run = new Host(Scenes.Mine).Execute("frames 20", "show popupContainer", "show diamondText");
+        Assert.Contains("(existing account)", run);
+        // The service's coins go back, for the tests that follow.
+        PlayFabClientAPI.SubtractUserVirtualCurrency(new SubtractUserVirtualCurrencyRequest { VirtualCurrency = "TC", Amount = 50 }, null, null);
+        Assert.Contains("alertText: VERY NICE! Here are 50 TrumpCoins for your effort!", run);
+        Assert.Contains("diamondText: 50", run);
+    }
+
+    [Fact]
+    public void QuitSavesAndReloadPaysTheEarningsWhileAway()
+    {
+        Host host = Mine(5000);
+        host.Execute("click Shaft2/locked/buyBtn2", "click Shaft1/unlocked/getBossButton", "frames 20", "click buyButton1", "frames 20", "key Escape");
+        GameState saved = PersistancePays.Load();
+        Assert.Equal(1, PersistancePays.DecodePlanetConfigs(saved.planetConfigJSON)[0].businessConfig[1].baseAmount);
+        saved.stopTime -= 3600;
+        PersistancePays.Save(saved);
+
+        string run = new Host(Scenes.Mine).Execute("frames 3", "show popupContainer", "show Shaft2/unlocked/currentAmtLabel",
+            "click WelcomeBackPopup(Clone)/okButton");
+        Assert.Contains("planetNameText: Mars", run);
+        Assert.Contains("timeAwayText: 00d:01:00:00", run);
+        Assert.Contains("earningWhileOfflineText: 15.42", run);
+        Assert.Contains("earningWhileOfflineSuffixText: Thousand", run);
+        Assert.Contains("Shaft2/unlocked/currentAmtLabel: Level 1", run);
+        // 3500 left after the shaft and the boss, and an hour at 20 every 4.67 s.
+        Assert.Equal(3500 + 3600 * 20 / (4 / 1.5 + 2), GameController.Instance.gameState.totalCash, 0);
+    }
+
+    [Fact]
+    public void LoaderShowsItsProgressThenLoadsTheMine()
+    {
+        Host host = new Host(Scenes.Loader);
+        string run = host.Execute("frames 1", "frames 1", "show");
+        Assert.Contains("text: Loading.", run);
+        Assert.Contains("Percent: 2 %", run);
+        Assert.Contains("HUD [", host.Execute("frames 5", "tree"));
+    }
+
+    [Fact]
+    public void PartsNothingJoinsAnswerTheirCalls()
+    {
+        Host host = Mine(0);
+        host.Execute("click nextButton", "frames 40");
+        Assert.Equal(-1400f, X("Canvas/Mines"));
+        host.Execute("click launchpadButton", "frames 40");
+        Assert.Equal(0f, X("Canvas/Mines"));
+        Assert.Equal(20 / 3f, Facade.I.Economy.SetFillerBarAmount(11), 3);
+        BonusLevelController bonus = GameObject.Find("BonusLevel").GetComponent<BonusLevelController>();
+        Assert.Equal(Business.BonusLevel.Fifty, bonus.SetBonusLevel(30));
+        Assert.Equal(4, bonus.updateBonusCoin(Business.BonusLevel.Fifty));
+        Assert.NotNull(GameObject.Find("coinIcon").GetComponent<MeshFilter>().sharedMesh);
+    }
+
+    [Fact]
+    public void PurchasesStopAtTheirLimits()
+    {
+        // Buttons wait for the cash, shafts unlock in order, and the last level is 800.
+        Host host = Mine(5);
+        string[] buttons = { "Shaft1/unlocked/buyBtn", "LaunchPadPanel/upgradeButton", "Shaft2/locked/buyBtn2", "Shaft3/locked/buyBtn2" };
+        Assert.All(buttons, b => Assert.False(Button(b).interactable));
+        host.Execute("send GameController UpdateCashFromToolBoxMenu", "frames 2");
+        Assert.Equal(new[] { true, true, true, false }, buttons.Select(b => Button(b).interactable));
+        host = Mine(1e60);
+        string run = host.Execute("click amountButton", "click amountButton", "click amountButton", "click Shaft1/unlocked/buyBtn", "show Shaft1/unlocked", "tree Shaft1/unlocked");
+        Assert.Contains("currentAmtLabel: Level 800", run);
+        Assert.Contains("buyText: Maxed!", run);
+        Assert.Contains("mineMaxLevelPanel", run);
+    }
+
+    [Fact]
+    public void SpecialMineTimerShowsItsDays()
+    {
+        Host host = Mine(1e50, 0, Step.Done, 20);
+        Assert.Contains("timeLeftToUnlockText: 02d:23:59:5", host.Execute("click Shaft21/specialMine/specialMineButton", "frames 3", "show Shaft21"));
+    }
+}

@@ -157,7 +157,7 @@ public static partial class Scenes
 
         // The HUD and the popup layer.
         Transform canvas = Kit.Make("Canvas", typeof(RectTransform), typeof(Canvas)).transform;
-        RootView root = Fill(canvas.gameObject.AddComponent<RootView>(), "popupContainer viewContainer");
+        Fill(canvas.gameObject.AddComponent<RootView>(), "popupContainer viewContainer");
         HighGUI gui = Kit.Add<HighGUI>(canvas, "HUD");
         gui.gameController = game;
         gui.menuItemController = menu;

@@ -224,6 +224,7 @@ public class MineTests : GameTest
         Assert.Contains("diamondText: 100", run);
         Assert.Contains("launchPadIdleCashText: LaunchPad Idle Cash: 12.00 ", run);
         run = host.Execute("click resetButton", "frames 3", "show Shaft2", "show diamondText");
+        Assert.DoesNotContain("Error:", run);
         Assert.Contains("UNLOCK SHAFT #2", run);
         Assert.Contains("diamondText: 0", run);
         Assert.Equal(0, PersistancePays.Load().totalCoin);

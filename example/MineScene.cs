@@ -96,6 +96,7 @@ public static partial class Scenes
     static void BuildMine()
     {
         MinePrefabs();
+        BuildMinePopups();
         foreach (string clip in new[] { "mouse_left_click", "error", "ui_button_back", "ui_button_release", "sfx_asset_buy", "sfx_transition" })
         {
             EngineHost.RegisterResource(clip, Kit.Clip(clip));

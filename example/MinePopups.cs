@@ -12,7 +12,6 @@ public static partial class Scenes
 
     static void BuildMinePopups()
     {
-        Kit.Make("AdsController", typeof(AdsController));
         // The store's products: the coin packs of Constants.shopItemPrices, the two multipliers, the deal.
         IAPPayoutConfig config = new IAPPayoutConfig();
         config.payouts.AddRange(Constants.shopItemPrices.Keys.Select(coins => new IAPPayoutConfig.Payout { id = "coins_" + coins, quantity = coins }));

@@ -556,15 +556,9 @@ namespace UnityEngine
             {
                 loading = false;
             }
-            foreach (GameObject go in objects.Skip(first).ToList())
+            foreach (GameObject go in objects.Skip(first).Where(o => o.transform.parent == null).ToList())
             {
-                if (go.activeInHierarchy)
-                {
-                    foreach (Component c in go.components.ToList())
-                    {
-                        Activate(c);
-                    }
-                }
+                ActivateNew(go);
             }
         }
     }

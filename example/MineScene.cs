@@ -179,7 +179,7 @@ public static partial class Scenes
         }
         Kit.Make(gui.notification.transform, "ItemImg", typeof(Image));
         Mesh(gui.transform, "coinIcon", typeof(OointahAnimator)).GetComponent<OointahAnimator>().type = OointahAnimator.animationType.goldCoin;
-        Kit.Make("BonusLevel", typeof(BonusLevelController));
+        Kit.Set(game, "bonusLevels", Kit.Make("BonusLevel", typeof(BonusLevelController)).GetComponent<BonusLevelController>());
         Kit.Text(gui.confirmSmall.transform, "Title");
         Kit.Text(gui.confirmSmall.transform, "Container/Subtext");
         Kit.Button(gui.confirmSmall.transform, "OkBtn");
@@ -368,6 +368,11 @@ public static partial class Scenes
             p.transform.Find("planetDetailsContainer").gameObject.SetActive(false);
             Kit.Set(p, "planetBlowUpItemList", Enumerable.Range(1, 5).Select(i => Fill(Kit.Add<PlanetBlowUpItem>(p.transform, "popupContainer/Planet" + i),
                 "itemContent lockedImage buttonStateImage planetImage planetNameText idleCashText incomeMultiplierText blowUpButton planetButton")).ToList());
+            // Each row's details start closed: its planet button opens them.
+            foreach (Transform row in p.transform.Find("popupContainer"))
+            {
+                row.Find("itemContent").gameObject.SetActive(false);
+            }
         });
     }
 }

@@ -185,6 +185,11 @@ public class BusinessUI : MonoBehaviour
             // Each clone waits first, so the bots appear one by one instead of all in the same
             // frame.
             yield return new WaitForSeconds(waitTime);
+            // Bots that another purchase has made meanwhile count too.
+            if (drillBottList.Count >= gameController.GetMinersCount(myIndex))
+            {
+                yield break;
+            }
             var drill = Instantiate(drillButt, drillButt.transform.parent);
             drill.gameObject.SetActive(true);
             AddDrillBott(drill);
@@ -889,8 +894,8 @@ public class BusinessUI : MonoBehaviour
     public void RefreshUI()
     {
         
-        // The hire popup is refreshed only after it has been opened for a shaft without a boss, so
-        // its affordability stays current while it is open.
+        // The hire popup is refreshed only while it is open for this shaft without a boss, so its
+        // affordability stays current.
         if (!BusinessIsAutomaticOrBoosted() && shafManagerIsSet)
         {
             Facade.I.Popups.UpdateHireManagerPopup(myIndex, _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(), ManagerIsAffordToBuy(), null);
@@ -1395,6 +1400,7 @@ public class BusinessUI : MonoBehaviour
 
         bossTutorial.SetActive(false);
         gameController.platformUtils.SendEvent("Show Boss Popup", "mine", string.Empty + myIndex);
+        shafManagerIsSet = true;
         Facade.I.Popups.ShowHireManagerPopup(myIndex,
             _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(),
             ManagerIsAffordToBuy(), (result =>
@@ -1429,13 +1435,8 @@ public class BusinessUI : MonoBehaviour
                         break;
                 }
 
-                // Cancelling or closing without a boss marks the popup as seen, so RefreshUI keeps
-                // it updated.
-                if (!_planetController.CurrentPlanet.businessConfig[myIndex].automatic)
-                {
-                    shafManagerIsSet = true;
-                    
-                }
+                // The popup has closed: RefreshUI leaves it alone.
+                shafManagerIsSet = false;
                 
             }));
     }

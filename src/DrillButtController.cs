@@ -43,8 +43,10 @@ public class DrillButtController : MonoBehaviour
     /// </summary>
     public void SetShaftManager(ManagerType type)
     {
-        // Kills running tweens on this transform, so a cycle in progress stops without paying out.
+        // Kills running tweens on this transform, so a cycle in progress stops without paying out
+        // and a new one starts below.
         transform.DOKill();
+        animationStart = false;
         diggingTime = 4.0f;
         movementSpeedTime = 1.0f;
         switch (type)

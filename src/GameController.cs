@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using DiggerJConstants;
 
@@ -13,7 +12,7 @@ using DiggerJConstants;
 public class GameController : Singleton<GameController>
 {
     public const string VERSION = "1.0.0";
-    public static bool DEVELOPMENT = true;
+    public static bool DEVELOPMENT = false;
     public static bool LANDSCAPE;
     public static bool SPECIAL_EVENT;
 
@@ -70,17 +69,12 @@ public class GameController : Singleton<GameController>
     [SerializeField] private OdeeController odee;
     [SerializeField] private GameObject introRocket;
     [SerializeField] private Pod pod;
+    [SerializeField] private BonusLevelController bonusLevels;
 
     // Seconds the intro rocket flies before the pod comes down on its own.
     private const float IntroTime = 5f;
     private bool rocketsStarted;
     private bool firstStart = true;
-
-    private static readonly Business.BonusLevel[] tiers =
-    {
-        Business.BonusLevel.Ten, Business.BonusLevel.TwentyFive, Business.BonusLevel.Fifty, Business.BonusLevel.Hundred,
-        Business.BonusLevel.TwoHundred, Business.BonusLevel.FourHundred, Business.BonusLevel.EightHundred, Business.BonusLevel.Maximum
-    };
 
     public static double UnixTimeNow()
     {
@@ -122,6 +116,9 @@ public class GameController : Singleton<GameController>
     {
         Facade.I.Initialize();
         gameState = PersistancePays.Load() ?? new GameState();
+        // The cloud is asked for the player's data too (an error until the login has answered).
+        platformUtils.GetUserDataPF();
+        platformUtils.GameServicesSignOn();
         List<PlanetConfigurator> configs = planetController.PlanetConfigs;
         if (!string.IsNullOrEmpty(gameState.planetConfigJSON))
         {
@@ -133,7 +130,11 @@ public class GameController : Singleton<GameController>
                 configs[i].businessConfig.business = saved[i].businessConfig;
             }
         }
-        planetController.Planets = configs.Select(c => c.PlanetInfo).ToList();
+        planetController.Planets = new List<PlanetInfo>();
+        foreach (PlanetConfigurator config in configs)
+        {
+            planetController.Planets.Add(config.PlanetInfo);
+        }
         planetController.ConfiguratePlanetButtons();
         LoadPlanet(configs[gameState.currentPlanetId].PlanetInfo, configs[gameState.currentPlanetId]);
         launchPadController.showLaunchPadPopupEvent += () => LaunchPadInfo(true);
@@ -146,18 +147,23 @@ public class GameController : Singleton<GameController>
         }
     }
 
+    // The saved sound settings apply before the planet is built.
     private void Start()
     {
         platformUtils.LoadExtraItemsAndSetupNotifications();
+        AudioManager.instance.SetMuteMixerVolume("musicVolume", gameState.audioOn);
+        AudioManager.instance.SetMuteMixerVolume("sfxVolume", gameState.sfxOn);
         Facade.I.Audio.GameBeginsSound();
         Initialize();
     }
 
+    // Saved here and, once logged in, to the cloud.
     public void SaveGame()
     {
         gameState.stopTime = UnixTimeNow();
         planetController.CurrentPlanet.stopTime = gameState.stopTime;
         PersistancePays.Save(gameState, planetController.Planets);
+        platformUtils.SetUserDataPF();
     }
 
     private void OnApplicationPause(bool pause)
@@ -263,6 +269,12 @@ public class GameController : Singleton<GameController>
             yield break;
         }
         firstStart = false;
+        // The consent is answered before any other popup can take its place.
+        if (!gui.showedPrivacy)
+        {
+            gui.ShowPrivacyPopup();
+            yield return new WaitUntil(() => gui.showedPrivacy);
+        }
         if (gameState.tutorialStep == 0)
         {
             StartCoroutine(PlayIntro());
@@ -270,10 +282,6 @@ public class GameController : Singleton<GameController>
         else
         {
             gui.OpenTutorial();
-        }
-        if (!gui.showedPrivacy)
-        {
-            gui.ShowPrivacyPopup();
         }
         WelcomeBack();
     }
@@ -340,12 +348,17 @@ public class GameController : Singleton<GameController>
         moneyChanged = true;
     }
 
-    public void UpdateCoin(int amount)
+    // Coins are kept in the cloud's TC currency too, unless they came from there.
+    public void UpdateCoin(int amount, bool fromCloud = false)
     {
         gameState.totalCoin += amount;
         if (amount > 0)
         {
             gameState.lifetimeGold += amount;
+        }
+        if (!fromCloud)
+        {
+            platformUtils.UpdateCurrencyPF(amount);
         }
         moneyChanged = true;
     }
@@ -394,6 +407,13 @@ public class GameController : Singleton<GameController>
     public void ShowShopStorePopup()
     {
         Facade.I.Popups.ShowShopStorePopup(gameState.idleCashMultiplier, gameState.cashMultiplier, null);
+        // The shop may wait behind an open popup: its store tab is filled once it shows.
+        Facade.I.Popups.PopupShowEvent += ShowStore;
+    }
+
+    private void ShowStore()
+    {
+        Facade.I.Popups.PopupShowEvent -= ShowStore;
         Facade.I.Popups.ShowStoreInShopStorePopup(gameState.totalCoin, GetTotalIdleExtractionPerSec(), BuyStoreItem);
     }
 
@@ -430,16 +450,21 @@ public class GameController : Singleton<GameController>
             return;
         }
         moneyChanged = false;
-        for (int i = 0; i < Businesses.Count; i++)
-        {
-            Mine(i).numCanAfford = NumCanAfford(i);
-            Businesses[i].RefreshUI();
-        }
+        RefreshMines();
         Pad.numCanAfford = PadCanAfford();
         int amount = PadAmount();
         launchPadController.SetLaunchPadButtonText(Pad.baseAmount, gameState.amountMultiplier == 0 ? Pad.numCanAfford : amount,
             GetLaunchPadCost(amount), CanUpgradeLaunchPad(amount));
         ShowLaunchPadAlert(CanUpgradeLaunchPad(amount));
+    }
+
+    private void RefreshMines()
+    {
+        for (int i = 0; i < Businesses.Count; i++)
+        {
+            Mine(i).numCanAfford = NumCanAfford(i);
+            Businesses[i].RefreshUI();
+        }
     }
 
     #endregion
@@ -453,7 +478,15 @@ public class GameController : Singleton<GameController>
 
     public int GetUnlockedShaftCount()
     {
-        return planetController.CurrentPlanet.businessConfig.Count(b => b.baseAmount > 0);
+        int count = 0;
+        foreach (Business mine in planetController.CurrentPlanet.businessConfig)
+        {
+            if (mine.baseAmount > 0)
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
     public int GetMineBaseAmount(int index)
@@ -469,7 +502,15 @@ public class GameController : Singleton<GameController>
     // Band levels are the starts of Constants.bonusLevelAmounts: 10, 25, 50, 100 ... 2300.
     private static int BandsReached(int level)
     {
-        return Constants.bonusLevelAmounts.Values.Count(band => band[0] <= level);
+        int count = 0;
+        foreach (int[] band in Constants.bonusLevelAmounts.Values)
+        {
+            if (band[0] <= level)
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
     /// <summary>
@@ -481,12 +522,21 @@ public class GameController : Singleton<GameController>
     }
 
     /// <summary>
-    /// Coins for buying amount levels from level: 10 times the band's number for each band level
-    /// reached (10 coins at level 10, 20 at 25, 30 at 50 ...).
+    /// Coins for buying amount levels from level: each bonus level reached on the way pays its
+    /// tier's coins (BonusLevelController: 1 at level 10, 2 at 25, 4 at 50 ... 64 at 800).
     /// </summary>
     public int GetBonusCoinUpgrade(int level, int amount)
     {
-        return Constants.bonusLevelAmounts.Where(band => band.Value[0] > level && band.Value[0] <= level + amount).Sum(band => 10 * (band.Key + 1));
+        int coins = 0;
+        for (int next = level + 1; next <= level + amount; next++)
+        {
+            Business.BonusLevel tier = bonusLevels.SetBonusLevel(next - 1);
+            if (bonusLevels.SetBonusLevel(next) != tier)
+            {
+                coins += bonusLevels.updateBonusCoin(tier);
+            }
+        }
+        return coins;
     }
 
     /// <summary>
@@ -549,8 +599,9 @@ public class GameController : Singleton<GameController>
         UpdateCash(-cost, false);
         mine.baseAmount += count;
         mine.miners = GetMinersCountUpgrade(mine.baseAmount, 0);
-        mine.bonusLevel = tiers[BandsReached(mine.baseAmount)];
+        mine.bonusLevel = bonusLevels.SetBonusLevel(mine.baseAmount);
         mine.costForNext = getCostForNext(index, 1);
+        mine.numCanAfford = NumCanAfford(index);
         if (unlocking)
         {
             Facade.I.Audio.UnlockMineSound();
@@ -634,13 +685,32 @@ public class GameController : Singleton<GameController>
 
     public double GetTotalExtractionPerSec()
     {
-        return GetUnlockedMinesExtractions().Values.Sum();
+        double total = 0;
+        foreach (double extraction in GetUnlockedMinesExtractions().Values)
+        {
+            total += extraction;
+        }
+        return total;
     }
 
     // Idle income comes from the shafts with a boss: the others dig only when tapped.
     public double GetTotalIdleExtractionPerSec()
     {
-        return GetUnlockedMinesExtractions().Where(e => Mine(e.Key).automatic).Sum(e => e.Value);
+        double total = 0;
+        foreach (KeyValuePair<int, double> extraction in GetUnlockedMinesExtractions())
+        {
+            if (Mine(extraction.Key).automatic)
+            {
+                total += extraction.Value;
+            }
+        }
+        return total * VideoBonusMultiplier;
+    }
+
+    // The video ad's bonus: income counts twice until videoBonusTimeLeft.
+    private int VideoBonusMultiplier
+    {
+        get { return UnixTimeNow() < gameState.videoBonusTimeLeft ? 2 : 1; }
     }
 
     public void UpdateCurrentPlanetTotalExtracionPerSecond(double extractionPerSec)
@@ -687,7 +757,7 @@ public class GameController : Singleton<GameController>
 
     public double GetLaunchIdlePadTotalTransport()
     {
-        return GetLaunchPadTotalTransport();
+        return GetLaunchPadTotalTransport() * VideoBonusMultiplier;
     }
 
     // Levels the next upgrade buys: the selection, or in Max mode the affordable number (one at
@@ -797,7 +867,7 @@ public class GameController : Singleton<GameController>
             launchPad.takeOff(loading);
             return;
         }
-        double cash = Pad.rocketProfit * gameState.cashMultiplier * CurrentPlanetBoosterMultiplier;
+        double cash = Pad.rocketProfit * gameState.cashMultiplier * CurrentPlanetBoosterMultiplier * VideoBonusMultiplier;
         Pad.rocketProfit = 0;
         if (cash > 0)
         {
@@ -805,6 +875,9 @@ public class GameController : Singleton<GameController>
             Facade.I.Audio.MoneyIncreaseSound();
             if (gameState.tutorialStep == TutorialStep.Wait_For_Rocket)
             {
+                // The shafts take in the cash first, so the upgrade button turning affordable
+                // leaves the Upgrade_Mine step waiting for the upgrade.
+                RefreshMines();
                 NextTutorial(false);
             }
         }

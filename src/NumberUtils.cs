@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
+using System.Numerics;
 public class NumberUtils
 	{
         static public Dictionary<int, string> suffixes = new Dictionary<int, string>()
@@ -115,7 +117,8 @@ public class NumberUtils
 
             if (num >= showSuffixAt)
             {
-                string numString = Math.Round(num).ToString("F0");
+                // From 15 significant digits, as Unity's runtime prints a double.
+                string numString = BigInteger.Parse(Math.Round(num).ToString("E14"), NumberStyles.Float).ToString();
                 int mod = numString.Length % 3 == 0 ? 3 : numString.Length % 3;
                 int numDiv = numString.Length - mod;
                 if(numDiv <= 306 && numDiv >= 3)

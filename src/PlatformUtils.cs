@@ -743,7 +743,7 @@ public class PlatformUtils : MonoBehaviour
                         if (item.Key == "TC" && gameController.gameState.totalCoin < item.Value)
                         {
                             int diff = item.Value - gameController.gameState.totalCoin;
-                            gameController.UpdateCoin(diff);
+                            gameController.UpdateCoin(diff, true);
                             gameController.gui.ShowAlertPopup("VERY NICE! Here are " + diff + " TrumpCoins for your effort!");
                         }
                     }

@@ -847,6 +847,11 @@ public class OptionsMenu : MonoBehaviour {
 				quitText.text = GameText.uploadSpriteText;
 				break;
 			
+			case RETRYCHALLENGE:
+				warningText.text = GameText.retryChallengeWarningText;
+				quitText.text = GameText.retryChallengeConfirmText;
+				break;
+
 			case RESETLEVELS:
 				warningText.text = GameText.resetChallengesWarningText;
 				quitText.text = GameText.resetChallengesConfirmText;
@@ -898,7 +903,8 @@ public class OptionsMenu : MonoBehaviour {
 			GameManager.failedWon = 2;
 		}else if(optionMode == RESETLEVELS){
 			Time.timeScale = 1;
-
+			saveLoad.ResetChallenges();
+			saveLoad.SavePlayerData();
 		}else if (optionMode == UPLOADLEVEL) {
 			// Progress restarts from 0 before the upload begins, so the bar does not carry over an
 			// earlier value.

@@ -255,6 +255,7 @@ public class SaveLoad : MonoBehaviour {
 
 	void Start(){
         manager = GameObject.Find("GameManager").GetComponent<GameManager>();
+        LoadPlayerData();
 
 #if UNITY_STANDALONE
         if (SteamManager.Initialized)

@@ -62,15 +62,14 @@ public class StudioTests : GameTest
     [Fact]
     public void VolumesKeysAndPadButtonsAreSavedAndLoaded()
     {
-        h.Execute("send GameManager LoadPlayerData", "click Options", "click ConfigureAudio");
+        h.Execute("click Options", "click ConfigureAudio");
         Assert.Contains("[mixer] musicVolume = -22.819042", h.Execute("slide MusicVolume 0.5"));
         h.Execute("click BackToOptions", "click ConfigureControls", "click BasicControls/Key1", "key J", "click ControlToggle",
             "click Controller/Key3", "frames 1", "pad Y", "frames 1");
         Assert.Contains("Controller/Key3: Y", h.Execute("show Controller/Key3"));
         Assert.Contains("[audio] uiNoAccessSFX", h.Execute("click Controller/Key4", "frames 1", "pad DPadUp"));
         h.Execute("pad A", "click ControlToggle", "send GameManager SavePlayerData");
-        string loaded = new Host(Scenes.Studio).Execute("send GameManager LoadPlayerData", "click Options", "click ConfigureControls", "frames 1",
-            "show BasicControls/Key1");
+        string loaded = new Host(Scenes.Studio).Execute("frames 1", "click Options", "click ConfigureControls", "frames 1", "show BasicControls/Key1");
         Assert.Contains("[mixer] musicVolume = -22.819042", loaded);
         Assert.Contains("BasicControls/Key1: J", loaded);
         Assert.Equal("Y", Find<SaveLoad>("GameManager").hookButton);
@@ -93,10 +92,19 @@ public class StudioTests : GameTest
     [Fact]
     public void QuitSavesAndQuitsRetryAsksForARetry()
     {
+        File.Delete(dataPath + "/PlayerData/76561197960265729.dat");
         Assert.Contains("[application] quit", h.Execute("click QuitGame", "show QuitMenu", "click QuitYes"));
         Assert.True(File.Exists(dataPath + "/PlayerData/76561197960265729.dat"));
-        h.Execute("send OptionsScreen changeMode 7", "click QuitYes");
+        Assert.Contains("QuitMenu/Warning: The challenge starts over.", h.Execute("send OptionsScreen changeMode 7", "show QuitMenu", "click QuitYes"));
         Assert.Equal(2, GameManager.failedWon);
+    }
+
+    [Fact]
+    public void AConfirmedResetClearsAndSavesTheChallenges()
+    {
+        Find<SaveLoad>("GameManager").hostSpoken = 3;
+        h.Execute("send GameManager SavePlayerData", "click ResetChallenges", "click QuitYes", "send GameManager LoadPlayerData");
+        Assert.Equal(0, (int)Find<SaveLoad>("GameManager").hostSpoken);
     }
 
     [Fact]
@@ -175,6 +183,7 @@ public class StudioTests : GameTest
     [Fact]
     public void PickupsShowTheirValueSoundAndQueueTheAnnouncer()
     {
+        File.Delete(dataPath + "/PlayerData/76561197960265729.dat");
         string s = h.Execute("trigger Cash player", "trigger GoldCoin player", "send Consumable init 27", "trigger Consumable player",
             "show TextManager", "trigger ToxicBarrel player");
         Assert.Contains("[audio] UI_Powerup_Jingle_LP_04SFX\n[audio] LoadedSFX", s);
@@ -275,7 +284,6 @@ public class StudioTests : GameTest
     [Fact]
     public void AnOverlayHintShowsTheBoundKeysAndFollowsAControllerSwitch()
     {
-        h.Execute("send GameManager LoadPlayerData");
         GameObject hint = new GameObject("Hint", typeof(RectTransform), typeof(MeshFilter));
         Kit.Text(hint.transform, "Text");
         hint.AddComponent<OverlayPanel>().init("Hook");

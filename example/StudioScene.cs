@@ -1,7 +1,7 @@
 // The `studio` scene: the side-view robot game - the managers on "GameManager", "Library", the robot, buildings,
 // pickups, projectiles, the Nurses ship, logo, curtain and copyright, the options screen with its buttons wired as
 // the scene saves them, and the Steam objects - and the prefabs Resources.Load asks for. Parts that only code starts
-// are reached with `send` (LoadPlayerData, Save, commenceLand ...).
+// are reached with `send` (Save, commenceLand ...).
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using PrimitivesPro.GameObjects;
@@ -229,6 +229,7 @@ public static partial class Scenes
         consumable.value = 1000000;
 
         GameObject ship = Art(null, "Nurses", typeof(AudioSource), typeof(Nurses));
+        ship.transform.position = new Vector3(-2.956f, 30f, 4.98f);
         ship.GetComponent<AudioSource>().clip = Kit.Clip("nursesEngine");
         ship.GetComponent<AudioSource>().playOnAwake = false;
         GameObject logo = Art(null, "Logo", typeof(Logo));
@@ -244,6 +245,11 @@ public static partial class Scenes
         Art(null, "RocketProjectile", typeof(RocketProjectile)).GetComponent<Projectile>().spawnedBy = robot;
         Art(null, "ScrapProjectile", typeof(Rigidbody2D), typeof(ScrapProjectile));
         Kit.Make("FPS", typeof(GUIText), typeof(fps));
+        Kit.Make("GameText_double", typeof(GameText_double));
+        // The key hint waits, disabled, for the code that shows it to call init.
+        GameObject hint = Art(null, "OverlayPanel", typeof(RectTransform), typeof(OverlayPanel));
+        hint.GetComponent<OverlayPanel>().enabled = false;
+        Kit.Text(hint.transform, "Text");
 
         BuildOptionsScreen();
 

@@ -33,8 +33,7 @@ public class StudioTests : GameTest
         Assert.Contains("Notice1: Language packs live in the languagePacks folder.", fr);
         h.Execute("click LanguageToggle/LastPage", "click BackToOptions");
         Assert.Equal("Audio", GameText.audioText);
-        GameText_double doubled = new GameObject("Doubled").AddComponent<GameText_double>();
-        h.Execute("frames 1");
+        GameText_double doubled = Find<GameText_double>("GameText_double");
         Assert.Equal("Menu Menu", GameText_double.menuHeadText);
         doubled.changeLanguage("French");
         Assert.Equal("Langue Langue", GameText_double.languageHeadText);
@@ -220,8 +219,9 @@ public class StudioTests : GameTest
     [Fact]
     public void TheNursesLandInTheStudioAndLeaveOrPickUpTheRobot()
     {
-        h.Execute("send Nurses commenceLand");
+        h.Execute("send Nurses commenceLand", "wait 1");
         Assert.True(Find<Renderer>("Nurses").enabled);
+        Assert.InRange(GameObject.Find("Nurses").transform.position.y, 25.5f, 29f);
         h.Execute("wait 8");
         Assert.Null(GameObject.Find("Nurses"));
         new Host(Scenes.Studio).Execute("frames 1", "send player showPlayer", "send Nurses commencePickup");
@@ -284,11 +284,11 @@ public class StudioTests : GameTest
     [Fact]
     public void AnOverlayHintShowsTheBoundKeysAndFollowsAControllerSwitch()
     {
-        GameObject hint = new GameObject("Hint", typeof(RectTransform), typeof(MeshFilter));
-        Kit.Text(hint.transform, "Text");
-        hint.AddComponent<OverlayPanel>().init("Hook");
-        Assert.Contains("Hint/Text: Press Right click to fire the hook", h.Execute("show Hint"));
-        Assert.Contains("Hint/Text: Press RB to fire the hook", h.Execute("click Options", "click ConfigureControls", "click ControlToggle", "show Hint"));
+        OverlayPanel hint = Find<OverlayPanel>("OverlayPanel");
+        hint.init("Hook");
+        hint.enabled = true;
+        Assert.Contains("OverlayPanel/Text: Press Right click to fire the hook", h.Execute("show OverlayPanel"));
+        Assert.Contains("OverlayPanel/Text: Press RB to fire the hook", h.Execute("click Options", "click ConfigureControls", "click ControlToggle", "show OverlayPanel"));
         h.Execute("wait 2");
         Assert.Equal(60f, hint.GetComponent<RectTransform>().anchoredPosition.y, 0);
     }

@@ -143,7 +143,7 @@ public class Host
                 {
                     int depth = PathOf(go).Count(c => c == '/');
                     string comps = string.Join(", ", go.GetComponents<Component>().Select(c => c.GetType().Name));
-                    Console.WriteLine(new string(' ', depth * 2) + go.name + " [" + comps + "]");
+                    Console.WriteLine(new string(' ', depth * 2) + go.name + " [" + comps + "] " + go.transform.position);
                 }
                 break;
             case "quit":

@@ -1,4 +1,5 @@
-// Stand-in for the Spine runtime (namespace Spine): the skeleton's bones and the animation state.
+// Stand-in for the Spine runtime (namespace Spine): the skeleton's bones and the animation state, which prints the
+// animation it is set to ("[spine] <name>").
 // With no animation data, a playing animation poses every bone at rotation 0 (the setup pose) each frame.
 using System.Collections.Generic;
 
@@ -50,6 +51,7 @@ namespace Spine
             entry.Animation.Name = animationName;
             entry.Loop = loop;
             tracks[trackIndex] = entry;
+            UnityEngine.Debug.Log("[spine] " + animationName);
             return entry;
         }
 

@@ -223,9 +223,9 @@ namespace UnityEngine
                 return false;
             }
             ParameterInfo[] ps = m.GetParameters();
-            object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
             try
             {
+                object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
                 object result = m.Invoke(target, args);
                 if (result is IEnumerator routine && target is MonoBehaviour b)
                 {
@@ -235,6 +235,10 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException);
+            }
+            catch (Exception)
+            {
+                Debug.LogError("Failed to call function " + name + " of class " + target.GetType().Name);
             }
             return true;
         }
@@ -246,6 +250,12 @@ namespace UnityEngine
                 if (type.IsEnum)
                 {
                     return Enum.Parse(type, s);
+                }
+                // A type with an implicit conversion from a number (ObscuredLong) takes the number.
+                MethodInfo from = type.GetMethods().FirstOrDefault(x => x.Name == "op_Implicit" && x.ReturnType == type && x.GetParameters()[0].ParameterType.IsPrimitive);
+                if (from != null)
+                {
+                    return from.Invoke(null, new[] { Convert(s, from.GetParameters()[0].ParameterType) });
                 }
                 return System.Convert.ChangeType(s, type, System.Globalization.CultureInfo.InvariantCulture);
             }

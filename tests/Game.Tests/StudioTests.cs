@@ -129,14 +129,9 @@ public class StudioTests : GameTest
     [Fact]
     public void LeaderboardKeepsTheBestScore()
     {
-        SteamLeaderboard board = Find<SteamLeaderboard>("SteamManager");
-        h.Execute("frames 2");
-        board.UploadScore(5000);
-        board.UploadScore(300);
-        Assert.Contains("Score uploaded successfully", h.Execute("frames 2"));
-        board.DownloadScores();
-        h.Execute("frames 2");
-        Assert.Equal(5000, board.getScores()[0].m_nScore);
+        Assert.Contains("Score uploaded successfully", h.Execute("frames 2", "send SteamManager UploadScore 5000", "send SteamManager UploadScore 300",
+            "send SteamManager DownloadScores", "frames 2"));
+        Assert.Equal(5000, Find<SteamLeaderboard>("SteamManager").getScores()[0].m_nScore);
     }
 
     [Fact]

@@ -33,8 +33,7 @@ public class StudioTests : GameTest
         Assert.Contains("Notice1: Language packs live in the languagePacks folder.", fr);
         h.Execute("click LanguageToggle/LastPage", "click BackToOptions");
         Assert.Equal("Audio", GameText.audioText);
-        GameText_double doubled = new GameObject("Doubled").AddComponent<GameText_double>();
-        h.Execute("frames 1");
+        GameText_double doubled = Find<GameText_double>("GameText_double");
         Assert.Equal("Menu Menu", GameText_double.menuHeadText);
         doubled.changeLanguage("French");
         Assert.Equal("Langue Langue", GameText_double.languageHeadText);
@@ -62,15 +61,14 @@ public class StudioTests : GameTest
     [Fact]
     public void VolumesKeysAndPadButtonsAreSavedAndLoaded()
     {
-        h.Execute("send GameManager LoadPlayerData", "click Options", "click ConfigureAudio");
+        h.Execute("click Options", "click ConfigureAudio");
         Assert.Contains("[mixer] musicVolume = -22.819042", h.Execute("slide MusicVolume 0.5"));
         h.Execute("click BackToOptions", "click ConfigureControls", "click BasicControls/Key1", "key J", "click ControlToggle",
             "click Controller/Key3", "frames 1", "pad Y", "frames 1");
         Assert.Contains("Controller/Key3: Y", h.Execute("show Controller/Key3"));
         Assert.Contains("[audio] uiNoAccessSFX", h.Execute("click Controller/Key4", "frames 1", "pad DPadUp"));
         h.Execute("pad A", "click ControlToggle", "send GameManager SavePlayerData");
-        string loaded = new Host(Scenes.Studio).Execute("send GameManager LoadPlayerData", "click Options", "click ConfigureControls", "frames 1",
-            "show BasicControls/Key1");
+        string loaded = new Host(Scenes.Studio).Execute("frames 1", "click Options", "click ConfigureControls", "frames 1", "show BasicControls/Key1");
         Assert.Contains("[mixer] musicVolume = -22.819042", loaded);
         Assert.Contains("BasicControls/Key1: J", loaded);
         Assert.Equal("Y", Find<SaveLoad>("GameManager").hookButton);
@@ -93,10 +91,19 @@ public class StudioTests : GameTest
     [Fact]
     public void QuitSavesAndQuitsRetryAsksForARetry()
     {
+        File.Delete(dataPath + "/PlayerData/76561197960265729.dat");
         Assert.Contains("[application] quit", h.Execute("click QuitGame", "show QuitMenu", "click QuitYes"));
         Assert.True(File.Exists(dataPath + "/PlayerData/76561197960265729.dat"));
-        h.Execute("send OptionsScreen changeMode 7", "click QuitYes");
+        Assert.Contains("QuitMenu/Warning: The challenge starts over.", h.Execute("send OptionsScreen changeMode 7", "show QuitMenu", "click QuitYes"));
         Assert.Equal(2, GameManager.failedWon);
+    }
+
+    [Fact]
+    public void AConfirmedResetClearsAndSavesTheChallenges()
+    {
+        Find<SaveLoad>("GameManager").hostSpoken = 3;
+        h.Execute("send GameManager SavePlayerData", "click ResetChallenges", "click QuitYes", "send GameManager LoadPlayerData");
+        Assert.Equal(0, (int)Find<SaveLoad>("GameManager").hostSpoken);
     }
 
     [Fact]
@@ -122,14 +129,9 @@ public class StudioTests : GameTest
     [Fact]
     public void LeaderboardKeepsTheBestScore()
     {
-        SteamLeaderboard board = Find<SteamLeaderboard>("SteamManager");
-        h.Execute("frames 2");
-        board.UploadScore(5000);
-        board.UploadScore(300);
-        Assert.Contains("Score uploaded successfully", h.Execute("frames 2"));
-        board.DownloadScores();
-        h.Execute("frames 2");
-        Assert.Equal(5000, board.getScores()[0].m_nScore);
+        Assert.Contains("Score uploaded successfully", h.Execute("frames 2", "send SteamManager UploadScore 5000", "send SteamManager UploadScore 300",
+            "send SteamManager DownloadScores", "frames 2"));
+        Assert.Equal(5000, Find<SteamLeaderboard>("SteamManager").getScores()[0].m_nScore);
     }
 
     [Fact]
@@ -175,6 +177,7 @@ public class StudioTests : GameTest
     [Fact]
     public void PickupsShowTheirValueSoundAndQueueTheAnnouncer()
     {
+        File.Delete(dataPath + "/PlayerData/76561197960265729.dat");
         string s = h.Execute("trigger Cash player", "trigger GoldCoin player", "send Consumable init 27", "trigger Consumable player",
             "show TextManager", "trigger ToxicBarrel player");
         Assert.Contains("[audio] UI_Powerup_Jingle_LP_04SFX\n[audio] LoadedSFX", s);
@@ -211,8 +214,9 @@ public class StudioTests : GameTest
     [Fact]
     public void TheNursesLandInTheStudioAndLeaveOrPickUpTheRobot()
     {
-        h.Execute("send Nurses commenceLand");
+        h.Execute("send Nurses commenceLand", "wait 1");
         Assert.True(Find<Renderer>("Nurses").enabled);
+        Assert.InRange(GameObject.Find("Nurses").transform.position.y, 25.5f, 29f);
         h.Execute("wait 8");
         Assert.Null(GameObject.Find("Nurses"));
         new Host(Scenes.Studio).Execute("frames 1", "send player showPlayer", "send Nurses commencePickup");
@@ -275,12 +279,11 @@ public class StudioTests : GameTest
     [Fact]
     public void AnOverlayHintShowsTheBoundKeysAndFollowsAControllerSwitch()
     {
-        h.Execute("send GameManager LoadPlayerData");
-        GameObject hint = new GameObject("Hint", typeof(RectTransform), typeof(MeshFilter));
-        Kit.Text(hint.transform, "Text");
-        hint.AddComponent<OverlayPanel>().init("Hook");
-        Assert.Contains("Hint/Text: Press Right click to fire the hook", h.Execute("show Hint"));
-        Assert.Contains("Hint/Text: Press RB to fire the hook", h.Execute("click Options", "click ConfigureControls", "click ControlToggle", "show Hint"));
+        OverlayPanel hint = Find<OverlayPanel>("OverlayPanel");
+        hint.init("Hook");
+        hint.enabled = true;
+        Assert.Contains("OverlayPanel/Text: Press Right click to fire the hook", h.Execute("show OverlayPanel"));
+        Assert.Contains("OverlayPanel/Text: Press RB to fire the hook", h.Execute("click Options", "click ConfigureControls", "click ControlToggle", "show OverlayPanel"));
         h.Execute("wait 2");
         Assert.Equal(60f, hint.GetComponent<RectTransform>().anchoredPosition.y, 0);
     }

@@ -1,4 +1,5 @@
 using DG.Tweening;
+using PlayFab;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,6 @@
+using UnityEngine;
+using UnityEngine.UI;
+
 public partial class CasaHouse_Anim : Anim
 {
 	

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public partial class Drillbutt_Anim : Anim
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using UnityEngine;
 public partial class Hanger_Anim : Anim{
 
 	/// <summary>

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public partial class Harvester_Anim : Anim
 {
     /// <summary>

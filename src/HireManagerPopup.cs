@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
+using PlayFab;
 
 /// <summary>
 /// Offers three buy options when no boss is hired, or three ad-paid swap options when one is.

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class IceTheme_Anim : Anim {
 			
 	public IceTheme_Anim ()

@@ -1,3 +1,4 @@
+using PlayFab.Internal;
 using UnityEngine;
 using UnityEngine.UI;
 

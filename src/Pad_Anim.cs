@@ -1,3 +1,6 @@
+using UnityEngine;
+
+
 public partial class Pad_Anim : Anim 
 {
     /// <summary>

@@ -1,3 +1,6 @@
+using UnityEngine;
+using UnityEngine.Analytics;
+
 public partial class Player_Anim : Anim
 {
     /// <summary>

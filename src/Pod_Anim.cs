@@ -1,3 +1,6 @@
+using UnityEngine;
+using DG.Tweening;
+
 public partial class Pod_Anim : Anim
 {
     /// <summary>

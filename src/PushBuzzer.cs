@@ -1,4 +1,6 @@
 using UnityEngine;
+using Rewired;
+using DG.Tweening;
 
 
 /// <summary>

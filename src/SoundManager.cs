@@ -1,4 +1,5 @@
 using UnityEngine;
+using PlayFab.Internal;
 
 /// <summary>
 /// The Play methods fetch this AudioSource on every call, so the attribute guarantees one exists.

@@ -1,3 +1,4 @@
+using PlayFab.Internal;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+using PlayFab;
 
 [RequireComponent(typeof(Button))]
 public class UITab : UITabController.AbstractUITab

@@ -1,3 +1,4 @@
+using monetization;
 using UnityEngine;
 using UnityEngine.UI;
 

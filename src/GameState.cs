@@ -54,6 +54,9 @@ using System.Reflection;
 
 		public GameController.TutorialStep tutorialStep;
 
+		// The step before Welcome: the tutorial has not started.
+		public const GameController.TutorialStep TUTORIAL_START_GAME = 0;
+
 		public bool simpleUpgrader;
 
 		public bool fastPurchaseUpgrader;

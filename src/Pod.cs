@@ -128,7 +128,7 @@ public class Pod : MonoBehaviour
 			yield return new WaitForSeconds(2.0f);
             GameController gameController = Singleton<GameController>.Instance;
             int tutorialStep = (int)gameController.gameState.tutorialStep;
-            if(tutorialStep == 0) 
+            if(tutorialStep == (int)GameState.TUTORIAL_START_GAME) 
             {
                 Debug.Log("DRAW >>>>>>>>>> " + gameController.Businesses.Count);
                 gameController.NextTutorial(false);

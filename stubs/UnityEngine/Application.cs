@@ -217,7 +217,6 @@ namespace UnityEngine
     {
         // The project's quality levels.
         static readonly string[] levels = { "Normal", "Best" };
-        static int level = 1;
         public static int vSyncCount = 1;
 
         public static string[] names
@@ -225,14 +224,9 @@ namespace UnityEngine
             get { return (string[])levels.Clone(); }
         }
 
+        // Nothing is rendered here, so the level changes nothing.
         public static void SetQualityLevel(int index)
         {
-            level = Math.Max(0, Math.Min(index, levels.Length - 1));
-        }
-
-        public static int GetQualityLevel()
-        {
-            return level;
         }
     }
 

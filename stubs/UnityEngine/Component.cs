@@ -37,11 +37,6 @@ namespace UnityEngine
             set { go.tag = value; }
         }
 
-        public bool CompareTag(string tag)
-        {
-            return go.tag == tag;
-        }
-
         public T GetComponent<T>()
         {
             return go.GetComponent<T>();
@@ -67,16 +62,6 @@ namespace UnityEngine
             return go.GetComponentInChildren<T>(includeInactive);
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            return go.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return go.GetComponentInParent<T>();
-        }
-
         public void SendMessage(string methodName, object value = null)
         {
             go.SendMessage(methodName, value);
@@ -98,11 +83,6 @@ namespace UnityEngine
                     Runtime.EnabledChanged(this);
                 }
             }
-        }
-
-        public bool isActiveAndEnabled
-        {
-            get { return enabledField && IsAlive && go.activeInHierarchy; }
         }
     }
 
@@ -137,16 +117,6 @@ namespace UnityEngine
             Runtime.StopCoroutines(this, c => c.methodName == methodName);
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Runtime.StopCoroutines(this, c => c.routine == routine);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            Runtime.StopCoroutines(this, c => c == routine);
-        }
-
         public void StopAllCoroutines()
         {
             Runtime.StopCoroutines(this, c => true);
@@ -154,32 +124,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Runtime.Invoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Runtime.Invoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            Runtime.CancelInvoke(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Runtime.CancelInvoke(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Runtime.IsInvoking(this, methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
+            Runtime.Invoke(this, methodName, time);
         }
     }
 }

@@ -17,11 +17,6 @@ namespace UnityEngine
             get { return quitRequested; }
         }
 
-        public static string SceneName
-        {
-            get { return Runtime.sceneName; }
-        }
-
         // Scenes in build order: the first registered has build index 0.
         public static void RegisterScene(string name, Action build)
         {

@@ -242,7 +242,7 @@ namespace UnityEngine
                 foreach (Object o in Runtime.FindObjects(typeof(Camera)))
                 {
                     Camera c = (Camera)o;
-                    if (c.enabled && c.CompareTag("MainCamera"))
+                    if (c.enabled && c.tag == "MainCamera")
                     {
                         return c;
                     }

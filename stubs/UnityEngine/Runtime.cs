@@ -28,7 +28,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public string method;
-            public float time, repeat;
+            public float time;
         }
 
         internal static void Register(GameObject go)
@@ -350,19 +350,9 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
         }
 
-        internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void Invoke(MonoBehaviour owner, string method, float time)
         {
-            invokes.Add(new Invocation { owner = owner, method = method, time = Time.time + time, repeat = repeat });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(i => i.owner == (object)owner && i.method == method);
+            invokes.Add(new Invocation { owner = owner, method = method, time = Time.time + time });
         }
 
         static void RunInvokes()
@@ -373,14 +363,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                if (i.repeat > 0f)
-                {
-                    i.time += i.repeat;
-                }
-                else
-                {
-                    invokes.Remove(i);
-                }
+                invokes.Remove(i);
                 if (i.owner.IsAlive && !SendMessage(i.owner, i.method))
                 {
                     Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");

@@ -76,18 +76,11 @@ public class AnimController
     }
 
     /// <summary>
-    /// With -1, advances by the elapsed time times fps, firing triggers and pass ends on the
-    /// way; with a frame number, shows that frame. Does nothing while stopped.
+    /// Advances by the elapsed time times fps, firing triggers and pass ends on the way.
+    /// Does nothing while stopped.
     /// </summary>
     public void animate(float frame = -1)
     {
-        if (frame >= 0)
-        {
-            currentFrame = (int)frame;
-            time = currentFrame - first;
-            show();
-            return;
-        }
         if (!playing)
         {
             return;

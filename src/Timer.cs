@@ -8,23 +8,16 @@ using UnityEngine.UI;
 /// </summary>
 public class Timer : MonoBehaviour
 {
-    public float timeLeft;
-    bool running;
+    float timeLeft;
 
     public void init()
     {
         timeLeft = GameObject.Find("GameManager").GetComponent<GameManager>().time;
-        running = true;
     }
 
     void Update()
     {
-        if (!running)
-        {
-            return;
-        }
         timeLeft = Mathf.Max(0f, timeLeft - Time.deltaTime);
-        running = timeLeft > 0f;
         GetComponent<Text>().text = ((int)System.Math.Ceiling(timeLeft)).ToString();
     }
 }

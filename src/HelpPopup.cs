@@ -52,14 +52,9 @@ public class HelpPopup : SimpleAnimatedPopup
         SetResult(Result.Support, null);
     }
 
-    // An empty code is not sent.
     private void OnCouponButtonClicked()
     {
-        string code = couponInput.text.Trim();
-        if (code.Length > 0)
-        {
-            SetResult(Result.Coupon, code);
-        }
+        SetResult(Result.Coupon, couponInput.text);
     }
 
     private void Awake()

@@ -44,11 +44,7 @@ namespace monetization
                 {
                     foreach (IAPPayoutConfig.Payout payout in iapPayoutConfig.payouts)
                     {
-                        Product product = controller.products.WithID(payout.id);
-                        if (product != null)
-                        {
-                            products.Add(product);
-                        }
+                        products.Add(controller.products.WithID(payout.id));
                     }
                 }
                 return products;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Purchasing;
 
 /// <summary>
 /// A special offer: one store product, sold through its ShopItem row. The popup closes when the
@@ -27,11 +26,7 @@ public class SpecialDealPopup : SimpleAnimatedPopup
     {
         this.handler = handler;
         iap = FindObjectOfType<IAPController>();
-        Product product = iap.IAPManager.Products.Find(p => p.definition.id == productId);
-        if (product != null)
-        {
-            dealItem.Initialize(product, iap);
-        }
+        dealItem.Initialize(iap.IAPManager.Products.Find(p => p.definition.id == productId), iap);
         iap.IAPManager.OnAIPHandleResult += OnPurchased;
     }
 
@@ -59,9 +54,6 @@ public class SpecialDealPopup : SimpleAnimatedPopup
 
     private void OnDestroy()
     {
-        if (iap != null)
-        {
-            iap.IAPManager.OnAIPHandleResult -= OnPurchased;
-        }
+        iap.IAPManager.OnAIPHandleResult -= OnPurchased;
     }
 }

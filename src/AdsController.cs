@@ -29,7 +29,7 @@ public class AdsController : MonoBehaviour
     private void Awake()
     {
         // Starts Unity Ads, so a video is ready when first asked for.
-        adsManager = AdsManager;
+        _ = AdsManager;
     }
 
     public void ShowAd()

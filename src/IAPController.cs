@@ -26,7 +26,7 @@ public class IAPController : MonoBehaviour
     private void Awake()
     {
         // Starts the store, whose answer comes a frame later.
-        iapManager = IAPManager;
+        _ = IAPManager;
     }
 
     public void BuyProduct(string productId)

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Analytics;
+using UnityEngine.Advertisements;
 using PlayFab;
 using PlayFab.ClientModels;
 using VoxelBusters.NativePlugins;
@@ -208,13 +209,13 @@ public class PlatformUtils : MonoBehaviour
     }
 
     // Only the ad shown here (showingAdNow) pays the video bonus.
-    void AdResult(UnityEngine.Advertisements.ShowResult result)
+    void AdResult(ShowResult result)
     {
         if (!showingAdNow)
             return;
-        if (result == UnityEngine.Advertisements.ShowResult.Finished)
+        if (result == ShowResult.Finished)
             AwardVideoBonus();
-        else if (result == UnityEngine.Advertisements.ShowResult.Failed)
+        else if (result == ShowResult.Failed)
             AdFailed();
         else
         {

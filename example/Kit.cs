@@ -61,7 +61,7 @@ public static class Kit
         return Field(target.GetType(), field).GetValue(target);
     }
 
-    static FieldInfo Field(Type type, string name)
+    public static FieldInfo Field(Type type, string name)
     {
         for (Type t = type; t != null; t = t.BaseType)
         {

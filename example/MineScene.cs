@@ -31,7 +31,7 @@ public static partial class Scenes
     {
         foreach (string name in fields.Split(' '))
         {
-            Type type = Field(c.GetType(), name).FieldType;
+            Type type = Kit.Field(c.GetType(), name).FieldType;
             object part = type == typeof(GameObject) ? Kit.Make(c.transform, name)
                 : type == typeof(Text) ? Kit.Text(c.transform, name)
                 : type == typeof(Button) ? (object)Kit.Button(c.transform, name)
@@ -41,19 +41,6 @@ public static partial class Scenes
             Kit.Set(c, name, part);
         }
         return c;
-    }
-
-    static FieldInfo Field(Type type, string name)
-    {
-        for (Type t = type; t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (f != null)
-            {
-                return f;
-            }
-        }
-        throw new MissingFieldException(type.Name, name);
     }
 
     // A button whose click calls target's method, as wired in the Inspector.
@@ -366,7 +353,7 @@ public static partial class Scenes
             Kit.Set(p, "planetBlowUpDetails", Fill(Kit.Add<PlanetBlowUpDetails>(p.transform, "planetDetailsContainer/details"), "planetImage planetNameText "
                 + "multiplierBeforeText multiplierAfterText blowUpCostText blowUpPanel maxLevelPanel blowUpButton backButton"));
             p.transform.Find("planetDetailsContainer").gameObject.SetActive(false);
-            Kit.Set(p, "planetBlowUpItemList", Enumerable.Range(1, 5).Select(i => Fill(Kit.Add<PlanetBlowUpItem>(p.transform, "popupContainer/Planet" + i),
+            Kit.Set(p, "planetBlowUpItemList", Enumerable.Range(1, PlanetCount).Select(i => Fill(Kit.Add<PlanetBlowUpItem>(p.transform, "popupContainer/Planet" + i),
                 "itemContent lockedImage buttonStateImage planetImage planetNameText idleCashText incomeMultiplierText blowUpButton planetButton")).ToList());
         });
     }

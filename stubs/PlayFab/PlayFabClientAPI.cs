@@ -4,7 +4,7 @@
 using System;
 using System.Collections.Generic;
 using PlayFab.ClientModels;
-using PlayFab.Internal;
+using UnityEngine;
 
 namespace PlayFab
 {
@@ -172,7 +172,7 @@ namespace PlayFab
         private static void Send<TResult>(bool needsLogin, Action<TResult> resultCallback, Action<PlayFabError> errorCallback, Func<object> serve)
         {
             bool allowed = !needsLogin || player != null;
-            PlayFabHttp.Send(() =>
+            ServiceAnswers.Send(() =>
             {
                 object answer = allowed ? serve() : Fail(PlayFabErrorCode.NotAuthenticated, "Must be logged in to call this method");
                 PlayFabError error = answer as PlayFabError;

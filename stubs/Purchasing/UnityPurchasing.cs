@@ -3,7 +3,6 @@
 // unpaid: every purchase ends in OnPurchaseFailed(PaymentDeclined), unless a test has set
 // StandardPurchasingModule.TestPaysNext, which lets exactly the next purchase succeed.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
@@ -100,7 +99,7 @@ namespace UnityEngine.Purchasing
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
             StoreController controller = new StoreController(listener, builder.products);
-            StoreEvents.Send(() =>
+            ServiceAnswers.Send(() =>
             {
                 if (builder.products.count == 0)
                     listener.OnInitializeFailed(InitializationFailureReason.NoProductsAvailable);
@@ -140,42 +139,13 @@ namespace UnityEngine.Purchasing
             }
             bool paid = StandardPurchasingModule.TestPaysNext;
             StandardPurchasingModule.TestPaysNext = false;
-            StoreEvents.Send(() =>
+            ServiceAnswers.Send(() =>
             {
                 if (paid)
                     listener.ProcessPurchase(new PurchaseEventArgs(product));
                 else
                     listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
             });
-        }
-    }
-
-    // The store's answers reach the listener in this behaviour's Update, a frame after the call.
-    internal class StoreEvents : MonoBehaviour
-    {
-        private static StoreEvents _pump;
-        private static readonly List<KeyValuePair<float, Action>> _events = new List<KeyValuePair<float, Action>>();
-
-        internal static void Send(Action storeEvent)
-        {
-            if (_pump == null)
-            {
-                GameObject go = new GameObject("UnityIAP");
-                DontDestroyOnLoad(go);
-                _pump = go.AddComponent<StoreEvents>();
-            }
-            _events.Add(new KeyValuePair<float, Action>(Time.unscaledTime, storeEvent));
-        }
-
-        private void Update()
-        {
-            int due = 0;
-            while (due < _events.Count && _events[due].Key < Time.unscaledTime)
-                due++;
-            List<KeyValuePair<float, Action>> ready = _events.GetRange(0, due);
-            _events.RemoveRange(0, due);
-            foreach (KeyValuePair<float, Action> storeEvent in ready)
-                storeEvent.Value();
         }
     }
 }

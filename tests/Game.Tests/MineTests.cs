@@ -10,28 +10,22 @@ using Step = GameController.TutorialStep;
 
 public class MineTests : GameTest
 {
-    // A saved game with the privacy agreed: cash, coins, the tutorial step and Mars's first mines
-    // open (special ones finished).
-    static void Save(double cash, int coins = 0, Step step = Step.Done, int open = 0)
-    {
-        GameState state = new GameState { totalCash = cash, totalCoin = coins, tutorialStep = step };
-        List<PlanetInfo> planets = JsonHelper.FromJson<PlanetInfo>(Resources.Load<TextAsset>("Planets").text).ToList();
-        foreach (Business mine in planets[0].businessConfig.Take(open))
-        {
-            mine.baseAmount = 1;
-            mine.specialMineUnlocked = true;
-            mine.specialMineUnlockTimeLeft = 0;
-        }
-        PersistancePays.Save(state, planets);
-        PersistancePays.SavePlatformUtils(new PlatformUtilItems { showedPrivacy = true });
-    }
-
+    // The mine on a saved game: cash, coins, the tutorial step and Mars's first mines open (special
+    // ones finished).
     static Host Mine(double cash, int coins = 0, Step step = Step.Done, int open = 0)
     {
-        Save(cash, coins, step, open);
-        Host host = new Host(Scenes.Mine);
-        host.Execute("frames 3");
-        return host;
+        return Mine((state, planets) =>
+        {
+            state.totalCash = cash;
+            state.totalCoin = coins;
+            state.tutorialStep = step;
+            foreach (Business mine in planets[0].businessConfig.Take(open))
+            {
+                mine.baseAmount = 1;
+                mine.specialMineUnlocked = true;
+                mine.specialMineUnlockTimeLeft = 0;
+            }
+        });
     }
 
     static UnityEngine.UI.Button Button(string path)

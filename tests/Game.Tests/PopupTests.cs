@@ -8,19 +8,6 @@ using Xunit;
 
 public class PopupTests : GameTest
 {
-    // A saved game past the tutorial with the privacy agreed, as edit leaves it.
-    static Host Mine(Action<GameState, List<PlanetInfo>> edit)
-    {
-        GameState state = new GameState { tutorialStep = GameController.TutorialStep.Done };
-        List<PlanetInfo> planets = JsonHelper.FromJson<PlanetInfo>(Resources.Load<TextAsset>("Planets").text).ToList();
-        edit(state, planets);
-        PersistancePays.Save(state, planets);
-        PersistancePays.SavePlatformUtils(new PlatformUtilItems { showedPrivacy = true });
-        Host host = new Host(Scenes.Mine);
-        host.Execute("frames 3");
-        return host;
-    }
-
     static GameState State
     {
         get { return GameController.Instance.gameState; }

@@ -20,6 +20,11 @@ namespace UnityEngine.Advertisements
     {
         private static bool initialized;
 
+        static Advertisement()
+        {
+            EngineHost.NewProgram += () => initialized = false;
+        }
+
         public static void Initialize(string gameId, bool testMode)
         {
             initialized = true;

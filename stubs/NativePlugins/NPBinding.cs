@@ -15,6 +15,11 @@ namespace VoxelBusters.NativePlugins
     {
         private readonly List<KeyValuePair<string, CrossPlatformNotification>> scheduled = new List<KeyValuePair<string, CrossPlatformNotification>>();
 
+        public NotificationService()
+        {
+            UnityEngine.EngineHost.NewProgram += () => scheduled.Clear();
+        }
+
         public string ScheduleLocalNotification(CrossPlatformNotification notification)
         {
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);

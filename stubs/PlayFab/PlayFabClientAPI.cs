@@ -23,6 +23,16 @@ namespace PlayFab
         private static readonly Dictionary<string, Account> customIds = new Dictionary<string, Account>();
         private static Account player;
 
+        static PlayFabClientAPI()
+        {
+            EngineHost.NewProgram += () =>
+            {
+                devices.Clear();
+                customIds.Clear();
+                player = null;
+            };
+        }
+
         public static bool IsClientLoggedIn()
         {
             return player != null;

@@ -71,6 +71,11 @@ namespace UnityEngine.Purchasing
         /// <summary>Test-only (not Unity IAP): set by a test to let exactly the next purchase be paid.</summary>
         public static bool TestPaysNext;
 
+        static StandardPurchasingModule()
+        {
+            EngineHost.NewProgram += () => TestPaysNext = false;
+        }
+
         public static StandardPurchasingModule Instance()
         {
             return module;

@@ -9,8 +9,12 @@ namespace UnityEngine
     {
         internal static bool quitRequested;
 
-        // What the next ad returns: "finished", "skipped" or "failed".
+        // What every ad returns until the host says otherwise: "finished", "skipped" or "failed".
         public static string AdResult = "finished";
+
+        // The service stand-ins' state that outlives a scene (accounts, pending answers ...): each
+        // stand-in registers here, on first use, how to clear its own, so that each program starts afresh.
+        internal static event Action NewProgram;
 
         public static bool QuitRequested
         {
@@ -33,8 +37,15 @@ namespace UnityEngine
             return Runtime.sceneOrder.IndexOf(name);
         }
 
+        // Starts a program at a scene: the service stand-ins' state of the last one goes.
         public static void LoadScene(string name)
         {
+            quitRequested = false;
+            AdResult = "finished";
+            if (NewProgram != null)
+            {
+                NewProgram();
+            }
             Runtime.LoadScene(name);
         }
 

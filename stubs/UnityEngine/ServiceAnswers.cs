@@ -8,7 +8,12 @@ namespace UnityEngine
     internal class ServiceAnswers : MonoBehaviour
     {
         private static ServiceAnswers _pump;
-        private readonly List<KeyValuePair<float, Action>> _answers = new List<KeyValuePair<float, Action>>();
+        private static readonly List<KeyValuePair<float, Action>> _answers = new List<KeyValuePair<float, Action>>();
+
+        static ServiceAnswers()
+        {
+            EngineHost.NewProgram += () => _answers.Clear();
+        }
 
         internal static void Send(Action answer)
         {
@@ -18,7 +23,7 @@ namespace UnityEngine
                 DontDestroyOnLoad(go);
                 _pump = go.AddComponent<ServiceAnswers>();
             }
-            _pump._answers.Add(new KeyValuePair<float, Action>(Time.unscaledTime, answer));
+            _answers.Add(new KeyValuePair<float, Action>(Time.unscaledTime, answer));
         }
 
         private void Update()

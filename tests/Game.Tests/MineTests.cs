@@ -204,7 +204,7 @@ public class MineTests : GameTest
         Host host = Mine(0);
         Assert.Contains("helpText: Keep Tapping, Mon!", host.Execute("click Toke/startBtn", "show Toke"));
         string run = host.Execute("wait 6", "show Toke", "click Toke/startBtn", "show Toke");
-        Assert.Contains("timeLabel: 02:00:00", run);
+        Assert.Matches("timeLabel: (02:00:00|01:59:5)", run);
         Assert.DoesNotContain("helpText", run);
     }
 
@@ -277,14 +277,15 @@ public class MineTests : GameTest
     [Fact]
     public void PlatformUtilsLogsInSchedulesNotificationsAndSyncsCoins()
     {
-        string run = new Host(Scenes.Mine).Execute("frames 3");
-        Assert.Contains("Got PlayFabID", run);
-        Assert.Equal(5, run.Split('\n').Count(l => l.StartsWith("[notification] scheduled")));
+        // The service already holds this device's account with 50 coins, as an earlier install left it.
+        Host host = new Host(Scenes.Mine);
+        PlayFabClientAPI.LoginWithAndroidDeviceID(new LoginWithAndroidDeviceIDRequest { AndroidDeviceId = SystemInfo.deviceUniqueIdentifier, CreateAccount = true }, null, null);
+        string run = host.Execute("frames 1");
         PlayFabClientAPI.AddUserVirtualCurrency(new AddUserVirtualCurrencyRequest { VirtualCurrency = "TC", Amount = 50 }, null, null);
-        run = new Host(Scenes.Mine).Execute("frames 20", "show popupContainer", "show diamondText");
+        run += host.Execute("frames 20", "show popupContainer", "show diamondText");
+        Assert.Contains("Got PlayFabID", run);
         Assert.Contains("(existing account)", run);
-        // The service's coins go back, for the tests that follow.
-        PlayFabClientAPI.SubtractUserVirtualCurrency(new SubtractUserVirtualCurrencyRequest { VirtualCurrency = "TC", Amount = 50 }, null, null);
+        Assert.Equal(5, run.Split('\n').Count(l => l.StartsWith("[notification] scheduled")));
         Assert.Contains("alertText: VERY NICE! Here are 50 TrumpCoins for your effort!", run);
         Assert.Contains("diamondText: 50", run);
     }
@@ -302,12 +303,13 @@ public class MineTests : GameTest
         string run = new Host(Scenes.Mine).Execute("frames 3", "show popupContainer", "show Shaft2/unlocked/currentAmtLabel",
             "click WelcomeBackPopup(Clone)/okButton");
         Assert.Contains("planetNameText: Mars", run);
-        Assert.Contains("timeAwayText: 00d:01:00:00", run);
-        Assert.Contains("earningWhileOfflineText: 15.42", run);
+        // The time away is read from the real clock: what holds for a few seconds more.
+        Assert.Contains("timeAwayText: 00d:01:00:0", run);
+        Assert.Matches(@"earningWhileOfflineText: 15\.4[2-5]\n", run);
         Assert.Contains("earningWhileOfflineSuffixText: Thousand", run);
         Assert.Contains("Shaft2/unlocked/currentAmtLabel: Level 1", run);
-        // 3500 left after the shaft and the boss, and an hour at 20 every 4.67 s.
-        Assert.Equal(3500 + 3600 * 20 / (4 / 1.5 + 2), GameController.Instance.gameState.totalCash, 0);
+        // 3500 left after the shaft and the boss, and an hour at 20 every 4.67 s (give or take 5 s).
+        Assert.Equal(3500 + 3600 * 20 / (4 / 1.5 + 2), GameController.Instance.gameState.totalCash, 25d);
     }
 
     [Fact]

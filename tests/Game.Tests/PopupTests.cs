@@ -116,7 +116,8 @@ public class PopupTests : GameTest
         Assert.Contains("WelcomeBackPopup(Clone)", run);
         Assert.Equal(0, State.totalCash);
         host.Execute("ad finished", "click doubleEarningsButton", "wait 1");
-        Assert.Equal(2 * 3600 * 20 / 6.0, State.totalCash, 10d);
+        // The hour away is read from the real clock: give or take 5 s of doubled earnings.
+        Assert.Equal(2 * 3600 * 20 / 6.0, State.totalCash, 35d);
     }
 
     [Fact]
@@ -124,7 +125,7 @@ public class PopupTests : GameTest
     {
         Host host = Mine((s, p) => s.totalCash = 1000);
         host.Execute("click Shaft1/unlocked/getBossButton", "frames 20", "click buyButton1", "frames 20", "click Shaft1/unlocked/getBossButton", "frames 20");
-        string run = host.Execute("click swapButton3", "wait 1", "tree Shaft1/unlocked");
+        string run = host.Execute("ad finished", "click swapButton3", "wait 1", "tree Shaft1/unlocked");
         Assert.Contains("boss3 [", run);
         Assert.DoesNotContain("boss1 [", run);
         Assert.Equal(500, State.totalCash, 0);
@@ -142,7 +143,8 @@ public class PopupTests : GameTest
                 mine.baseAmount = 1;
             }
         });
-        string run = host.Execute("click Shaft6/specialMine/specialMineButton", "frames 3", "click Shaft6/timerContainer/watchAdButton", "wait 1", "show Shaft6");
+        string run = host.Execute("ad finished", "click Shaft6/specialMine/specialMineButton", "frames 3", "click Shaft6/timerContainer/watchAdButton", "wait 1",
+            "show Shaft6");
         Assert.Contains("timeLeftToUnlockText: 00:29:5", run);
         Assert.Contains("price: 50", run);
         Assert.Equal(21600, Planets[0].businessConfig[10].specialMineUnlockTimeLeft);

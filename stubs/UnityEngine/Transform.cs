@@ -136,11 +136,6 @@ namespace UnityEngine
             Runtime.ActiveChanged(gameObject, was);
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
         // Finds a child by name or by a path of names, inactive ones included.
         public Transform Find(string n)
         {

@@ -57,6 +57,7 @@ public class PopupTests : GameTest
         host.Execute("click ShopStorePopup(Clone)/closeButton", "wait 1", "click shopButton", "wait 1", "click shopTabButton");
         StandardPurchasingModule.TestPaysNext = true;
         host.Execute("click ShopItem(Clone)/buyButton", "frames 2");
+        // Once: the row of the closed shop pays no more (600 if it did).
         Assert.Equal(300, State.totalCoin);
     }
 

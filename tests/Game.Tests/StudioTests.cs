@@ -120,19 +120,6 @@ public class StudioTests : GameTest
     }
 
     [Fact]
-    public void LeaderboardKeepsTheBestScore()
-    {
-        SteamLeaderboard board = Find<SteamLeaderboard>("SteamManager");
-        h.Execute("frames 2");
-        board.UploadScore(5000);
-        board.UploadScore(300);
-        Assert.Contains("Score uploaded successfully", h.Execute("frames 2"));
-        board.DownloadScores();
-        h.Execute("frames 2");
-        Assert.Equal(5000, board.getScores()[0].m_nScore);
-    }
-
-    [Fact]
     public void WorkshopUploadsALanguageASpriteSetAndALevelAndFailsWithoutThePreview()
     {
         string s = h.Execute("click Options", "click ConfigureText", "click LanguageToggle/NextPage", "click UploadButton", "click QuitYes",

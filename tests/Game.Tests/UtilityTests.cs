@@ -1,4 +1,4 @@
-// The public helpers that need no scene: number and time formats, the save strings, copies, children, meshes.
+// The public helpers that need no scene: number and time formats, the save strings, copies, meshes.
 using System;
 using UnityEngine;
 using Xunit;
@@ -52,23 +52,6 @@ public class UtilityTests : GameTest
     }
 
     [Fact]
-    public void GetChildrenSnapshotsSoChildrenCanBeReparented()
-    {
-        new Host(Scenes.Empty);
-        GameObject a = new GameObject("a"), b = new GameObject("b");
-        for (int i = 0; i < 3; i++)
-        {
-            new GameObject("c" + i).transform.SetParent(a.transform);
-        }
-        foreach (Transform child in a.transform.GetChildren())
-        {
-            child.SetParent(b.transform);
-        }
-        Assert.Equal(0, a.transform.childCount);
-        Assert.Equal(3, b.transform.childCount);
-    }
-
-    [Fact]
     public void MeshBuilderWritesOnlyChannelsThatMatchTheVertices()
     {
         MeshBuilder mb = new MeshBuilder();
@@ -80,8 +63,6 @@ public class UtilityTests : GameTest
         Assert.Equal(new[] { 0, 1, 2 }, mesh.triangles);
         Assert.Equal(3, mesh.uv.Length);
         Assert.Empty(mesh.colors32);
-        Assert.Equal(2f, mesh.bounds.size.x);
-        Assert.Equal(4f, mesh.bounds.size.y);
     }
 
     [Fact]

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class IceTheme_Anim : Anim {
 			
 	public IceTheme_Anim ()
@@ -157,18 +159,4 @@ public class IceTheme_Anim : Anim {
         // Called last, so every field set above is already in place when the shared setup runs.
         base.init();
 	}
-}
-
-// Start frames of the eight plant labels, 1-9 as DesertTheme_Anim writes them.
-public enum ANIMATIONS
-{
-	IDLE = 1,
-	MOCK,
-	HAPPY,
-	WAVE,
-	JUMP,
-	STUNNED,
-	BLINK,
-	ANGRY,
-	OPEN_CLOSE
 }

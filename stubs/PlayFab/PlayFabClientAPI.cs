@@ -4,7 +4,7 @@
 using System;
 using System.Collections.Generic;
 using PlayFab.ClientModels;
-using PlayFab.Internal;
+using UnityEngine;
 
 namespace PlayFab
 {
@@ -22,6 +22,16 @@ namespace PlayFab
         private static readonly Dictionary<string, Account> devices = new Dictionary<string, Account>();
         private static readonly Dictionary<string, Account> customIds = new Dictionary<string, Account>();
         private static Account player;
+
+        static PlayFabClientAPI()
+        {
+            EngineHost.NewProgram += () =>
+            {
+                devices.Clear();
+                customIds.Clear();
+                player = null;
+            };
+        }
 
         public static bool IsClientLoggedIn()
         {
@@ -172,7 +182,7 @@ namespace PlayFab
         private static void Send<TResult>(bool needsLogin, Action<TResult> resultCallback, Action<PlayFabError> errorCallback, Func<object> serve)
         {
             bool allowed = !needsLogin || player != null;
-            PlayFabHttp.Send(() =>
+            ServiceAnswers.Send(() =>
             {
                 object answer = allowed ? serve() : Fail(PlayFabErrorCode.NotAuthenticated, "Must be logged in to call this method");
                 PlayFabError error = answer as PlayFabError;

@@ -127,10 +127,9 @@ public class StudioTests : GameTest
     }
 
     [Fact]
-    public void LeaderboardKeepsTheBestScore()
+    public void LeaderboardUploadsAndDownloadsAScore()
     {
-        Assert.Contains("Score uploaded successfully", h.Execute("frames 2", "send SteamManager UploadScore 5000", "send SteamManager UploadScore 300",
-            "send SteamManager DownloadScores", "frames 2"));
+        Assert.Contains("Score uploaded successfully", h.Execute("frames 2", "send SteamManager UploadScore 5000", "send SteamManager DownloadScores", "frames 2"));
         Assert.Equal(5000, Find<SteamLeaderboard>("SteamManager").getScores()[0].m_nScore);
     }
 

@@ -1,30 +1,34 @@
-// Stands in for the PlayFab SDK's PlayFab.Internal.PlayFabHttp: the behaviour whose Update hands
-// the service's answers to the callbacks, a frame after the call.
+// Not Unity's: the behaviour in whose Update the service stand-ins (ads, PlayFab, the app store) answer
+// each call, a frame after it, as the real services' callbacks come.
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
-namespace PlayFab.Internal
+namespace UnityEngine
 {
-    internal class PlayFabHttp : MonoBehaviour
+    internal class ServiceAnswers : MonoBehaviour
     {
-        private static PlayFabHttp _pump;
+        private static ServiceAnswers _pump;
         private static readonly List<KeyValuePair<float, Action>> _answers = new List<KeyValuePair<float, Action>>();
+
+        static ServiceAnswers()
+        {
+            EngineHost.NewProgram += () => _answers.Clear();
+        }
 
         internal static void Send(Action answer)
         {
             if (_pump == null)
             {
-                GameObject go = new GameObject("PlayFabHttp");
+                GameObject go = new GameObject("Services");
                 DontDestroyOnLoad(go);
-                _pump = go.AddComponent<PlayFabHttp>();
+                _pump = go.AddComponent<ServiceAnswers>();
             }
             _answers.Add(new KeyValuePair<float, Action>(Time.unscaledTime, answer));
         }
 
         private void Update()
         {
-            // Only answers sent in an earlier frame; callbacks may send new ones.
+            // Only answers sent in an earlier frame; an answer may send new ones.
             int due = 0;
             while (due < _answers.Count && _answers[due].Key < Time.unscaledTime)
                 due++;

@@ -42,8 +42,11 @@ public class MineTests : GameTest
     public void NewGameOpensWithTheIntroAndPrivacyAndASaveContinuesIt()
     {
         Host host = new Host(Scenes.Mine);
-        string run = host.Execute("frames 3", "tree popupContainer", "click agreeButton", "wait 13", "show popupContainer");
+        string run = host.Execute("frames 3", "wait 13", "tree popupContainer");
         Assert.Contains("ConfirmPrivacyPopup(Clone)", run);
+        // The intro waits for the consent.
+        Assert.DoesNotContain("[audio] podLand", run);
+        run = host.Execute("click agreeButton", "wait 13", "show popupContainer");
         Assert.Contains("[audio] podLand", run);
         Assert.Contains("alertText: Let's get digging for that MELANIUM", run);
         Assert.Contains("[application] quit", host.Execute("click okayButton", "frames 20", "key Escape"));
@@ -66,12 +69,13 @@ public class MineTests : GameTest
         Assert.Contains("[audio] Building_Collected_01", run);
         Assert.Contains("Shaft2/unlocked/currentAmtLabel: Level 1", run);
         Assert.Contains("Shaft1/unlocked/currentAmtLabel: Level 11", run);
-        Assert.Contains("diamondText: 10\n", run);
+        Assert.Contains("diamondText: 1\n", run);
         Assert.Contains("Shaft1/unlocked/currentAmtLabel: Level 111", run);
-        Assert.Contains("diamondText: 100\n", run);
-        // Max with this cash reaches level 464: the 200 and 400 bands add 50 and 60 coins.
+        // The bonus levels 25, 50 and 100 pay 2, 4 and 8 coins.
+        Assert.Contains("diamondText: 15\n", run);
+        // Max with this cash reaches level 464: the bonus levels 200 and 400 pay 16 and 32 coins.
         Assert.Contains("currentAmtLabel: Level 464", run);
-        Assert.Contains("diamondText: 210\n", run);
+        Assert.Contains("diamondText: 63\n", run);
         Assert.Contains("profitLabel: 9,280.00", run);
     }
 
@@ -83,7 +87,8 @@ public class MineTests : GameTest
         string run = host.Execute("click getBossButton", "frames 20", "click buyButton1", "frames 20", "show popupContainer");
         Assert.Contains("alertText: Can't afford a boss yet! Sad!!!", run);
 
-        run = host.Execute("click okayButton", "send GameController UpdateCashFromToolBoxMenu", "click getBossButton", "frames 20",
+        // A boss hired while the bot is on its way down takes the bot over.
+        run = host.Execute("click okayButton", "send GameController UpdateCashFromToolBoxMenu", "click Shaft1/unlocked/bots/drillButt", "click getBossButton", "frames 20",
             "click buyButton2", "wait 1", "tree Shaft1/unlocked/boss2", "show totalExtractionPerSecText", "wait 20", "show LaunchPad");
         Assert.Contains("[audio] Droid_Collected_01", run);
         Assert.Contains("boss2 [", run);
@@ -132,6 +137,28 @@ public class MineTests : GameTest
         Assert.Contains("mineLeveText: Level 2", run);
         Assert.Contains("Shaft1/unlocked/currentAmtLabel: Level 2", run);
         Assert.DoesNotContain("MineInfoPopup", host.Execute("tree"));
+        // After a Max buy the popup quotes what the cash left buys.
+        run = host.Execute("send GameController UpdateCashFromToolBoxMenu", "click amountButton", "click amountButton", "click amountButton",
+            "click Shaft1/unlocked/shaftButton", "frames 20", "click upgradeButton", "frames 10", "show mineUpgradeAmountText");
+        Assert.Contains("mineUpgradeAmountText: x1\n", run);
+    }
+
+    [Fact]
+    public void TheHirePopupKeepsToItsShaft()
+    {
+        Host host = Mine(100, 0, Step.Done, 2);
+        string run = host.Execute("click Shaft2/unlocked/getBossButton", "frames 20", "click cancelButton", "frames 20", "click Shaft1/unlocked/getBossButton",
+            "frames 20", "send GameController UpdateCashFromToolBoxMenu", "show mineIndexText", "click buyButton1", "wait 2", "tree Shaft1/unlocked");
+        Assert.Contains("mineIndexText: Mine #1 Boss", run);
+        Assert.Contains("boss1 [", run);
+    }
+
+    [Fact]
+    public void QuickPurchasesMakeOneBotEachBonusLevel()
+    {
+        Host host = Mine(1e6);
+        string run = host.Execute("click amountButton", "click Shaft1/unlocked/buyBtn", "click Shaft1/unlocked/buyBtn", "wait 1", "tree Shaft1/unlocked/bots");
+        Assert.Equal(2, run.Split('\n').Count(l => l.Contains("drillButt")));
     }
 
     [Fact]
@@ -181,14 +208,24 @@ public class MineTests : GameTest
     }
 
     [Fact]
+    public void ALockedPlanetInTheBlowUpListOpensTheGalaxyMap()
+    {
+        Host host = Mine(0);
+        Assert.Contains("GalaxyMapPopup(Clone)", host.Execute("click menuButton", "frames 20", "click blowupButton", "frames 20", "click Planet2/planetButton",
+            "frames 30", "tree popupContainer"));
+    }
+
+    [Fact]
     public void TutorialRunsFromTheIntroToDone()
     {
         Host host = new Host(Scenes.Mine);
         string run = host.Execute("frames 3", "click agreeButton", "wait 13", "click okayButton", "frames 20", "click Shaft1/unlocked/bots/drillButt",
-            "wait 7", "show drillerTutorial", "wait 4", "show waitForRocketTutorial", "wait 40", "show bossTutorial");
+            "wait 7", "show drillerTutorial", "wait 4", "show waitForRocketTutorial", "wait 40", "show Shaft1/mineTutorial");
         Assert.Contains("Keep Tapping!", run);
         Assert.Contains("waitForRocketTutorial/Text: Wait for the rocket!", run);
-        Assert.Contains("bossTutorial/Text: Hire a boss!", run);
+        // The rocket's pay makes the upgrade affordable: the step waits for the upgrade itself.
+        Assert.Contains("mineTutorial/Text: Upgrade your mine!", run);
+        Assert.Contains("bossTutorial/Text: Hire a boss!", host.Execute("click Shaft1/unlocked/buyBtn", "show bossTutorial"));
         run = host.Execute("send GameController UpdateCashFromToolBoxMenu", "click getBossButton", "frames 20", "click buyButton1", "wait 3",
             "show nextMineTutorial", "click Shaft2/locked/buyBtn2", "show launchUpgradeTutorial", "click LaunchPadPanel/upgradeButton", "tree HUD");
         Assert.Contains("Swipe to the next mine!", run);
@@ -211,17 +248,27 @@ public class MineTests : GameTest
     [Fact]
     public void TestPanelAddsCashAndCoinsAndResetsTheGame()
     {
-        Host host = Mine(0, 0, Step.Done, 3);
-        string run = host.Execute("click menuButton", "frames 20", "click testPopupButton", "frames 20", "click addTotalCashButton",
-            "click addTotalCoinButton", "show HUD", "show popupContainer");
-        Assert.Equal(1e6, GameController.Instance.gameState.totalCash);
-        Assert.Contains("diamondText: 100", run);
-        Assert.Contains("launchPadIdleCashText: LaunchPad Idle Cash: 12.00 ", run);
-        run = host.Execute("click resetButton", "frames 3", "show Shaft2", "show diamondText");
-        Assert.DoesNotContain("Error:", run);
-        Assert.Contains("UNLOCK SHAFT #2", run);
-        Assert.Contains("diamondText: 0", run);
-        Assert.Equal(0, PersistancePays.Load().totalCoin);
+        // The release build has no test panel; only this test turns the developer switch on.
+        Assert.DoesNotContain("testPopupButton", Mine(0).Execute("click menuButton", "frames 20", "tree popupContainer"));
+        GameController.DEVELOPMENT = true;
+        try
+        {
+            Host host = Mine(0, 0, Step.Done, 3);
+            string run = host.Execute("click menuButton", "frames 20", "click testPopupButton", "frames 20", "click addTotalCashButton",
+                "click addTotalCoinButton", "show HUD", "show popupContainer");
+            Assert.Equal(1e6, GameController.Instance.gameState.totalCash);
+            Assert.Contains("diamondText: 100", run);
+            Assert.Contains("launchPadIdleCashText: LaunchPad Idle Cash: 12.00 ", run);
+            // The reset saves a fresh game (the coins come back from the cloud, as TheCloudKeeps... shows).
+            run = host.Execute("click resetButton", "frames 3", "show Shaft2");
+            Assert.DoesNotContain("Error:", run);
+            Assert.Contains("UNLOCK SHAFT #2", run);
+            Assert.Equal(0, PersistancePays.Load().totalCoin);
+        }
+        finally
+        {
+            GameController.DEVELOPMENT = false;
+        }
     }
 
     [Fact]
@@ -247,6 +294,9 @@ public class MineTests : GameTest
         GameState saved = PersistancePays.Load();
         Assert.False(saved.audioOn);
         Assert.False(saved.sfxOn);
+        run = new Host(Scenes.Mine).Execute("frames 3");
+        Assert.Contains("[mixer] musicVolume = -80", run);
+        Assert.Contains("[mixer] sfxVolume = -80", run);
     }
 
     [Fact]
@@ -275,6 +325,20 @@ public class MineTests : GameTest
         Assert.Equal(5, run.Split('\n').Count(l => l.StartsWith("[notification] scheduled")));
         Assert.Contains("alertText: VERY NICE! Here are 50 TrumpCoins for your effort!", run);
         Assert.Contains("diamondText: 50", run);
+    }
+
+    [Fact]
+    public void TheCloudKeepsTheSaveAndTheCoinsThroughAReset()
+    {
+        Host host = Mine(0);
+        string run = host.Execute("frames 2", "send GameController UpdateCoinFromToolBoxMenu", "send GameController SaveGame", "frames 5",
+            "send GameController FullResetGame", "frames 20", "show popupContainer", "show diamondText");
+        Assert.Contains("Successfully updated user data", run);
+        Assert.Contains("Maingame == ", run);
+        Assert.Contains("alertText: VERY NICE! Here are 100 TrumpCoins for your effort!", run);
+        Assert.Contains("diamondText: 100", run);
+        // The coins that came back from the cloud are not added there again.
+        Assert.Contains("Here are 100 TrumpCoins", host.Execute("send GameController FullResetGame", "frames 20", "show popupContainer"));
     }
 
     [Fact]
@@ -314,9 +378,6 @@ public class MineTests : GameTest
     {
         Mine(0);
         Assert.Equal(20 / 3f, Facade.I.Economy.SetFillerBarAmount(11), 3);
-        BonusLevelController bonus = GameObject.Find("BonusLevel").GetComponent<BonusLevelController>();
-        Assert.Equal(Business.BonusLevel.Fifty, bonus.SetBonusLevel(30));
-        Assert.Equal(4, bonus.updateBonusCoin(Business.BonusLevel.Fifty));
         Assert.NotNull(GameObject.Find("coinIcon").GetComponent<MeshFilter>().sharedMesh);
     }
 

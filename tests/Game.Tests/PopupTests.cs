@@ -22,7 +22,7 @@ public class PopupTests : GameTest
     public void CoinStoreSellsIdleCashAndRefusesWithTooFewCoins()
     {
         Host host = Mine((s, p) => { s.totalCoin = 400; p[0].businessConfig[0].automatic = true; });
-        string run = host.Execute("click shopButton", "wait 1", "show StoreItem(Clone)", "click StoreItem(Clone)/exchangeButton");
+        string run = host.Execute("click menuButton", "frames 20", "click storeButton", "wait 1", "show StoreItem(Clone)", "click StoreItem(Clone)/exchangeButton");
         Assert.Contains("cashText: 1.440 Million", run);
         Assert.Equal(100, State.totalCoin);
         Assert.Equal(3600 * 24 * 5 * 20 / (4 + 2.0), State.totalCash, 0);
@@ -157,12 +157,14 @@ public class PopupTests : GameTest
     [Fact]
     public void VideoAdOfferGivesTheBonusOnlyWhenFinished()
     {
-        Host host = Mine((s, p) => { });
+        Host host = Mine((s, p) => p[0].businessConfig[0].automatic = true);
         string run = host.Execute("ad skipped", "click videoAdButton", "wait 1", "click watchButton", "wait 1", "tree popupContainer");
         Assert.Contains("VideoAdPopup(Clone)", run);
         Assert.Equal(0, State.videoBonusTimeLeft);
-        run = host.Execute("ad finished", "click watchButton", "wait 1", "show popupContainer");
+        run = host.Execute("ad finished", "click watchButton", "wait 1", "show popupContainer", "show totalExtractionPerSecText");
         Assert.Contains("titleText: Thanks for tuning in!", run);
+        // The bonus doubles the idle income: 20 every 6 s.
+        Assert.Contains("6.67  / Sec Idle", run);
         Assert.Equal(GameController.UnixTimeNow() + 4 * 3600, State.videoBonusTimeLeft, 10d);
         Assert.Equal(3600, Planets[0].businessConfig[5].specialMineUnlockTimeLeft);
     }

@@ -13,6 +13,9 @@ public class UtilityTests : GameTest
         Assert.Equal("Million", NumberUtils.GetNumberString(1234567, true));
         Assert.Equal("1.23", NumberUtils.GetNumberString(1234567, false, true));
         Assert.Equal("12.500 A1", NumberUtils.GetNumberString(12.5e15));
+        // From 15 significant digits: 6.14e23 is stored as 613999...
+        Assert.Equal("614 C1", NumberUtils.GetNumberString(6.14e23));
+        Assert.Equal("36.800 D1", NumberUtils.GetNumberString(3.68e25));
         Assert.Equal(string.Empty, NumberUtils.GetNumberString(999, true));
         Assert.Equal(999999.0.ToString("N"), NumberUtils.GetNumberString(999999));
     }

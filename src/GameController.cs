@@ -348,7 +348,8 @@ public class GameController : Singleton<GameController>
         moneyChanged = true;
     }
 
-    // Coins are kept in the cloud's TC currency too, unless they came from there.
+    // Coins are kept in the cloud's TC currency too, unless they came from there (a purchase
+    // without bonus coins changes nothing there).
     public void UpdateCoin(int amount, bool fromCloud = false)
     {
         gameState.totalCoin += amount;
@@ -356,7 +357,7 @@ public class GameController : Singleton<GameController>
         {
             gameState.lifetimeGold += amount;
         }
-        if (!fromCloud)
+        if (!fromCloud && amount != 0)
         {
             platformUtils.UpdateCurrencyPF(amount);
         }

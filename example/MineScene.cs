@@ -101,10 +101,11 @@ public static partial class Scenes
         library.rocketLand = Kit.Clip("rocketLand");
         library.getInChopaaSFX = Kit.Clip("getInChopaa");
         Kit.Make("Ground");
-        // The robot game's manager, whose sound the launch pad (a Building) plays through.
+        // The robot game's manager, whose sound the launch pad (a Building) plays through; its SaveLoad
+        // loads the robot game's player data at Start, setting its volumes in the mixer.
         GameObject manager = Kit.Make("GameManager", typeof(AudioSource));
         manager.AddComponent<AudioSource>();
-        manager.AddComponent<SaveLoad>();
+        manager.AddComponent<SaveLoad>().mixer = new AudioMixer();
         manager.AddComponent<GameManager>().isIntro = true;
 
         // The planets: the data file's PlanetInfos, each in a config asset with its mines' asset.

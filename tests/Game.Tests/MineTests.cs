@@ -43,6 +43,9 @@ public class MineTests : GameTest
     {
         Host host = new Host(Scenes.Mine);
         string run = host.Execute("frames 3", "wait 13", "tree popupContainer");
+        // No uncaught exception (the host logs those as "Exception: ..."); the save's Android path
+        // lookup logs the one it catches itself.
+        Assert.DoesNotMatch("(?m)^Exception", run);
         Assert.Contains("ConfirmPrivacyPopup(Clone)", run);
         // The intro waits for the consent.
         Assert.DoesNotContain("[audio] podLand", run);

@@ -686,11 +686,8 @@ public class GameText : MonoBehaviour {
 		if (defaultOnly){
 			xmlDoc = xmlDoc1;
 		}
-			// The two documents are queried with different element names: "powerPlace" in the
-			// chosen document and "powerPlaced" in the English one. The same pairing is used for
-			// every building below.
 			powerPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/powerPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/powerPlaced"))
 			{
 				powerPlacedText.Add(node.InnerText);
 				
@@ -703,7 +700,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			gofuPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/gofuPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/gofuPlaced"))
 			{
 				gofuPlacedText.Add(node.InnerText);
 				
@@ -716,7 +713,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			poundPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/poundPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/poundPlaced"))
 			{
 				poundPlacedText.Add(node.InnerText);
 				
@@ -729,7 +726,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			superheroPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/superheroPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/superheroPlaced"))
 			{
 				superheroPlacedText.Add(node.InnerText);
 				
@@ -742,7 +739,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			scrapPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/scrapPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/scrapPlaced"))
 			{
 				scrapPlacedText.Add(node.InnerText);
 				
@@ -755,7 +752,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			magnetPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/magnetPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/magnetPlaced"))
 			{
 				magnetPlacedText.Add(node.InnerText);
 				
@@ -768,7 +765,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			messPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/messPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/messPlaced"))
 			{
 				messPlacedText.Add(node.InnerText);
 				
@@ -781,7 +778,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			hivePlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/hivePlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/hivePlaced"))
 			{
 				hivePlacedText.Add(node.InnerText);
 				
@@ -794,7 +791,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			rustPlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/rustPlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/rustPlaced"))
 			{
 				rustPlacedText.Add(node.InnerText);
 				
@@ -807,7 +804,7 @@ public class GameText : MonoBehaviour {
 			}
 		}
 			scrotePlacedText = new List<string>();
-			foreach ( XmlElement node in xmlDoc.SelectNodes("text/scrotePlace"))
+			foreach ( XmlElement node in xmlDoc.SelectNodes("text/scrotePlaced"))
 			{
 				scrotePlacedText.Add(node.InnerText);
 				

@@ -286,7 +286,7 @@ public class GameText_double : MonoBehaviour {
 		xmlDefaultLanguageFile0.LoadXml(xmlTextAsset0.text);
 		if(defaultOnly) xmlLanguageFile = xmlDefaultLanguageFile0;
 		droidHurtText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/droidHurtsss")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/droidHurt")) {
 			droidHurtText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(droidHurtText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/droidHurt")) {
@@ -392,70 +392,70 @@ public class GameText_double : MonoBehaviour {
 		xmlDefaultLanguageFile0.LoadXml(xmlTextAsset0.text);
 		if(defaultOnly) xmlLanguageFile = xmlDefaultLanguageFile0;
 		powerPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/powerPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/powerPlaced")) {
 			powerPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(powerPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/powerPlaced")) {
 			powerPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		gofuPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/gofuPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/gofuPlaced")) {
 			gofuPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(gofuPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/gofuPlaced")) {
 			gofuPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		poundPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/poundPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/poundPlaced")) {
 			poundPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(poundPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/poundPlaced")) {
 			poundPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		superheroPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/superheroPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/superheroPlaced")) {
 			superheroPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(superheroPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/superheroPlaced")) {
 			superheroPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		scrapPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/scrapPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/scrapPlaced")) {
 			scrapPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(scrapPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/scrapPlaced")) {
 			scrapPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		magnetPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/magnetPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/magnetPlaced")) {
 			magnetPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(magnetPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/magnetPlaced")) {
 			magnetPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		messPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/messPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/messPlaced")) {
 			messPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(messPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/messPlaced")) {
 			messPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		hivePlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/hivePlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/hivePlaced")) {
 			hivePlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(hivePlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/hivePlaced")) {
 			hivePlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		rustPlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/rustPlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/rustPlaced")) {
 			rustPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(rustPlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/rustPlaced")) {
 			rustPlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		scrotePlacedText = new List<string>();
-		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/scrotePlace")) {
+		foreach (XmlElement element in xmlLanguageFile.SelectNodes("text/scrotePlaced")) {
 			scrotePlacedText.Add(element.InnerText + " " + element.InnerText);
 		}
 		if(scrotePlacedText.Count == 0) foreach (XmlElement element in xmlDefaultLanguageFile0.SelectNodes("text/scrotePlaced")) {

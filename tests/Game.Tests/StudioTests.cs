@@ -31,12 +31,15 @@ public class StudioTests : GameTest
         Assert.Contains("LanguageToggle/Text: French", fr);
         Assert.Contains("ConfigureAudio/Text: Son", fr);
         Assert.Contains("Notice1: Language packs live in the languagePacks folder.", fr);
+        Assert.Equal("Centrale placée.", GameText.powerPlacedText[0]);
         h.Execute("click LanguageToggle/LastPage", "click BackToOptions");
         Assert.Equal("Audio", GameText.audioText);
         GameText_double doubled = Find<GameText_double>("GameText_double");
         Assert.Equal("Menu Menu", GameText_double.menuHeadText);
         doubled.changeLanguage("French");
         Assert.Equal("Langue Langue", GameText_double.languageHeadText);
+        Assert.Equal("Aïe ! Aïe !", GameText_double.droidHurtText[0]);
+        Assert.Equal("Ruche placée. Ruche placée.", GameText_double.hivePlacedText[0]);
         doubled.changeLanguage("English");
     }
 

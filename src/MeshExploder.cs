@@ -90,4 +90,15 @@ public class MeshExploder : MonoBehaviour {
             }
         }
     }
+
+    void OnDestroy()
+    {
+        if (gcs != null)
+        {
+            for (int f = 0; f < gcs.Length; f++)
+            {
+                Destroy(gcs[f].GetComponent<MeshFilter>().mesh);
+            }
+        }
+    }
 }

@@ -65,12 +65,19 @@ public class OverlayPanel : MonoBehaviour {
         updateText();
 
         // One static list holds every panel so languageControllerChanged can refresh them all;
-        // panels are never removed from it.
+        // a panel leaves it when destroyed.
         if (panels == null) {
             panels = new List<OverlayPanel>();
         }
 
         panels.Add(this);
+    }
+
+    void OnDestroy()
+    {
+        if (panels != null) {
+            panels.Remove(this);
+        }
     }
 
     public void blink()

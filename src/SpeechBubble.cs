@@ -85,6 +85,10 @@ public class SpeechBubble: MonoBehaviour {
 	void OnMouseDown(){
 		Destroy(gameObject);
 	}
+
+	void OnDestroy(){
+		Destroy(bg.mesh);
+	}
 	//creat the vertices for the bubble background
 	void setbg(){
 		MeshBuilder meshBuilder = new MeshBuilder();

@@ -60,7 +60,7 @@ public class Curtain : MonoBehaviour
 			curtainLayers[6].transform.Find("Loading").GetComponent<Renderer>().material.color = (Color)color;
 		}
 		// With the game paused, deltaTime is zero, so real time between frames drives the curtain
-		// instead; the first paused frame assumes one 60 fps frame.
+		// instead; the first frame of each pause assumes one 60 fps frame.
 		if (Time.timeScale == 0f)
 		{
 			if (timePassed == 0f)
@@ -73,6 +73,7 @@ public class Curtain : MonoBehaviour
 		else
 		{
 			delayFactor = Time.deltaTime;
+			timePassed = 0f;
 		}
 		if (isRaising)
 		{

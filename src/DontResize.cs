@@ -11,8 +11,8 @@ public class DontResize : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-	    // Whenever the position drifts from its Awake value, both position and size are put back.
-	    if(position != gameObject.GetComponent<RectTransform> ().position){
+	    // Whenever the position or size drifts from its Awake value, both are put back.
+	    if(position != gameObject.GetComponent<RectTransform> ().position || size != gameObject.GetComponent<RectTransform> ().sizeDelta){
 	    	gameObject.GetComponent<RectTransform> ().sizeDelta = size;
 	    	gameObject.GetComponent<RectTransform> ().position = position;
 	    }

@@ -16,11 +16,14 @@ public class LedgeHang : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// There is no tag check, so the entering collider must carry a TrumpChar. The camera then follows
+	/// There is no tag check; a collider without a TrumpChar is ignored. The camera then follows
 	/// the ledge, and the player snaps to playerPosition.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D collider) {
 		TrumpChar player = collider.GetComponent<TrumpChar> ();
+		if (player == null) {
+			return;
+		}
 		player.SetCurrentState (TrumpChar.PlayerStates.edgeIdle);
 		mainCamera.follow = this.transform;
 		player.animation.state.SetAnimation (0, "edgeIdle", true);

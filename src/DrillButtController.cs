@@ -25,6 +25,7 @@ public class DrillButtController : MonoBehaviour
     float movementSpeedTime = 1.0f;
     bool ShaftManagerIsOn;
     bool animationStart;
+    bool riseOnEnable;
 
     Handler handler;
     GameController gameController;
@@ -47,6 +48,7 @@ public class DrillButtController : MonoBehaviour
         // and a new one starts below.
         transform.DOKill();
         animationStart = false;
+        riseOnEnable = false;
         diggingTime = 4.0f;
         movementSpeedTime = 1.0f;
         switch (type)
@@ -65,7 +67,7 @@ public class DrillButtController : MonoBehaviour
                 break;
         }
         ShaftManagerIsOn = true;
-        // Starts a cycle only when no tap-started one is flagged, to avoid two overlapping loops.
+        // The flag was cleared above with the killed cycle, so a new one always starts here.
         if (!animationStart)
         {
             DrillButtMovingDownAndShakeAnimation();
@@ -115,8 +117,8 @@ public class DrillButtController : MonoBehaviour
     }
     void OnMouseDown()
     {
-        // Set before the enable check, so even an ignored tap blocks a manager from starting a
-        // second cycle.
+        // Set before the enable check, even for an ignored tap; a hire clears it before reading
+        // it.
         animationStart = true;
         if (drillButtClickEnable)
         {
@@ -158,11 +160,14 @@ public class DrillButtController : MonoBehaviour
                 EnableParticleContainer(false);
                 // Profit text is refreshed before the panel is shown on the way up.
                 drillButtProfiText.text = businessUi.UpdateProfitLabel();
-                // Skips the rise while inactive; the cycle then ends here without paying out or
-                // re-enabling taps.
+                // Skips the rise while inactive; OnEnable starts it once the bot is shown again.
                 if (gameObject.activeInHierarchy)
                 {
                     DrillButtMovingUpAnimation();
+                }
+                else
+                {
+                    riseOnEnable = true;
                 }
             });
     }
@@ -197,9 +202,18 @@ public class DrillButtController : MonoBehaviour
                 }
             });
 
-        // Cleared when the rise is scheduled, not when it ends, so a hire during the rise does
-        // start a second chain.
+        // Cleared when the rise is scheduled, not when it ends; a hire during the rise kills it
+        // and starts a new cycle.
         animationStart = false;
+    }
+
+    void OnEnable()
+    {
+        if (riseOnEnable)
+        {
+            riseOnEnable = false;
+            DrillButtMovingUpAnimation();
+        }
     }
 
     void Start()

@@ -100,6 +100,18 @@ public class MineTests : GameTest
     }
 
     [Fact]
+    public void ADrillBotHiddenWhileItDigsRisesAndPaysOnceShown()
+    {
+        Host host = Mine(100);
+        GameObject bots = GameObject.Find("Shaft1/unlocked/bots");
+        host.Execute("click Shaft1/unlocked/bots/drillButt", "wait 2");
+        bots.SetActive(false);
+        host.Execute("wait 4");
+        bots.SetActive(true);
+        Assert.Contains("shaftProfitPanel/label: 20.00", host.Execute("wait 1.5", "show Shaft1/unlocked"));
+    }
+
+    [Fact]
     public void OdeeCarriesShaftProfitToThePadAndTheRocketPaysIt()
     {
         Host host = Mine(0);
@@ -406,4 +418,5 @@ public class MineTests : GameTest
         Host host = Mine(1e50, 0, Step.Done, 20);
         Assert.Contains("timeLeftToUnlockText: 02d:23:59:5", host.Execute("click Shaft21/specialMine/specialMineButton", "frames 3", "show Shaft21"));
     }
+
 }

@@ -662,8 +662,8 @@ public class BusinessUI : MonoBehaviour
         else
         {
             // isFirstTime makes sure the offline catch-up and the countdown coroutine start only
-            // once. Without it, every Reset would start another timer and subtract the elapsed
-            // time again.
+            // once while the shaft stays enabled. Without it, every Reset would start another
+            // timer and subtract the elapsed time again.
             if (!isFirstTime)
             {
                 isFirstTime = true;
@@ -691,6 +691,9 @@ public class BusinessUI : MonoBehaviour
         // The handler is subscribed while the object is enabled and removed in OnDisable, so a
         // disabled shaft gets no ad rewards.
         AdsController.AdsManager.OnAdHandleResult += AdsHandler;
+        // The disable stopped a running countdown, so the next Reset subtracts the time off and
+        // starts it again.
+        isFirstTime = false;
     }
 
     private void OnDisable()
@@ -1071,9 +1074,9 @@ public class BusinessUI : MonoBehaviour
         yield return new WaitForSeconds(1f);
         glint.transform.localPosition = newPos;
 
-        // The glint restarts itself forever, once per second. glintActive stops a second chain
-        // from starting, but turning the panel off does not stop this one.
-        StartCoroutine(MoveGlint());
+        // The glint restarts itself once per second until the panel is turned off. glintActive
+        // stops a second chain from starting.
+        StartCoroutine("MoveGlint");
     }
 
     private void SetLockPanelEnable(bool enable)
@@ -1088,7 +1091,7 @@ public class BusinessUI : MonoBehaviour
             if (!glintActive)
             {
                 glintActive = true;
-                StartCoroutine(MoveGlint());
+                StartCoroutine("MoveGlint");
             }
             moneyBagImage.sprite = moneyBagSprites[0];
             customColor = new Color(193f/ 255f, 1f, 118f / 255f,1);
@@ -1098,6 +1101,7 @@ public class BusinessUI : MonoBehaviour
         else
         {
             glintActive = false;
+            StopCoroutine("MoveGlint");
             moneyBagImage.sprite = moneyBagSprites[1];
             customColor = new Color(183/ 255f, 183f / 255f, 183f / 255f,1);
             buyTextLocked.color = customColor;

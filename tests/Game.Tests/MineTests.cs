@@ -419,4 +419,18 @@ public class MineTests : GameTest
         Assert.Contains("timeLeftToUnlockText: 02d:23:59:5", host.Execute("click Shaft21/specialMine/specialMineButton", "frames 3", "show Shaft21"));
     }
 
+    [Fact]
+    public void SpecialMineTimerCountsOnAfterItsShaftIsHiddenAndShown()
+    {
+        Host host = Mine(1e50, 0, Step.Done, 20);
+        GameObject shaft = GameObject.Find("Shaft21");
+        host.Execute("click Shaft21/specialMine/specialMineButton", "frames 3");
+        shaft.SetActive(false);
+        host.Execute("wait 1");
+        shaft.SetActive(true);
+        host.Execute("wait 5.5");
+        // Seven ticks have passed, less the real time the shaft was off.
+        Business mine = Object.FindObjectOfType<PlanetController>().CurrentPlanet.businessConfig[20];
+        Assert.InRange(mine.specialMineUnlockTimeLeft, 259200 - 12, 259200 - 7);
+    }
 }

@@ -100,6 +100,18 @@ public class MineTests : GameTest
     }
 
     [Fact]
+    public void ADrillBotHiddenWhileItDigsRisesAndPaysOnceShown()
+    {
+        Host host = Mine(100);
+        GameObject bots = GameObject.Find("Shaft1/unlocked/bots");
+        host.Execute("click Shaft1/unlocked/bots/drillButt", "wait 2");
+        bots.SetActive(false);
+        host.Execute("wait 4");
+        bots.SetActive(true);
+        Assert.Contains("shaftProfitPanel/label: 20.00", host.Execute("wait 1.5", "show Shaft1/unlocked"));
+    }
+
+    [Fact]
     public void OdeeCarriesShaftProfitToThePadAndTheRocketPaysIt()
     {
         Host host = Mine(0);
@@ -405,5 +417,20 @@ public class MineTests : GameTest
     {
         Host host = Mine(1e50, 0, Step.Done, 20);
         Assert.Contains("timeLeftToUnlockText: 02d:23:59:5", host.Execute("click Shaft21/specialMine/specialMineButton", "frames 3", "show Shaft21"));
+    }
+
+    [Fact]
+    public void SpecialMineTimerCountsOnAfterItsShaftIsHiddenAndShown()
+    {
+        Host host = Mine(1e50, 0, Step.Done, 20);
+        GameObject shaft = GameObject.Find("Shaft21");
+        host.Execute("click Shaft21/specialMine/specialMineButton", "frames 3");
+        shaft.SetActive(false);
+        host.Execute("wait 1");
+        shaft.SetActive(true);
+        host.Execute("wait 5.5");
+        // Seven ticks have passed, less the real time the shaft was off.
+        Business mine = Object.FindObjectOfType<PlanetController>().CurrentPlanet.businessConfig[20];
+        Assert.InRange(mine.specialMineUnlockTimeLeft, 259200 - 12, 259200 - 7);
     }
 }

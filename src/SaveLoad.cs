@@ -295,9 +295,11 @@ public class SaveLoad : MonoBehaviour {
             return;
         }
 
-        if (pCallback.m_eResult != EResult.k_EResultOK)
+        if (bIOFailure || pCallback.m_eResult != EResult.k_EResultOK)
         {
             Debug.Log("Cannot upload.");
+            uploadResult = pCallback.m_eResult;
+            itemUploading = false;
             return;
         }
 
@@ -375,9 +377,11 @@ public class SaveLoad : MonoBehaviour {
             return;
         }
 
-        if (pCallback.m_eResult != EResult.k_EResultOK)
+        if (bIOFailure || pCallback.m_eResult != EResult.k_EResultOK)
         {
             Debug.Log("Cannot upload.");
+            uploadResult = pCallback.m_eResult;
+            itemUploading = false;
             return;
         }
 
@@ -479,9 +483,11 @@ public class SaveLoad : MonoBehaviour {
             return;
         }
 
-        if (pCallback.m_eResult != EResult.k_EResultOK)
+        if (bIOFailure || pCallback.m_eResult != EResult.k_EResultOK)
         {
             Debug.Log("Cannot upload.");
+            uploadResult = pCallback.m_eResult;
+            itemUploading = false;
             return;
         }
 
@@ -553,7 +559,7 @@ public class SaveLoad : MonoBehaviour {
         IList<string> tags = new List<string>();
         tags.Add("Custom Sprites");
         SteamUGC.SetItemTags(UGCUpdateHandle, tags);
-        SteamUGC.SetItemUpdateLanguage(UGCUpdateHandle, spriteFolders[spriteSet]);
+        SteamUGC.SetItemUpdateLanguage(UGCUpdateHandle, languageFolders[language]);
         //set kev value tags
         SteamUGC.AddItemKeyValueTag(UGCUpdateHandle, "Author", SteamFriends.GetPersonaName());
         SteamUGC.SetItemVisibility(UGCUpdateHandle, ERemoteStoragePublishedFileVisibility.k_ERemoteStoragePublishedFileVisibilityPublic);
@@ -627,7 +633,7 @@ public class SaveLoad : MonoBehaviour {
     //called by load button in level select, and called by score continue button
     public void LoadButton()
     {
-        string path = "CustomLevels/";
+        string path = "CustomLevels" + Path.DirectorySeparatorChar;
         Load(levelName, path);
 
     }
@@ -661,6 +667,7 @@ public class SaveLoad : MonoBehaviour {
             if (File.Exists(Application.streamingAssetsPath + Path.DirectorySeparatorChar + filePath + levelName + Path.DirectorySeparatorChar + levelName + ".dat"))
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new SaveBinder();
                 string path = Application.streamingAssetsPath + Path.DirectorySeparatorChar + filePath + levelName + Path.DirectorySeparatorChar + levelName + ".dat";
                 FileStream file = File.Open(path, FileMode.Open);
                 data = (LevelData)bf.Deserialize(file);
@@ -673,6 +680,7 @@ public class SaveLoad : MonoBehaviour {
             if (File.Exists(filePath + levelName + ".dat"))
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new SaveBinder();
                 string path = filePath + levelName + ".dat";
                 FileStream file = File.Open(path, FileMode.Open);
                 data = (LevelData)bf.Deserialize(file);
@@ -686,6 +694,7 @@ public class SaveLoad : MonoBehaviour {
 	public int populateLevelInfo()//populates a list called levels with the names of the custom levels found
 	{
 		int numberOfLevels = 0;
+		levels.Clear ();
 		DirectoryInfo root = new DirectoryInfo(Application.streamingAssetsPath + Path.DirectorySeparatorChar + "CustomLevels" + Path.DirectorySeparatorChar);
 		DirectoryInfo[] directories = root.GetDirectories();
 
@@ -709,6 +718,10 @@ public class SaveLoad : MonoBehaviour {
 		if(contentsList == null){
 			contentsList = new List<GameObject>();
 		}
+		foreach (GameObject oldContents in contentsList) {
+			Destroy (oldContents);
+		}
+		contentsList.Clear ();
 		int numberOfLevels = populateLevelInfo ();
 		for (int levelNumber = 0; levelNumber < numberOfLevels; levelNumber++) {
 			GameObject template = Resources.Load ("ContentsObject") as GameObject;
@@ -860,8 +873,9 @@ public class SaveLoad : MonoBehaviour {
 		string path = Application.persistentDataPath + Path.DirectorySeparatorChar + "VideoData.dat";
 		if (File.Exists (path)) {
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (path, FileMode.Open);
-			graphicsData = (GraphicsData)bf.Deserialize(file);
+			using (FileStream file = File.Open (path, FileMode.Open)) {
+				graphicsData = (GraphicsData)bf.Deserialize(file);
+			}
 
 			fullscreen = graphicsData.fullscreen;
 
@@ -881,7 +895,6 @@ public class SaveLoad : MonoBehaviour {
 			QualitySettings.vSyncCount = vSync ? 1 : 0;
 
 			QualitySettings.SetQualityLevel(detailLevel);
-			file.Close ();
 		} else {
 			fullscreen = true;
 			resolutionMode = 0;
@@ -924,8 +937,9 @@ public class SaveLoad : MonoBehaviour {
 			Path.DirectorySeparatorChar + name;
 		if (File.Exists (path)) {
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (path, FileMode.Open);
-			playerData = (PlayerData)bf.Deserialize(file);
+			using (FileStream file = File.Open (path, FileMode.Open)) {
+				playerData = (PlayerData)bf.Deserialize(file);
+			}
             grayscale = playerData.grayscale;
 			//load previousTotal
 			previousTotal = playerData.previousTotal;
@@ -1067,7 +1081,6 @@ public class SaveLoad : MonoBehaviour {
 
 
 
-			file.Close ();
 			LoadGraphicData();
 
 		} else { //loads defaults

@@ -1,5 +1,6 @@
 // The side-view robot game (`studio`): its texts, options menu, saves, Steam, the robot, pickups, buildings and effects.
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -116,6 +117,16 @@ public class StudioTests : GameTest
                 "show ContentsObject(Clone)", "send GameManager LoadButton", "wait 1", "show Timer");
             Assert.Contains("ContentsObject(Clone)/Text: level", s);
             Assert.Contains("Timer: 89", s);
+            File.Delete(dir + "/level.dat");
+            s = h.Execute("send GameManager Save level2", "send GameManager setUpSelectables", "show");
+            Assert.Single(Regex.Matches(s, @"ContentsObject\(Clone\)/Text"));
+            Assert.Contains("ContentsObject(Clone)/Text: level2", s);
+            // A level file that holds any other type is refused.
+            using (FileStream f = File.Create(dir + "/level.dat"))
+            {
+                new BinaryFormatter().Serialize(f, new System.Version(1, 0));
+            }
+            Assert.Throws<SerializationException>(() => Find<SaveLoad>("GameManager").LoadButton());
             bool achieved;
             SteamUserStats.GetAchievement("ACH_SAVE_CUSTOM_CHALLENGE", out achieved);
             Assert.True(achieved);
@@ -123,6 +134,10 @@ public class StudioTests : GameTest
         finally
         {
             Directory.Delete(dir, true);
+            if (Directory.Exists(dir + "2"))
+            {
+                Directory.Delete(dir + "2", true);
+            }
         }
     }
 

@@ -29,6 +29,7 @@ public static class PersistancePays
                 catch (Exception e)
                 {
                     Debug.Log("saveGame exception " +  e);
+                    if (saveFile != null) saveFile.Close();
                     return;
                 }
 
@@ -61,6 +62,7 @@ public static class PersistancePays
             catch (Exception e)
             {
                 Debug.Log("saveGame exception " + e);
+                if (saveFile != null) saveFile.Close();
                 return;
             }
 
@@ -79,11 +81,13 @@ public static class PersistancePays
         string dataPath = checkFile("savedGames.gd");
         if(File.Exists(dataPath + "/savedGames.gd"))
             {               
+                FileStream saveFile = null;
                 try
                 {
 
                     BinaryFormatter bf = new BinaryFormatter();
-                    FileStream saveFile = File.Open(dataPath + "/savedGames.gd", FileMode.Open);
+                    bf.Binder = new SaveBinder();
+                    saveFile = File.Open(dataPath + "/savedGames.gd", FileMode.Open);
                     if (saveFile.Length.Equals(0))
                     {
                         saveFile.Close();
@@ -97,6 +101,7 @@ public static class PersistancePays
                 catch(Exception e)
                 {
                     Debug.Log("loadGame exception " + e);
+                    if (saveFile != null) saveFile.Close();
                 }
 
                 
@@ -158,6 +163,7 @@ public static class PersistancePays
         if (File.Exists(dataPath + "/platformItems.gd"))
         {
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new SaveBinder();
             FileStream saveFile = File.Open(dataPath + "/platformItems.gd", FileMode.Open);
             PlatformUtilItems pui = null;
             try

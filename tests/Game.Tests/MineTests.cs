@@ -1,7 +1,9 @@
 // The idle mining game (`mine` and `loader` scenes): one test a job, driven through the host, then
 // the rules its purchases and views rest on.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using PlayFab;
 using PlayFab.ClientModels;
 using UnityEngine;
@@ -283,6 +285,12 @@ public class MineTests : GameTest
         Assert.Contains("[url] http://www.studio.example/privacy/", run);
         Assert.DoesNotContain("ConfirmPrivacyPopup", host.Execute("tree"));
         Assert.True(PersistancePays.LoadPlatformUtils().showedPrivacy);
+        // A file that holds any other type is refused.
+        using (FileStream f = File.Create(dataPath + "/platformItems.gd"))
+        {
+            new BinaryFormatter().Serialize(f, new System.Version(1, 0));
+        }
+        Assert.Null(PersistancePays.LoadPlatformUtils());
     }
 
     [Fact]

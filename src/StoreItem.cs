@@ -38,14 +38,17 @@ public class StoreItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Can only disable the button; a coin count that later covers the price does not enable it
-    /// again.
+    /// Enables the button only while the coin count covers the price.
     /// </summary>
     public void UpdateItem(int coinCount)
     {
         if (coinCount < price)
         {
             SetNotInteractableExchangeButton();
+        }
+        else
+        {
+            this.exchangeButton.interactable = true;
         }
     }
 

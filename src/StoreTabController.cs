@@ -42,14 +42,17 @@ public class StoreTabController : MonoBehaviour
     }
 
     /// <summary>
-    /// Refreshes only the instant-cash items; booster items keep the coin count they were created
-    /// with.
+    /// Refreshes the instant-cash and the booster items for the new coin count.
     /// </summary>
     public void UpdatePopup(int coinCount)
     {
         foreach (StoreItem storeItem in storeItemList)
         {
             storeItem.UpdateItem(coinCount);
+        }
+        foreach (StoreItemCashBooster boosterItem in cashBoostersItemList)
+        {
+            boosterItem.UpdateItem(coinCount);
         }
     }
     /// <summary>

@@ -27,8 +27,11 @@ public class PopupTests : GameTest
         Assert.Equal(100, State.totalCoin);
         Assert.Equal(3600 * 24 * 5 * 20 / (4 + 2.0), State.totalCash, 0);
         Assert.False(GameObject.Find("StoreItem(Clone)/exchangeButton").GetComponent<UnityEngine.UI.Button>().interactable);
-        Assert.Contains("[audio] error", host.Execute("click StoreItemCashBooster(Clone)/buyButton", "click StoreItemCashBooster(Clone)/buyButton"));
+        host.Execute("click StoreItemCashBooster(Clone)/buyButton", "click StoreItemCashBooster(Clone)/buyButton");
         Assert.Equal(30, State.totalCoin);
+        Assert.False(GameObject.Find("StoreItemCashBooster(Clone)/buyButton").GetComponent<UnityEngine.UI.Button>().interactable);
+        Facade.I.Popups.UpdateStoreInShopStorePopup(300);
+        Assert.True(GameObject.Find("StoreItem(Clone)/exchangeButton").GetComponent<UnityEngine.UI.Button>().interactable);
     }
 
     [Fact]

@@ -481,7 +481,7 @@ public class PlatformUtils : MonoBehaviour
                     Debug.Log("New Version DATA" + rdv);
                     dataVersion = rdv;
                 }
-				else
+				// A newer cloud version is only taken: the save is uploaded all the same.
 				{
                     if (rdv == 0) { 
                         Debug.Log("Got Version " + rdv);
@@ -604,7 +604,7 @@ public class PlatformUtils : MonoBehaviour
                             Debug.Log("Successfully updated user stats");
                             if (fullReset)
                             {
-                                Dictionary<string, string> dataRemoveGame = new Dictionary<string, string>() { { "Love", null } };
+                                Dictionary<string, string> dataRemoveGame = new Dictionary<string, string>() { { "Love", null }, { "Maingame", null } };
                                 UpdateUserDataRequest d0 = new UpdateUserDataRequest() { Data = dataRemoveGame };
 
                                 if (fullReset)
@@ -695,6 +695,8 @@ public class PlatformUtils : MonoBehaviour
                     gameController.gameState.synchedPlayfab = true;
 				    if (GameController.SPECIAL_EVENT) {
                         Debug.LogError("Trying to save user data but in wrong spot");
+                        gameController.syncError = true;
+                        gameController.syncComplete = true;
                         return;
                     }
                     gameController.syncError = false;

@@ -328,6 +328,17 @@ public class MineTests : GameTest
         Assert.Equal(5, run.Split('\n').Count(l => l.StartsWith("[notification] scheduled")));
         Assert.Contains("alertText: VERY NICE! Here are 50 TrumpCoins for your effort!", run);
         Assert.Contains("diamondText: 50", run);
+        // The account holds no data: during the special event the sync completes all the same.
+        GameController.SPECIAL_EVENT = true;
+        try
+        {
+            host.Execute("send GameController FullResetGame", "frames 3");
+            Assert.True(GameController.Instance.syncComplete);
+        }
+        finally
+        {
+            GameController.SPECIAL_EVENT = false;
+        }
     }
 
     [Fact]
@@ -335,8 +346,9 @@ public class MineTests : GameTest
     {
         Host host = Mine(0);
         string run = host.Execute("frames 2", "send GameController UpdateCoinFromToolBoxMenu", "send GameController SaveGame", "frames 5",
-            "send GameController FullResetGame", "frames 20", "show popupContainer", "show diamondText");
-        Assert.Contains("Successfully updated user data", run);
+            "send GameController SaveGame", "frames 5", "send GameController FullResetGame", "frames 20", "show popupContainer", "show diamondText");
+        // Both saves reach the cloud, the second after the first has set the data version.
+        Assert.Equal(2, run.Split('\n').Count(l => l.StartsWith("Successfully updated user data")));
         Assert.Contains("Maingame == ", run);
         Assert.Contains("alertText: VERY NICE! Here are 100 TrumpCoins for your effort!", run);
         Assert.Contains("diamondText: 100", run);

@@ -109,7 +109,7 @@ using System.Reflection;
 
 	/// <summary>
 	/// Builds a name-to-text map from the public fields of the runtime type, converting each
-	/// value with ToString. Adding the same name twice would throw.
+	/// value with ToString (a null as empty). Adding the same name twice would throw.
 	/// </summary>
 	public Dictionary<string, string> TurnToDict()
 	{
@@ -119,7 +119,7 @@ using System.Reflection;
 		foreach(var p in properties)
 		{
 			UnityEngine.Debug.Log(p.Name);
-			gameState.Add(p.Name, p.GetValue(this).ToString());
+			gameState.Add(p.Name, Convert.ToString(p.GetValue(this)));
 		}
 		foreach(var nameProperty in gameState.Keys)
 		{

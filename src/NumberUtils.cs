@@ -150,7 +150,7 @@ public class NumberUtils
                     }
                     if (prefixOnly)
                     {
-                        double prefixNum = Double.Parse(numString);
+                        double prefixNum = Double.Parse(numString, CultureInfo.InvariantCulture);
                         
                         numString = ((Math.Truncate(prefixNum * 100) / 100)).ToString("0.##");
 

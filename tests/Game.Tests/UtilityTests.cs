@@ -1,5 +1,6 @@
 // The public helpers that need no scene: number and time formats, the save strings, copies, meshes.
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,17 @@ public class UtilityTests : GameTest
         Assert.Equal("36.800 D1", NumberUtils.GetNumberString(3.68e25));
         Assert.Equal(string.Empty, NumberUtils.GetNumberString(999, true));
         Assert.Equal(999999.0.ToString("N"), NumberUtils.GetNumberString(999999));
+        // On a device whose decimal mark is a comma.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(1.23.ToString("0.##"), NumberUtils.GetNumberString(1234567, false, true));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
@@ -77,5 +89,6 @@ public class UtilityTests : GameTest
         Assert.Equal("12", map["totalCoin"]);
         Assert.Equal("0", map["tutorialStep"]);
         Assert.Equal(typeof(GameState).GetFields().Length, map.Count);
+        Assert.Equal("", new GameState().TurnToDict()["planetConfigJSON"]);
     }
 }

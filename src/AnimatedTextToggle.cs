@@ -30,8 +30,10 @@ public class AnimatedTextToggle : MonoBehaviour
     {
         // Assigning isOn fires onValueChanged only when the value changes, so the direct call
         // below covers an unchanged value.
+        bool changed = toggle.isOn != isOn;
         toggle.isOn = isOn;
-        SetToggleValue(isOn);
+        if (!changed)
+            SetToggleValue(isOn);
     }
 
     void MoveCircleRight()

@@ -27,7 +27,7 @@ public class CharParentController : MonoBehaviour
     /// </summary>
     public void SetCharacterActive(bool active)
     {
-        if (m_TrumpCharParent.activeInHierarchy == active)
+        if (m_TrumpCharParent.activeSelf == active)
         {
             return;
         }

@@ -83,6 +83,10 @@ public class HireManagerPopup : SimpleAnimatedPopup
         	descriptionText.text = "Swap the boss out for another terrific boss.";
         	watchVideoText.gameObject.SetActive(true);
         }
+        else
+        {
+        	watchVideoText.gameObject.SetActive(false);
+        }
         // All three options show the same cost; the first call gives the number part and the
         // second the suffix, split at 1000.
         managerCostText1.text = NumberUtils.GetNumberString(managerCost, false, true, 1000d);

@@ -56,10 +56,9 @@ public class Projectile : MonoBehaviour
 		
 		public virtual void Update()
 		{
-				// While particleExplosion is true the projectile spawns its effect and is
-				// destroyed on the first frame, so the arc below runs only for subclasses that
-				// turn it off.
-				if ( particleExplosion )
+				// With particleExplosion on, the projectile spawns its effect and is destroyed
+				// once it has reached the end point; subclasses that turn it off stay there.
+				if ( particleExplosion && BezierTime >= 1 )
 				{
 						Instantiate(ps, transform.position+new Vector3(0,0,-0.1F), Quaternion.Euler(new Vector3(0,0,buildAng)));
 						Destroy(gameObject);

@@ -239,10 +239,12 @@ public class StudioTests : GameTest
     [Fact]
     public void ProjectilesBurstOrFlyAndTheRobotsRocketAppears()
     {
+        Assert.NotNull(GameObject.Find("Projectile"));
+        Assert.NotNull(GameObject.Find("RustProjectile"));
+        h.Execute("send player enterRocketMode", "wait 2");
         Assert.Null(GameObject.Find("Projectile"));
         Assert.Null(GameObject.Find("RustProjectile"));
-        Assert.NotNull(GameObject.Find("toonSplatt03(Clone)"));
-        h.Execute("send player enterRocketMode", "wait 2");
+        Assert.Equal(50f, GameObject.Find("toonSplatt03(Clone)").transform.position.x, 3);
         Assert.Equal(50f, GameObject.Find("RocketProjectile").transform.position.x, 3);
         Assert.StartsWith("still", GameObject.Find("playerRocket(Clone)").GetComponent<PlayerRocket>().anim.currentAnim);
         h.Execute("wait 1");

@@ -11,10 +11,10 @@ public class SteamLeaderboard : MonoBehaviour {
 	private CallResult<LeaderboardScoresDownloaded_t> LeaderboardScoresDownloaded;
 	private CallResult<LeaderboardScoreUploaded_t> LeaderboardScoreUploaded;
 	/// <summary>
-	/// Static, so FindLeaderboard is sent at most once per run across instances. If Steam isn't
-	/// ready, CreateLeaderboard returns before setting this, so a later call can try again.
+	/// Kept per instance, like the handle, so FindLeaderboard is sent at most once per instance. If
+	/// Steam isn't ready, CreateLeaderboard returns before setting this, so a later call can try again.
 	/// </summary>
-	private static bool created=false;
+	private bool created=false;
 
 	void Awake () {
 		
@@ -56,8 +56,11 @@ public class SteamLeaderboard : MonoBehaviour {
 	//Uploads a given score, keeping the best one. Need to Find a Leaderboard.
 	public bool UploadScore(ObscuredLong score){
 		if (!SteamManager.Initialized) { return false; }
-		// Depends on the find having completed. Steam scores are 32-bit ints, so longs outside int
+		// Refuses until the find has completed. Steam scores are 32-bit ints, so longs outside int
 		// range wrap in this cast.
+		if(m_currentLeaderboard.m_SteamLeaderboard==0){
+			return false;
+		}
 		SteamAPICall_t hSteamAPICall = SteamUserStats.UploadLeaderboardScore(m_currentLeaderboard, ELeaderboardUploadScoreMethod.k_ELeaderboardUploadScoreMethodKeepBest, (int)score, null, 0);
 		LeaderboardScoreUploaded.Set(hSteamAPICall);
 		return true;

@@ -23,6 +23,7 @@ public class SteamScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if (!SteamManager.Initialized) { return; }
 		//Just for debug, if press space, we request the number of current players
 		if(Input.GetKeyDown(KeyCode.Space)) {
 			SteamAPICall_t handle = SteamUserStats.GetNumberOfCurrentPlayers();

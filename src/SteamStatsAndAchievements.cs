@@ -247,7 +247,7 @@ internal class SteamStatsAndAchievements : MonoBehaviour {
 					}
 					break;
 				case Achievement.ACH_COMPLETE_WITHOUT_DYING:
-					if(!saveLoad.defeated){
+					if(!saveLoad.defeated && m_Achievements[(int)Achievement.ACH_COMPLETE_CHALLENGE_50].m_bAchieved){
 						UnlockAchievement(currentAchiements);
 					}
 					break;
@@ -259,10 +259,12 @@ internal class SteamStatsAndAchievements : MonoBehaviour {
 	//called this to restart achievement check in update
 	public void callForAchievements(){
 		Debug.Log ("call for achievements");
-		// The check runs first on the current flags. Clearing the flags then makes Update request
-		// fresh stats and skip checks until they arrive. m_bStoreStats forces a StoreStats once
-		// they are valid again.
-		checkAchievements ();
+		// The check runs first on the current flags, if Steam's stats have arrived. Clearing the
+		// flags then makes Update request fresh stats and skip checks until they arrive.
+		// m_bStoreStats forces a StoreStats once they are valid again.
+		if(m_bStatsValid) {
+			checkAchievements ();
+		}
 		m_bRequestedStats = false;
 		m_bStatsValid = false;
 		m_bStoreStats = true;

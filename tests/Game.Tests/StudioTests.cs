@@ -119,6 +119,8 @@ public class StudioTests : GameTest
             bool achieved;
             SteamUserStats.GetAchievement("ACH_SAVE_CUSTOM_CHALLENGE", out achieved);
             Assert.True(achieved);
+            SteamUserStats.GetAchievement("ACH_COMPLETE_WITHOUT_DYING", out achieved);
+            Assert.False(achieved);
         }
         finally
         {
@@ -131,6 +133,21 @@ public class StudioTests : GameTest
     {
         Assert.Contains("Score uploaded successfully", h.Execute("frames 2", "send SteamManager UploadScore 5000", "send SteamManager DownloadScores", "frames 2"));
         Assert.Equal(5000, Find<SteamLeaderboard>("SteamManager").getScores()[0].m_nScore);
+        SteamLeaderboard second = new GameObject("board").AddComponent<SteamLeaderboard>();
+        second.CreateLeaderboard();
+        h.Execute("frames 1");
+        Assert.True(second.DownloadScores());
+    }
+
+    [Fact]
+    public void WithoutSteamSpaceAndTheAchievementCallDoNothing()
+    {
+        Object.Destroy(GameObject.Find("SteamManager"));
+        h.Execute("frames 1");
+        GameObject steam = new GameObject("steam", typeof(SteamScript));
+        steam.AddComponent(typeof(SaveLoad).Assembly.GetType("SteamStatsAndAchievements"));
+        Assert.DoesNotContain("Exception", h.Execute("key Space", "send steam callForAchievements"));
+        Object.Destroy(steam);
     }
 
     [Fact]

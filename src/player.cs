@@ -524,7 +524,7 @@ public class player : Unit
 					timeSinceLockerFallen = 0F;
 		
 					// grab important vars from the locker
-					realLockerAngle = myLocker.transform.rotation.z;
+					realLockerAngle = myLocker.transform.eulerAngles.z;
 					lockerCrashedAngle = myLocker.transform.eulerAngles.z;
 			}
 			

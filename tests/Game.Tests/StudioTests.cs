@@ -133,6 +133,8 @@ public class StudioTests : GameTest
             bool achieved;
             SteamUserStats.GetAchievement("ACH_SAVE_CUSTOM_CHALLENGE", out achieved);
             Assert.True(achieved);
+            SteamUserStats.GetAchievement("ACH_COMPLETE_WITHOUT_DYING", out achieved);
+            Assert.False(achieved);
         }
         finally
         {
@@ -149,6 +151,21 @@ public class StudioTests : GameTest
     {
         Assert.Contains("Score uploaded successfully", h.Execute("frames 2", "send SteamManager UploadScore 5000", "send SteamManager DownloadScores", "frames 2"));
         Assert.Equal(5000, Find<SteamLeaderboard>("SteamManager").getScores()[0].m_nScore);
+        SteamLeaderboard second = new GameObject("board").AddComponent<SteamLeaderboard>();
+        second.CreateLeaderboard();
+        h.Execute("frames 1");
+        Assert.True(second.DownloadScores());
+    }
+
+    [Fact]
+    public void WithoutSteamSpaceAndTheAchievementCallDoNothing()
+    {
+        Object.Destroy(GameObject.Find("SteamManager"));
+        h.Execute("frames 1");
+        GameObject steam = new GameObject("steam", typeof(SteamScript));
+        steam.AddComponent(typeof(SaveLoad).Assembly.GetType("SteamStatsAndAchievements"));
+        Assert.DoesNotContain("Exception", h.Execute("key Space", "send steam callForAchievements"));
+        Object.Destroy(steam);
     }
 
     [Fact]
@@ -257,10 +274,12 @@ public class StudioTests : GameTest
     [Fact]
     public void ProjectilesBurstOrFlyAndTheRobotsRocketAppears()
     {
+        Assert.NotNull(GameObject.Find("Projectile"));
+        Assert.NotNull(GameObject.Find("RustProjectile"));
+        h.Execute("send player enterRocketMode", "wait 2");
         Assert.Null(GameObject.Find("Projectile"));
         Assert.Null(GameObject.Find("RustProjectile"));
-        Assert.NotNull(GameObject.Find("toonSplatt03(Clone)"));
-        h.Execute("send player enterRocketMode", "wait 2");
+        Assert.Equal(50f, GameObject.Find("toonSplatt03(Clone)").transform.position.x, 3);
         Assert.Equal(50f, GameObject.Find("RocketProjectile").transform.position.x, 3);
         Assert.StartsWith("still", GameObject.Find("playerRocket(Clone)").GetComponent<PlayerRocket>().anim.currentAnim);
         h.Execute("wait 1");

@@ -150,7 +150,6 @@ public class HighGUI : MonoBehaviour {
                             break;
                         case ToolBoxMenuPopup.Result.Close:
                             shouldClose = true;
-                            ShowShopPopup();
                             break;
                         case ToolBoxMenuPopup.Result.AudioToggledOn:
                             ToggleAudio(true);
@@ -359,18 +358,17 @@ public class HighGUI : MonoBehaviour {
     }
 
     /// <summary>
-    /// planetController must be found before the rate update. The game controller is looked up only
-    /// after that update has already used it.
+    /// planetController and the game controller must be found before the rate update.
     /// </summary>
     public void Init()
     {
         planetController = FindObjectOfType<PlanetController>();
         
-        UpdateTotalExtractionPerSec();
         if (gameController == null)
         {
             gameController = GetComponent<GameController>();
         }
+        UpdateTotalExtractionPerSec();
 
         soundManager = GameObject.Find("System").GetComponent<SoundManager>();
         audioSource = FindObjectsOfType<AudioSource>();
@@ -547,7 +545,7 @@ public class HighGUI : MonoBehaviour {
     /// </summary>
     public void ShowConfirmSmall(string title, string msg, ConfirmDelegate confirmYes, bool yesno)
 	{
-		if (showingModalConfirm != null) {
+		if (popupOpen == confirmSmall) {
 			return;
 		}
 		// The dialog underneath is remembered here so CloseStuff can bring it back when the

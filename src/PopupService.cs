@@ -265,14 +265,15 @@ public class PopupService : AbstractService
     }
 
     /// <summary>
-    /// Only one popup can wait, and a second request while one is waiting replaces it in the slot.
-    /// A hide is started only if one is not already running. A running hide picks up the waiting
-    /// popup when it ends.
+    /// Only one popup can wait, and a second request while one is waiting replaces it in the slot
+    /// and destroys the one it replaces. A hide is started only if one is not already running. A
+    /// running hide picks up the waiting popup when it ends.
     /// </summary>
     private void ShowPopup(AbstractPopup popup)
     {
         if (currentPopup != null)
         {
+            DestroyPopup(pendingPopup);
             pendingPopup = popup;
             if (popupState != PopupState.Hiding) HidePopup();
 
@@ -294,11 +295,11 @@ public class PopupService : AbstractService
 
     /// <summary>
     /// A popup that is not the current one is ignored, so a waiting popup cannot be hidden this
-    /// way.
+    /// way, and so is a second call while the current one is already hiding.
     /// </summary>
     public void HidePopup(AbstractPopup popup)
     {
-        if (popup == currentPopup)
+        if (popup == currentPopup && popupState != PopupState.Hiding)
         {
             HideCurrentPopup();
         }
@@ -346,7 +347,8 @@ public class PopupService : AbstractService
             yield return coroutine;
         }
 
-        popupState = PopupState.Showing;
+        // A hide started during the animation keeps its Hiding state.
+        if (popupState == PopupState.Showing) popupState = PopupState.Regular;
 
         if (PopupShowEvent != null)
         {

@@ -290,7 +290,9 @@ public class MineTests : GameTest
     {
         Host host = Mine(0);
         string run = host.Execute("click menuButton", "frames 20", "toggle audioOnOffToggle/toggle off", "toggle m_SFXOnOffToggle/toggle off",
-            "frames 40", "show ToolBoxMenuPopup(Clone)", "key Escape");
+            "frames 40", "show ToolBoxMenuPopup(Clone)", "click ToolBoxMenuPopup(Clone)/closeButton", "frames 20", "tree popupContainer", "key Escape");
+        // Close only closes the menu.
+        Assert.DoesNotContain("ShopStorePopup", run);
         Assert.Contains("[mixer] musicVolume = -80", run);
         Assert.Contains("[mixer] sfxVolume = -80", run);
         Assert.Contains("audioOnOffToggle/text2: OFF", run);
@@ -312,6 +314,22 @@ public class MineTests : GameTest
         run = host.Execute("frames 20", "tree popupContainer");
         Assert.DoesNotContain("StatsPopup", run);
         Assert.Contains("ToolBoxMenuPopup", run);
+        // A popup closed again while it makes way still hands over to the waiting one.
+        run = host.Execute("click yourStatesButton", "click ToolBoxMenuPopup(Clone)/closeButton", "frames 20", "tree popupContainer");
+        Assert.Contains("StatsPopup", run);
+        // So does one closed while it opens, when the next comes after it has opened.
+        run = host.Execute("click StatsPopup(Clone)/okButton", "frames 20", "click totalCashButton", "frames 8", "click StatsPopup(Clone)/okButton",
+            "frames 3", "click menuButton", "frames 20", "tree popupContainer");
+        Assert.Contains("ToolBoxMenuPopup", run);
+    }
+
+    [Fact]
+    public void AConfirmAskedTwiceClosesWithItsMask()
+    {
+        Host host = Mine(0);
+        string run = host.Execute("send HUD NotConnected", "send HUD NotConnected", "click confirmSmall/OkBtn", "tree HUD");
+        Assert.DoesNotContain("mask", run);
+        Assert.DoesNotContain("confirmSmall", run);
     }
 
     [Fact]

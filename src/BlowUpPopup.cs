@@ -215,12 +215,15 @@ public class BlowUpPopup : SimpleAnimatedPopup
     private void Awake()
     {
         closeButton.onClick.AddListener(OnCloseButtonClicked);
+    }
+
+    private void OnEnable()
+    {
         PlanetBlowUpItem.OnPlanetClickedEvent += OpenPlanetClickedHandler;
     }
 
     /// <summary>
-    /// The event is static, so the handler is removed on disable; it is added only in Awake, so a
-    /// popup enabled again stops getting clicks.
+    /// The event is static, so the handler is removed on disable and added again on enable.
     /// </summary>
     private void OnDisable()
     {

@@ -216,6 +216,12 @@ public class MineTests : GameTest
         Host host = Mine(0);
         Assert.Contains("GalaxyMapPopup(Clone)", host.Execute("click menuButton", "frames 20", "click blowupButton", "frames 20", "click Planet2/planetButton",
             "frames 30", "tree popupContainer"));
+        // So does the list of a popup turned off and on again.
+        host.Execute("click GalaxyMapPopup(Clone)/closeButton", "click menuButton", "frames 20", "click blowupButton", "frames 20");
+        GameObject popup = GameObject.Find("BlowUpPopup(Clone)");
+        popup.SetActive(false);
+        popup.SetActive(true);
+        Assert.Contains("GalaxyMapPopup(Clone)", host.Execute("click Planet2/planetButton", "frames 30", "tree popupContainer"));
     }
 
     [Fact]

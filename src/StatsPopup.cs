@@ -42,7 +42,7 @@ public class StatsPopup : SimpleAnimatedPopup {
         }
         // Resets the scroll content to y = 0 so the list opens at its start rather than where it
         // was last left.
-        ContentRoot.transform.position = new Vector3(ContentRoot.transform.position.x, 0, ContentRoot.transform.position.z);
+        ContentRoot.transform.localPosition = new Vector3(ContentRoot.transform.localPosition.x, 0, ContentRoot.transform.localPosition.z);
         this.statHandler = statHandler;
 
         // blowUpLevel is zero-based; a level of 0 shows as "Blow Up Level 1".

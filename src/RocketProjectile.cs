@@ -12,7 +12,7 @@ public class RocketProjectile : Projectile
 		
 		splashRange = 64;
 		
-		// Turned off so the rocket flies its arc instead of exploding on its first frame.
+		// Turned off so the rocket stays at its end point instead of bursting there.
 		particleExplosion = false;
 	}
 

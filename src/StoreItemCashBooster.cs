@@ -46,8 +46,7 @@ public class StoreItemCashBooster : MonoBehaviour
 
         incomeDurationText.text = incomeDuration + period;
 
-        // Same check as UpdateItem: it disables the button when coins fall short but never
-        // re-enables it.
+        // Same check as UpdateItem: the button is enabled only while the coins cover the price.
         UpdateItem(coinCount);
     }
 
@@ -56,6 +55,10 @@ public class StoreItemCashBooster : MonoBehaviour
         if (coinCount < price)
         {
             SetNotInteractableBuyButton();
+        }
+        else
+        {
+            this.buyButton.interactable = true;
         }
     }
 

@@ -32,6 +32,7 @@ public class PopupTests : GameTest
         Assert.False(GameObject.Find("StoreItemCashBooster(Clone)/buyButton").GetComponent<UnityEngine.UI.Button>().interactable);
         Facade.I.Popups.UpdateStoreInShopStorePopup(300);
         Assert.True(GameObject.Find("StoreItem(Clone)/exchangeButton").GetComponent<UnityEngine.UI.Button>().interactable);
+        Assert.True(GameObject.Find("StoreItemCashBooster(Clone)/buyButton").GetComponent<UnityEngine.UI.Button>().interactable);
     }
 
     [Fact]

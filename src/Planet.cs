@@ -68,30 +68,32 @@ public class Planet : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds what boosters earned while the game was closed, measured from the saved stop time.
+    /// Adds what the planet earned while the game was closed, boosters included, measured from the
+    /// saved stop time.
     /// </summary>
     public double GetPlanetRedyTocollectCash()
     {
         if (_planet.planetBoosterList != null)
         {
             double timepassed = GameController.UnixTimeNow() - GameController.Instance.gameState.stopTime;
+            // Plain income for the whole absence, then each booster's extra for the time it ran.
+            _planet.readyToCollect += _planet.totalExtractionPerSec * timepassed;
             for (int i = 0; i < _planet.planetBoosterList.Count; i++)
             {
                 if (timepassed > _planet.planetBoosterList[i].boostDuration)
                 {
-                    _planet.readyToCollect += _planet.totalExtractionPerSec * GetMultiplier(_planet.planetBoosterList[i].type);
-                    // Removing at i shifts the list left and the loop still advances, so the
-                    // booster after a removed one is skipped this pass.
-                    RemovePlanetBooster(i);
+                    _planet.readyToCollect += _planet.totalExtractionPerSec * (GetMultiplier(_planet.planetBoosterList[i].type) - 1) * _planet.planetBoosterList[i].boostDuration;
+                    // Removing at i shifts the list left, so i steps back to check the next one.
+                    RemovePlanetBooster(i--);
                     continue;
                 }
                 else
                 {
-                    _planet.readyToCollect += _planet.totalExtractionPerSec * timepassed;
+                    _planet.readyToCollect += _planet.totalExtractionPerSec * (GetMultiplier(_planet.planetBoosterList[i].type) - 1) * timepassed;
                     _planet.planetBoosterList[i].boostDuration -= timepassed;
-                    StartCoroutine(TimeCounter());
                 }
             }
+            StartCoroutine(TimeCounter());
         }
         return _planet.readyToCollect;
     }
@@ -218,8 +220,8 @@ public class Planet : MonoBehaviour
     }
 
     /// <summary>
-    /// Ticks every booster down by one second, once per second, rescheduling itself until the list
-    /// is null.
+    /// Ticks every booster down by one second, once per second, rescheduling itself until no
+    /// booster is left.
     /// </summary>
     private IEnumerator TimeCounter()
     {
@@ -233,12 +235,13 @@ public class Planet : MonoBehaviour
                 }
                 else
                 {
-                    RemovePlanetBooster(i);
+                    RemovePlanetBooster(i--);
                 }
             }
+            // The count stops with the last booster, so the next purchase starts the only one.
+            if (_planet.planetBoosterList.Count == 0)
+                yield break;
             yield return new WaitForSeconds(1f);
-            // A new coroutine starts on every tick, and each purchase or collection can start
-            // another, so counters can run side by side.
             StartCoroutine(TimeCounter());
         }
     }

@@ -366,6 +366,46 @@ public class MineTests : GameTest
         Assert.Equal(3500 + 3600 * 20 / (4 / 1.5 + 2), GameController.Instance.gameState.totalCash, 25d);
     }
 
+    // The mine an hour after a save, with these boosters on Mars and Venus; Venus earns 1 a second
+    // (the start rebuilds only the current planet's rate) and its multiplier is x2 x10 x50.
+    static Host BoostedHourAway(params (PlanetInfo.PlanetBoosterType type, double time)[] boosters)
+    {
+        return Mine((state, planets) =>
+        {
+            state.stopTime = GameController.UnixTimeNow() - 3600;
+            planets[0].planetBoosterList = boosters.Select(b => new PlanetInfo.PlanetBooster(b.type, b.time)).ToList();
+            planets[1].planetBoosterList = boosters.Select(b => new PlanetInfo.PlanetBooster(b.type, b.time)).ToList();
+            planets[1].planetBoostMultiplier = 1000;
+            planets[1].totalExtractionPerSec = 1;
+        });
+    }
+
+    [Fact]
+    public void BoostersPayTheirTimeAwayAndPlainIncomeTheRest()
+    {
+        BoostedHourAway((PlanetInfo.PlanetBoosterType.Two, 600), (PlanetInfo.PlanetBoosterType.Ten, 1200), (PlanetInfo.PlanetBoosterType.Fifty, 7200));
+        PlanetInfo venus = Object.FindObjectOfType<PlanetController>().Planets[1];
+        // The plain hour, and each booster's extra: x2 for 600 s, x10 for 1200 s, x50 for the hour
+        // (the clock runs on while the scene starts: up to 20 s here).
+        double hour = 3600 + 1 * 600 + 9 * 1200 + 49 * 3600;
+        Assert.InRange(venus.readyToCollect, hour, hour + 50 * 20);
+        Assert.Equal(PlanetInfo.PlanetBoosterType.Fifty, Assert.Single(venus.planetBoosterList).type);
+        Assert.Equal(50, venus.planetBoostMultiplier);
+    }
+
+    [Fact]
+    public void RunningBoostersPayOnceAndCountDownOnceASecond()
+    {
+        Host host = BoostedHourAway((PlanetInfo.PlanetBoosterType.Two, 7200), (PlanetInfo.PlanetBoosterType.Ten, 7200));
+        List<PlanetInfo> planets = Object.FindObjectOfType<PlanetController>().Planets;
+        // The plain hour once, with x2's and x10's extras over it.
+        Assert.InRange(planets[1].readyToCollect, 11 * 3600, 11 * (3600 + 20));
+        List<PlanetInfo.PlanetBooster> boosters = planets[0].planetBoosterList;
+        double left = boosters[1].boostDuration;
+        host.Execute("wait 10");
+        Assert.InRange(left - boosters[1].boostDuration, 9, 11);
+    }
+
     [Fact]
     public void LoaderShowsItsProgressThenLoadsTheMine()
     {

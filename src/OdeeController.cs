@@ -78,12 +78,10 @@ public class OdeeController : MonoBehaviour
     }
 
     /// <summary>
-    /// A newly unlocked shaft extends the route; the index restarts so the next trip begins at the
-    /// first shaft.
+    /// A newly unlocked shaft extends the route; a trip under way keeps its place and goes on to it.
     /// </summary>
     public void IncreseIndexOfBusiness()
     {
-        indexOfBusinessList = 0;
         unlockedBusinessesCount++;
     }
 
@@ -177,7 +175,7 @@ public class OdeeController : MonoBehaviour
 
 	private void OdeeExtacts()
 	{
-        transform.DOShakePosition(1f, new Vector3(1f, 1f, 1f), 1, _odeeExtactsSpeed, true, false)
+        transform.DOShakePosition(_odeeExtactsSpeed, new Vector3(1f, 1f, 1f), 1, 1f, true, false)
         .OnComplete(() =>
             {
                 // More unlocked shafts remain, so it goes on; otherwise it turns around and heads

@@ -92,7 +92,7 @@ public class MineTests : GameTest
 
         // A boss hired while the bot is on its way down takes the bot over.
         run = host.Execute("click okayButton", "send GameController UpdateCashFromToolBoxMenu", "click Shaft1/unlocked/bots/drillButt", "click getBossButton", "frames 20",
-            "click buyButton2", "wait 1", "tree Shaft1/unlocked/boss2", "show totalExtractionPerSecText", "wait 20", "show LaunchPad");
+            "click buyButton2", "wait 1", "tree Shaft1/unlocked/boss2", "show totalExtractionPerSecText", "wait 23", "show LaunchPad");
         Assert.Contains("[audio] Droid_Collected_01", run);
         Assert.Contains("boss2 [", run);
         Assert.Contains("4.29  / Sec Idle", run);
@@ -112,6 +112,24 @@ public class MineTests : GameTest
         Assert.Contains("[audio] Money_Increase_01", run);
         Assert.Contains("totalText: 20.00", run);
         Assert.DoesNotContain("launchPadProfitPanel", host.Execute("tree LaunchPad"));
+    }
+
+    [Fact]
+    public void OdeeDigsForItsExtractTimeAndGoesOnToAShaftOpenedOnTheWay()
+    {
+        Host host = Mine((state, planets) =>
+        {
+            state.totalCash = 1e6;
+            planets[0].businessConfig[1].baseAmount = 1;
+            planets[0].businessConfig[1].shaftProfit = 500;
+        });
+        // It reaches shaft 1 at 1.8 s and digs there for 3 s.
+        host.Execute("wait 4");
+        Assert.InRange(X("Odee"), -2887, -2883);
+        // Shaft 3 opens on its way to shaft 2: it takes shaft 2's profit, then walks on to shaft 3.
+        Assert.Contains("odeeProfitPanel/label: 500.00", host.Execute("wait 1.5", "click Shaft3/locked/buyBtn2", "wait 1.5", "show Odee"));
+        host.Execute("wait 5.5");
+        Assert.InRange(X("Odee"), -87, -83);
     }
 
     [Fact]
@@ -223,7 +241,7 @@ public class MineTests : GameTest
     {
         Host host = new Host(Scenes.Mine);
         string run = host.Execute("frames 3", "click agreeButton", "wait 13", "click okayButton", "frames 20", "click Shaft1/unlocked/bots/drillButt",
-            "wait 7", "show drillerTutorial", "wait 4", "show waitForRocketTutorial", "wait 40", "show Shaft1/mineTutorial");
+            "wait 7", "show drillerTutorial", "wait 10", "show waitForRocketTutorial", "wait 40", "show Shaft1/mineTutorial");
         Assert.Contains("Keep Tapping!", run);
         Assert.Contains("waitForRocketTutorial/Text: Wait for the rocket!", run);
         // The rocket's pay makes the upgrade affordable: the step waits for the upgrade itself.

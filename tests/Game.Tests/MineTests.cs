@@ -94,7 +94,7 @@ public class MineTests : GameTest
 
         // A boss hired while the bot is on its way down takes the bot over.
         run = host.Execute("click okayButton", "send GameController UpdateCashFromToolBoxMenu", "click Shaft1/unlocked/bots/drillButt", "click getBossButton", "frames 20",
-            "click buyButton2", "wait 1", "tree Shaft1/unlocked/boss2", "show totalExtractionPerSecText", "wait 20", "show LaunchPad");
+            "click buyButton2", "wait 1", "tree Shaft1/unlocked/boss2", "show totalExtractionPerSecText", "wait 23", "show LaunchPad");
         Assert.Contains("[audio] Droid_Collected_01", run);
         Assert.Contains("boss2 [", run);
         Assert.Contains("4.29  / Sec Idle", run);
@@ -126,6 +126,24 @@ public class MineTests : GameTest
         Assert.Contains("[audio] Money_Increase_01", run);
         Assert.Contains("totalText: 20.00", run);
         Assert.DoesNotContain("launchPadProfitPanel", host.Execute("tree LaunchPad"));
+    }
+
+    [Fact]
+    public void OdeeDigsForItsExtractTimeAndGoesOnToAShaftOpenedOnTheWay()
+    {
+        Host host = Mine((state, planets) =>
+        {
+            state.totalCash = 1e6;
+            planets[0].businessConfig[1].baseAmount = 1;
+            planets[0].businessConfig[1].shaftProfit = 500;
+        });
+        // It reaches shaft 1 at 1.8 s and digs there for 3 s.
+        host.Execute("wait 4");
+        Assert.InRange(X("Odee"), -2887, -2883);
+        // Shaft 3 opens on its way to shaft 2: it takes shaft 2's profit, then walks on to shaft 3.
+        Assert.Contains("odeeProfitPanel/label: 500.00", host.Execute("wait 1.5", "click Shaft3/locked/buyBtn2", "wait 1.5", "show Odee"));
+        host.Execute("wait 5.5");
+        Assert.InRange(X("Odee"), -87, -83);
     }
 
     [Fact]
@@ -243,7 +261,7 @@ public class MineTests : GameTest
     {
         Host host = new Host(Scenes.Mine);
         string run = host.Execute("frames 3", "click agreeButton", "wait 13", "click okayButton", "frames 20", "click Shaft1/unlocked/bots/drillButt",
-            "wait 7", "show drillerTutorial", "wait 4", "show waitForRocketTutorial", "wait 40", "show Shaft1/mineTutorial");
+            "wait 7", "show drillerTutorial", "wait 10", "show waitForRocketTutorial", "wait 40", "show Shaft1/mineTutorial");
         Assert.Contains("Keep Tapping!", run);
         Assert.Contains("waitForRocketTutorial/Text: Wait for the rocket!", run);
         // The rocket's pay makes the upgrade affordable: the step waits for the upgrade itself.
@@ -420,6 +438,46 @@ public class MineTests : GameTest
         Assert.Contains("Shaft2/unlocked/currentAmtLabel: Level 1", run);
         // 3500 left after the shaft and the boss, and an hour at 20 every 4.67 s (give or take 5 s).
         Assert.Equal(3500 + 3600 * 20 / (4 / 1.5 + 2), GameController.Instance.gameState.totalCash, 25d);
+    }
+
+    // The mine an hour after a save, with these boosters on Mars and Venus; Venus earns 1 a second
+    // (the start rebuilds only the current planet's rate) and its multiplier is x2 x10 x50.
+    static Host BoostedHourAway(params (PlanetInfo.PlanetBoosterType type, double time)[] boosters)
+    {
+        return Mine((state, planets) =>
+        {
+            state.stopTime = GameController.UnixTimeNow() - 3600;
+            planets[0].planetBoosterList = boosters.Select(b => new PlanetInfo.PlanetBooster(b.type, b.time)).ToList();
+            planets[1].planetBoosterList = boosters.Select(b => new PlanetInfo.PlanetBooster(b.type, b.time)).ToList();
+            planets[1].planetBoostMultiplier = 1000;
+            planets[1].totalExtractionPerSec = 1;
+        });
+    }
+
+    [Fact]
+    public void BoostersPayTheirTimeAwayAndPlainIncomeTheRest()
+    {
+        BoostedHourAway((PlanetInfo.PlanetBoosterType.Two, 600), (PlanetInfo.PlanetBoosterType.Ten, 1200), (PlanetInfo.PlanetBoosterType.Fifty, 7200));
+        PlanetInfo venus = Object.FindObjectOfType<PlanetController>().Planets[1];
+        // The plain hour, and each booster's extra: x2 for 600 s, x10 for 1200 s, x50 for the hour
+        // (the clock runs on while the scene starts: up to 20 s here).
+        double hour = 3600 + 1 * 600 + 9 * 1200 + 49 * 3600;
+        Assert.InRange(venus.readyToCollect, hour, hour + 50 * 20);
+        Assert.Equal(PlanetInfo.PlanetBoosterType.Fifty, Assert.Single(venus.planetBoosterList).type);
+        Assert.Equal(50, venus.planetBoostMultiplier);
+    }
+
+    [Fact]
+    public void RunningBoostersPayOnceAndCountDownOnceASecond()
+    {
+        Host host = BoostedHourAway((PlanetInfo.PlanetBoosterType.Two, 7200), (PlanetInfo.PlanetBoosterType.Ten, 7200));
+        List<PlanetInfo> planets = Object.FindObjectOfType<PlanetController>().Planets;
+        // The plain hour once, with x2's and x10's extras over it.
+        Assert.InRange(planets[1].readyToCollect, 11 * 3600, 11 * (3600 + 20));
+        List<PlanetInfo.PlanetBooster> boosters = planets[0].planetBoosterList;
+        double left = boosters[1].boostDuration;
+        host.Execute("wait 10");
+        Assert.InRange(left - boosters[1].boostDuration, 9, 11);
     }
 
     [Fact]

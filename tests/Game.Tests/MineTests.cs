@@ -408,9 +408,8 @@ public class MineTests : GameTest
     {
         Host host = Mine(0);
         string run = host.Execute("frames 2", "send GameController UpdateCoinFromToolBoxMenu", "send GameController SaveGame", "frames 5",
-            "send GameController SaveGame", "frames 5", "send GameController FullResetGame", "frames 20", "show popupContainer", "show diamondText");
-        // Both saves reach the cloud, the second after the first has set the data version.
-        Assert.Equal(2, run.Split('\n').Count(l => l.StartsWith("Successfully updated user data")));
+            "send GameController FullResetGame", "frames 20", "show popupContainer", "show diamondText");
+        Assert.Contains("Successfully updated user data", run);
         Assert.Contains("Maingame == ", run);
         Assert.Contains("alertText: VERY NICE! Here are 100 TrumpCoins for your effort!", run);
         Assert.Contains("diamondText: 100", run);

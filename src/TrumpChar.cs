@@ -128,20 +128,17 @@ public class TrumpChar : MonoBehaviour {
 	}
 
 	IEnumerator IdleTired() {
-		float idle1 = UnityEngine.Random.Range (3f, 15f);
-		yield return new WaitForSeconds (idle1);
+		yield return new WaitForSeconds (UnityEngine.Random.Range (3f, 15f));
 		currentState = PlayerStates.idleTired;
 	}
 
 	IEnumerator Run() {
-		float idle1 = UnityEngine.Random.Range (3f, 15f);
-		yield return new WaitForSeconds (idle1);
+		yield return new WaitForSeconds (UnityEngine.Random.Range (3f, 15f));
 		currentState = PlayerStates.idle;
 	}
 		
 	IEnumerator IdleRegular() {
-		float idle1 = UnityEngine.Random.Range (2f, 7f);
-		yield return new WaitForSeconds (idle1);
+		yield return new WaitForSeconds (UnityEngine.Random.Range (2f, 7f));
 		currentState = PlayerStates.idle;
 	}
 

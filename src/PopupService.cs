@@ -81,7 +81,7 @@ public class PopupService : AbstractService
     {
         if (currentPopup != null && currentPopup is AlertPopup)
         {
-            AlertPopup popUp = (AlertPopup)currentPopup as AlertPopup;
+            AlertPopup popUp = (AlertPopup)currentPopup;
             popUp.Initialize(text, null, okayText, okayText2, trumpLevel);
         }
     }
@@ -104,7 +104,7 @@ public class PopupService : AbstractService
     {
         if (currentPopup != null && currentPopup is MineInfoPopup)
         {
-            MineInfoPopup popUp = (MineInfoPopup)currentPopup as MineInfoPopup;
+            MineInfoPopup popUp = (MineInfoPopup)currentPopup;
             popUp.Initilize(shaftIndex, fillerBarAmount, mineCurrentleveltext, mineBonusCoin, upgradeCostText, upgradeCostSuffixText, upgradeAmount, extractionPerSec, extractionPerSecUpgrade, minersCount, minersCountUpgrade, minerWalkSpeed, minerWalkSpeedUpgrade, drillBotCapacity, drillBotCapacityUpgrade, minerExtractionPerSec, minerExtractionPerSecUpgrade, affordToupgrade, isMaxLevel, null);
         }
     }
@@ -120,7 +120,7 @@ public class PopupService : AbstractService
     {
         if (currentPopup != null && currentPopup is HireManagerPopup)
         {
-            HireManagerPopup popUp = (HireManagerPopup)currentPopup as HireManagerPopup;
+            HireManagerPopup popUp = (HireManagerPopup)currentPopup;
             popUp.Initialize(shaftIndex, managerCost, managerHired, affordToBuy, null);
         }
     }
@@ -136,7 +136,7 @@ public class PopupService : AbstractService
     {
         if (currentPopup != null && currentPopup is LaunchPadInfoPopup)
         {
-            LaunchPadInfoPopup popUp = (LaunchPadInfoPopup)currentPopup as LaunchPadInfoPopup;
+            LaunchPadInfoPopup popUp = (LaunchPadInfoPopup)currentPopup;
             popUp.InitilizeLaunchPad(levelCost, fillerBarAmount, mineBonusCoin, baseAmount, upgradeAmount, rocketCapacity, rocketCapacityUpgrade, totalTransport, totalTransportUpgrade, rocketLoadPerSec, rocketLoadPerSecUpgrade, rocketSpeed, rocketSpeedUpgrade, affordToUpgrade, isMaxLevel, null);
         }
     }
@@ -190,7 +190,7 @@ public class PopupService : AbstractService
     {
         if (currentPopup != null && currentPopup is ShopStorePopup)
         {
-            ShopStorePopup popUp = (ShopStorePopup) currentPopup as ShopStorePopup;
+            ShopStorePopup popUp = (ShopStorePopup)currentPopup;
             popUp.InitilizeStore(coinCount, idleCash, storeTabHandler);
         }
     }
@@ -199,7 +199,7 @@ public class PopupService : AbstractService
     {
         if (currentPopup != null && currentPopup is ShopStorePopup)
         {
-            ShopStorePopup popUp = (ShopStorePopup)currentPopup as ShopStorePopup;
+            ShopStorePopup popUp = (ShopStorePopup)currentPopup;
             popUp.UpdateStore(coinCount);
         }
     }
@@ -222,7 +222,7 @@ public class PopupService : AbstractService
     {
         if (currentPopup != null && currentPopup is StatsPopup)
         {
-            StatsPopup popUp = (StatsPopup)currentPopup as StatsPopup;
+            StatsPopup popUp = (StatsPopup)currentPopup;
             popUp.UpdateMineStateItemList(unlockedMinesProfits);
         }
     }
@@ -311,7 +311,7 @@ public class PopupService : AbstractService
         // Unity's null check also covers a popup that is already destroyed.
         if (popup != null)
         {
-            Object.Destroy((Object)popup.gameObject);
+            Object.Destroy(popup.gameObject);
         }
     }
 

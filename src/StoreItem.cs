@@ -2,7 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>
-/// Trades coins for a day's worth of idle cash.
+/// Trades coins for several days' worth of idle cash.
 /// </summary>
 public class StoreItem : MonoBehaviour
 {
@@ -22,14 +22,14 @@ public class StoreItem : MonoBehaviour
     int price;
     int id;
 
-    public void Initialize(int id, int price, int dayInSeconds, int coinCount, double idleCash)
+    public void Initialize(int id, int price, int timeInSeconds, int coinCount, double idleCash)
     {
         this.id = id;
         this.price = price;
 
         priceText.text = price.ToString();
-        // The payout is the per-second idle cash over a day, e.g. 2.5/s × 86400 s = 216000.
-        cashText.text = NumberUtils.GetNumberString(idleCash * dayInSeconds);
+        // The payout is the per-second idle cash over timeInSeconds, e.g. 2.5/s × 432000 s (5 days) = 1080000.
+        cashText.text = NumberUtils.GetNumberString(idleCash * timeInSeconds);
 
         if (coinCount < price)
         {

@@ -79,9 +79,9 @@ public class StoreTabController : MonoBehaviour
             AddBoostItem(item.Key, item.Value[0], item.Value[1], item.Value[2], item.Value[3], coinCount);
         }
     }
-    private void AddItem(int id, int price, int dayInSeconds, int coinCount, double idleCash) 
+    private void AddItem(int id, int price, int timeInSeconds, int coinCount, double idleCash) 
     {
-        StoreItem item = CreateItem(id, price, dayInSeconds, coinCount, idleCash);
+        StoreItem item = CreateItem(id, price, timeInSeconds, coinCount, idleCash);
         storeItemList.Add(item);
     }
     private void AddBoostItem(int id, int price, int timeInSeconds, int incomeDuration, int incomeMultiplier, int coinCount)
@@ -90,10 +90,10 @@ public class StoreTabController : MonoBehaviour
         cashBoostersItemList.Add(item);
     }
 
-    private StoreItem CreateItem(int id, int price, int dayInSeconds, int coinCount, double idleCash)
+    private StoreItem CreateItem(int id, int price, int timeInSeconds, int coinCount, double idleCash)
     {
         StoreItem item = Facade.I.Resources.InstantiatePrefab<StoreItem>("Gui/Items/StoreItem", ContentRoot);
-        item.Initialize(id, price, dayInSeconds, coinCount, idleCash);
+        item.Initialize(id, price, timeInSeconds, coinCount, idleCash);
         return item;
     }
 

@@ -2880,8 +2880,8 @@ void ParsePlayerXML(string xmlfile, bool defaultOnly = false){
 		// tutorial2 and so on until the first number with no element. There is no English fallback
 		// per tutorial or per line, so a gap in the numbering ends the list early.
 		for (int i = 1; xmlDoc.SelectSingleNode("text/tutorial" + i.ToString()) != null; i++) {
-			tutorialText thisTip = new tutorialText ();
-			tutorialInfoText.Add (thisTip);
+			tutorialText thisTutorial = new tutorialText ();
+			tutorialInfoText.Add (thisTutorial);
 			// Lines are read in the same way, text1, text2 and so on until the first missing
 			// number.
 			for (int j = 1; xmlDoc.SelectSingleNode("text/tutorial" + i.ToString() + "/text" + j.ToString()) != null; j++) {
@@ -2889,9 +2889,9 @@ void ParsePlayerXML(string xmlfile, bool defaultOnly = false){
 				// Only tutorials 1 and 2 have their %key% placeholders replaced with bound
 				// controls. Later tutorials keep their text exactly as written.
 				if (i <= 2) {
-					thisTip.text.Add (convertControls (node.InnerText));
+					thisTutorial.text.Add (convertControls (node.InnerText));
 				} else {
-					thisTip.text.Add (node.InnerText);
+					thisTutorial.text.Add (node.InnerText);
 				}
 			}
 		}

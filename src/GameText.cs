@@ -3061,8 +3061,7 @@ void ParsePlayerXML(string xmlfile, bool defaultOnly = false){
 		Stream readStream = new MemoryStream (file.bytes);
 		// Deserialize the object from the file and 
 		// cast it to LevelData
-		LevelData l = (LevelData)(bf.Deserialize(readStream));
-		return l;
+		return (LevelData)bf.Deserialize(readStream);
 	}
 
 	

@@ -29,7 +29,7 @@ public class Curtain : MonoBehaviour
 		{
 			// Rest positions spread evenly from -2.6 to 2.6, about 0.473 apart; layer 0 is lowest,
 			// layer 11 highest.
-			float y = -2.6f + 5.2f * (float)i / 11f;
+			float y = -2.6f + 5.2f * i / 11f;
 			curtainLayers[i] = UnityEngine.Object.Instantiate(layerPrefab, Vector3.zero, Quaternion.identity);
 			// Only layer 6 shows the loading sprite, and never in the intro.
 			if (i != 6 || isIntro)
@@ -39,7 +39,7 @@ public class Curtain : MonoBehaviour
 			curtainLayers[i].transform.SetParent(transform);
 			// Each later layer sits slightly nearer the camera so the upper layers draw over the
 			// lower ones.
-			curtainLayers[i].transform.localPosition = new Vector3(0f, y, -0.05f * (float)i);
+			curtainLayers[i].transform.localPosition = new Vector3(0f, y, -0.05f * i);
 			curtainLayers[i].transform.localScale = new Vector3(10.65f, 0.805f, 1f);
 		}
 		timePassed = 0f;
@@ -80,24 +80,24 @@ public class Curtain : MonoBehaviour
 			for (int i = 0; i < curtainLayers.Length; i++)
 			{
 				// Speed is tuned per 60 fps frame: 0.025 units per frame, scaled by elapsed time.
-				float num = 0.025f * delayFactor * 60f;
+				float step = curtainSpeed * delayFactor * 60f;
 				if (i == 0)
 				{
 					// The bottom layer moves at double speed, and any layer within 0.1 of the one
 					// below speeds up, so the layers peel apart as they rise.
-					num *= 2f;
+					step *= 2f;
 				}
 				else
 				{
-					float y = curtainLayers[i - 1].transform.localPosition.y;
-					float y2 = curtainLayers[i].transform.localPosition.y;
-					if (y2 - y < 0.1f)
+					float belowY = curtainLayers[i - 1].transform.localPosition.y;
+					float layerY = curtainLayers[i].transform.localPosition.y;
+					if (layerY - belowY < 0.1f)
 					{
-						num *= 2f;
+						step *= 2f;
 					}
 				}
-				float y3 = Mathf.Min(4f, curtainLayers[i].transform.localPosition.y + num);
-				curtainLayers[i].transform.localPosition = new Vector3(0f, y3, -0.01f * (float)i);
+				float newY = Mathf.Min(4f, curtainLayers[i].transform.localPosition.y + step);
+				curtainLayers[i].transform.localPosition = new Vector3(0f, newY, -0.01f * i);
 			}
 			// Layer 0 is the fastest, so its reaching the 4.0 cap ends the raise; the item is
 			// frozen only on the first completion.
@@ -117,24 +117,24 @@ public class Curtain : MonoBehaviour
 			{
 				// Falling moves at twice the raising speed, but a layer more than about 0.49 from
 				// the one above halves its speed so the stack stays together.
-				float num2 = 0.05f * delayFactor * 60f;
+				float step = 0.05f * delayFactor * 60f;
 				if (j == curtainLayers.Length - 1)
 				{
-					num2 *= 0.5f;
+					step *= 0.5f;
 				}
 				else
 				{
-					float y4 = curtainLayers[j].transform.localPosition.y;
-					float y5 = curtainLayers[j + 1].transform.localPosition.y;
-					if (Mathf.Abs(y5 - y4) >= 0.4909091f)
+					float layerY = curtainLayers[j].transform.localPosition.y;
+					float aboveY = curtainLayers[j + 1].transform.localPosition.y;
+					if (Mathf.Abs(aboveY - layerY) >= 0.4909091f)
 					{
-						num2 *= 0.5f;
+						step *= 0.5f;
 					}
 				}
 				// Each layer stops at its own rest position from the Awake spacing rather than at
 				// a shared floor.
-				float y6 = Mathf.Max(-2.6f + 5.2f * (float)j / 11f, curtainLayers[j].transform.localPosition.y - num2);
-				curtainLayers[j].transform.localPosition = new Vector3(0f, y6, -0.01f * (float)j);
+				float newY = Mathf.Max(-2.6f + 5.2f * j / 11f, curtainLayers[j].transform.localPosition.y - step);
+				curtainLayers[j].transform.localPosition = new Vector3(0f, newY, -0.01f * j);
 			}
 			if (curtainLayers[0].transform.localPosition.y <= -2.6f)
 			{
@@ -185,7 +185,7 @@ public class Curtain : MonoBehaviour
 	{
 		for (int i = 0; i < curtainLayers.Length; i++)
 		{
-			curtainLayers[i].transform.localPosition = new Vector3(0f, 4f, -0.01f * (float)i);
+			curtainLayers[i].transform.localPosition = new Vector3(0f, 4f, -0.01f * i);
 		}
 		dropCurtain();
 	}

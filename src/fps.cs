@@ -34,16 +34,15 @@ public class fps : MonoBehaviour
 		// rate, scaled by timeScale.
 		accum += Time.timeScale / Time.deltaTime;
 		frames++;
-		if ((double)timeleft <= 0.0)
+		if (timeleft <= 0.0)
 		{
-			float num = accum / (float)frames;
-			string text = $"{num:F2} FPS";
-			GetComponent<GUIText>().text = text;
-			if (num < 10f)
+			float fps = accum / frames;
+			GetComponent<GUIText>().text = $"{fps:F2} FPS";
+			if (fps < 10f)
 			{
 				GetComponent<GUIText>().material.color = Color.red;
 			}
-			else if (num < 30f)
+			else if (fps < 30f)
 			{
 				GetComponent<GUIText>().material.color = Color.yellow;
 			}

@@ -113,9 +113,9 @@ public class GameManager : MonoBehaviour
 
 		// At least two AudioSources are needed: the first plays effects and the second is the
 		// announcer.
-		AudioSource[] components = GetComponents<AudioSource>();
-		audioSource = components[0];
-		announcerVoice = components[1];
+		AudioSource[] sources = GetComponents<AudioSource>();
+		audioSource = sources[0];
+		announcerVoice = sources[1];
 		leaderboardNames = new string[3];
 		leaderboardScores = new int[3];
 		rewardIndex = new int[3];

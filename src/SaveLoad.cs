@@ -338,7 +338,7 @@ public class SaveLoad : MonoBehaviour {
             }
         }
         Debug.Log(fileID.ToString());
-        UGCUpdateHandle = SteamUGC.StartItemUpdate((AppId_t)SteamUtils.GetAppID(), fileID);
+        UGCUpdateHandle = SteamUGC.StartItemUpdate(SteamUtils.GetAppID(), fileID);
         string previewFile = Application.streamingAssetsPath + Path.DirectorySeparatorChar + "LevelIcon.jpg";
         SteamUGC.SetItemPreview(UGCUpdateHandle, previewFile);
         //call onUploadItem(SubmitItemUpdateResult_t pCallback, bool bIOFailure) in the callback
@@ -363,7 +363,7 @@ public class SaveLoad : MonoBehaviour {
         {
             return;
         }
-        SteamAPICall_t handle = SteamUGC.CreateItem((AppId_t)SteamUtils.GetAppID(), EWorkshopFileType.k_EWorkshopFileTypeFirst);
+        SteamAPICall_t handle = SteamUGC.CreateItem(SteamUtils.GetAppID(), EWorkshopFileType.k_EWorkshopFileTypeFirst);
         itemUploading = true;
         CreateLevelResult.Set(handle);
     }
@@ -441,7 +441,7 @@ public class SaveLoad : MonoBehaviour {
 
 
         xmlWriter.Close();
-        UGCUpdateHandle = SteamUGC.StartItemUpdate((AppId_t)SteamUtils.GetAppID(), fileID);
+        UGCUpdateHandle = SteamUGC.StartItemUpdate(SteamUtils.GetAppID(), fileID);
         SteamUGC.SetItemTitle(UGCUpdateHandle, "Language - " + languageFolders[language]);
         SteamUGC.SetItemDescription(UGCUpdateHandle, "Language pack for the game");
         string previewFile = Application.streamingAssetsPath + Path.DirectorySeparatorChar + "LanguageIcon.jpg";
@@ -470,7 +470,7 @@ public class SaveLoad : MonoBehaviour {
         {
             return;
         }
-        SteamAPICall_t handle = SteamUGC.CreateItem((AppId_t)SteamUtils.GetAppID(), EWorkshopFileType.k_EWorkshopFileTypeFirst);
+        SteamAPICall_t handle = SteamUGC.CreateItem(SteamUtils.GetAppID(), EWorkshopFileType.k_EWorkshopFileTypeFirst);
         itemUploading = true;
         CreateLanguageResult.Set(handle);
     }
@@ -547,7 +547,7 @@ public class SaveLoad : MonoBehaviour {
 
         xmlWriter.Close();
         Debug.Log("file closed");
-        UGCUpdateHandle = SteamUGC.StartItemUpdate((AppId_t)SteamUtils.GetAppID(), fileID);
+        UGCUpdateHandle = SteamUGC.StartItemUpdate(SteamUtils.GetAppID(), fileID);
         Debug.Log(spriteFolders[spriteSet] + " " + spriteSet + " " + spriteFolders.Length);
         SteamUGC.SetItemTitle(UGCUpdateHandle, "Sprite Set - " + spriteFolders[spriteSet]);
         SteamUGC.SetItemDescription(UGCUpdateHandle, "Custom sprites for your game!");
@@ -576,7 +576,7 @@ public class SaveLoad : MonoBehaviour {
         {
             return;
         }
-        SteamAPICall_t handle = SteamUGC.CreateItem((AppId_t)SteamUtils.GetAppID(), EWorkshopFileType.k_EWorkshopFileTypeFirst);
+        SteamAPICall_t handle = SteamUGC.CreateItem(SteamUtils.GetAppID(), EWorkshopFileType.k_EWorkshopFileTypeFirst);
         itemUploading = true;
         CreateSpriteResult.Set(handle);
     }
@@ -725,7 +725,7 @@ public class SaveLoad : MonoBehaviour {
 		int numberOfLevels = populateLevelInfo ();
 		for (int levelNumber = 0; levelNumber < numberOfLevels; levelNumber++) {
 			GameObject template = Resources.Load ("ContentsObject") as GameObject;
-			GameObject levelContents = (GameObject)Instantiate (template, transform.position, transform.rotation);
+			GameObject levelContents = Instantiate (template, transform.position, transform.rotation);
 			levelContents.transform.localPosition = new Vector3 (0f, - 12f - (24f * levelNumber), 0f);
 			levelContents.transform.localScale = new Vector3 (1f, 1f, 1f);
 			levelContents.transform.Find ("Text").GetComponent<Text> ().text = levels [levelNumber];

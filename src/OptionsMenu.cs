@@ -383,7 +383,7 @@ public class OptionsMenu : MonoBehaviour {
 				          " " + (saveLoad.isItemUploading()));
 				// The first stage maps bytes onto 0 to 48 percent: bytes/total scales to 0..96,
 				// then halves. For example, 50 of 100 bytes gives 96 * 0.5 / 2 = 24.
-				float percent = ((96f/(float)totalBytes) * ((float)currentBytes));
+				float percent = ((96f/totalBytes) * currentBytes);
 				percent = (percent / 2f);
 
 				// During the content-upload stage the same byte ratio is shifted into 48 to 96

@@ -109,7 +109,7 @@ public class BongTimerUI : MonoBehaviour {
 
 				// This is the remaining share of the window: a tokeTime of 2 leaves 3 of 5
 				// seconds, which is 60 percent.
-				int percentage = (int)((countDownTimeLeft / (float)TOKE_LASTS) * 100d);
+				int percentage = (int)((countDownTimeLeft / TOKE_LASTS) * 100d);
 				progressBar.SetFillerSizeAsPercentage (percentage);
 
 				tokeTime += Time.deltaTime;

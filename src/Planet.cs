@@ -138,10 +138,10 @@ public class Planet : MonoBehaviour
         }
     }
 
-    private void RemovePlanetBooster(int id)
+    private void RemovePlanetBooster(int index)
     {
-        _planet.planetBoostMultiplier /= GetMultiplier(_planet.planetBoosterList[id].type);
-        _planet.planetBoosterList.RemoveAt(id);
+        _planet.planetBoostMultiplier /= GetMultiplier(_planet.planetBoosterList[index].type);
+        _planet.planetBoosterList.RemoveAt(index);
         if (BoosterChangedEvent != null)
         {
             BoosterChangedEvent();

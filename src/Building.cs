@@ -79,7 +79,7 @@ public class Building : Unit
 		if (!isWall && !isLaunchPad)
 		{
 			// Walls and launch pads get no fire or smoke, so fire and smoke stay null for them.
-			fire = (Instantiate(library.toonFire03) as GameObject).GetComponent<ParticleSystem>();
+			fire = Instantiate(library.toonFire03).GetComponent<ParticleSystem>();
 			fire.gameObject.transform.parent = transform;
 			fire.gameObject.transform.localPosition = new Vector3(0, 0.1f, 0.07f);
 			fire.gameObject.transform.localRotation = Quaternion.Euler(new Vector3(-90, 0, 0));

@@ -74,7 +74,7 @@ public class Consumable : Resource
 		{
 			GameObject.Find("GameManager").GetComponent<AudioSource>().PlayOneShot(library.moneySFX);
 			GameObject kv = null;
-			GameObject n = Instantiate(library.moneyConfetti, transform.position - new Vector3 (0, 0, .1f), transform.rotation) as GameObject;
+			GameObject n = Instantiate(library.moneyConfetti, transform.position - new Vector3 (0, 0, .1f), transform.rotation);
 			string name;
 
 			// Picks the confetti animation by amount; any value other than the three listed uses

@@ -19,7 +19,7 @@ public class hookCheck : MonoBehaviour
 	{
 		if (mode == "hook")
 		{
-			if ((bool)resource)
+			if (resource)
 			{
 				resource.transform.position = base.transform.position;
 			}

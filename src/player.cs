@@ -426,13 +426,12 @@ public class player : Unit
 		 
 		 vec.z = 5;
 		 
-		 GameObject go = (GameObject) Instantiate ( clickCircle, vec , rot);
+		 GameObject go = Instantiate ( clickCircle, vec , rot);
 		 
 		 float ang = 0;
 		 if ( mouseClick )
 		 {
-			 float rads = myRadians;
-			 float armAngDeg = ((float)rads/Mathf.PI)*180+90;
+			 float armAngDeg = (myRadians/Mathf.PI)*180+90;
 
 			 // The arm angle in degrees, plus 90.5, wrapped below into [0,360).
 			 ang = armAngDeg+90+.5F;
@@ -492,7 +491,7 @@ public class player : Unit
 		// Create firing rocket.
 		if ( firingRocket == null )
 		{
-			firingRocket = (GameObject)Instantiate(rocket);
+			firingRocket = Instantiate(rocket);
 			
 			rocketDownAt = 0;
 		}

@@ -73,7 +73,7 @@ public class Consumable : Resource
 		if (id == MONEY)
 		{
 			GameObject.Find("GameManager").GetComponent<AudioSource>().PlayOneShot(library.moneySFX);
-			GameObject kv = null;
+			GameObject playerObject = null;
 			GameObject n = Instantiate(library.moneyConfetti, transform.position - new Vector3 (0, 0, .1f), transform.rotation);
 			string name;
 
@@ -107,9 +107,9 @@ public class Consumable : Resource
 
 			n.GetComponent<MoneyConfetti>().setAnimation(name );
 
-			kv = GameObject.Find("player");
+			playerObject = GameObject.Find("player");
 			string thing = value.ToString("n0");
-			TextManager.instance.show(kv, thing, 3);
+			TextManager.instance.show(playerObject, thing, 3);
 
 		}
 		

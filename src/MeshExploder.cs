@@ -4,7 +4,7 @@ public class MeshExploder : MonoBehaviour {
 
     // this script makes a mesh explode in a really cheap way
 
-    Transform[] gcs;
+    Transform[] quads;
 
     Vector3[] directions;
 
@@ -20,7 +20,7 @@ public class MeshExploder : MonoBehaviour {
         playing = true;
         Mesh myMesh = anim.myFrames[anim.currentFrame];
 
-        gcs = new Transform[myMesh.vertices.Length / 4];
+        quads = new Transform[myMesh.vertices.Length / 4];
 
         Vector3[] vertices = myMesh.vertices;
         Vector2[] uvs = myMesh.uv;
@@ -50,7 +50,7 @@ public class MeshExploder : MonoBehaviour {
 
             go.AddComponent<MeshFilter>().mesh = m;
 
-            gcs[f / 4] = go.transform;
+            quads[f / 4] = go.transform;
 
 
             go.transform.parent = transform;
@@ -70,18 +70,18 @@ public class MeshExploder : MonoBehaviour {
     {
         if(playing)
         {
-            for (int f = 0; f < gcs.Length; f++)
+            for (int f = 0; f < quads.Length; f++)
             {
                 directions[f].y -= 0.075f;
                 positions[f].x += directions[f].x / 40f;
                 positions[f].y += directions[f].y / 15f;
                 if (positions[f].y<-23f) {
-                    gcs[f].GetComponent<Renderer>().enabled = false;
+                    quads[f].GetComponent<Renderer>().enabled = false;
                 }
 
                 positions[f].z += directions[f].z / 15f;
-                gcs[f].localPosition = positions[f];
-                gcs[f].Rotate(new Vector3(0, 0, rotations[f]));
+                quads[f].localPosition = positions[f];
+                quads[f].Rotate(new Vector3(0, 0, rotations[f]));
             }
 
             if (time < Time.time - 3f)
@@ -93,11 +93,11 @@ public class MeshExploder : MonoBehaviour {
 
     void OnDestroy()
     {
-        if (gcs != null)
+        if (quads != null)
         {
-            for (int f = 0; f < gcs.Length; f++)
+            for (int f = 0; f < quads.Length; f++)
             {
-                Destroy(gcs[f].GetComponent<MeshFilter>().mesh);
+                Destroy(quads[f].GetComponent<MeshFilter>().mesh);
             }
         }
     }

@@ -115,11 +115,11 @@ public class Resource : MonoBehaviour
 	void applyForce()
 	{
 		// The angle is negated and fed to Sin and Cos swapped, which yields the unit vector from
-		// the origin out to this position. At (0, 5), width = -pi/2 and direction = (-5, 0)...
+		// the origin out to this position. At (0, 5), angle = -pi/2 and direction = (-5, 0)...
 		// normalized as stated; the push magnitude is 1000 to 1500.
-		float width = -Mathf.Atan2(myTransform.position.y, myTransform.position.x); // get point along the circle the resource is at
-		float holder = Mathf.Sqrt((myTransform.position.x * myTransform.position.x) + (myTransform.position.y * myTransform.position.y)); // make the circle
-		Vector2 direction = new Vector2(Mathf.Sin(width) * holder, Mathf.Cos(width) * holder); // get the opposite direction from point to circlecenter
+		float angle = -Mathf.Atan2(myTransform.position.y, myTransform.position.x); // get point along the circle the resource is at
+		float distance = Mathf.Sqrt((myTransform.position.x * myTransform.position.x) + (myTransform.position.y * myTransform.position.y)); // make the circle
+		Vector2 direction = new Vector2(Mathf.Sin(angle) * distance, Mathf.Cos(angle) * distance); // get the opposite direction from point to circlecenter
 		// At the exact origin the vector is zero and no push is applied.
 		direction.Normalize();
 		float speed = 1000; // add some force

@@ -73,8 +73,8 @@ public class Consumable : Resource
 		if (id == MONEY)
 		{
 			GameObject.Find("GameManager").GetComponent<AudioSource>().PlayOneShot(library.moneySFX);
-			GameObject kv = null;
-			GameObject n = Instantiate(library.moneyConfetti, transform.position - new Vector3 (0, 0, .1f), transform.rotation) as GameObject;
+			GameObject playerObject = null;
+			GameObject n = Instantiate(library.moneyConfetti, transform.position - new Vector3 (0, 0, .1f), transform.rotation);
 			string name;
 
 			// Picks the confetti animation by amount; any value other than the three listed uses
@@ -107,9 +107,9 @@ public class Consumable : Resource
 
 			n.GetComponent<MoneyConfetti>().setAnimation(name );
 
-			kv = GameObject.Find("player");
+			playerObject = GameObject.Find("player");
 			string thing = value.ToString("n0");
-			TextManager.instance.show(kv, thing, 3);
+			TextManager.instance.show(playerObject, thing, 3);
 
 		}
 		

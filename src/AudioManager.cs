@@ -103,7 +103,7 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     private IEnumerator PlaySoundInQueue(string firstSoundName, string secondSoundName)
     {
         PlaySound(firstSoundName);
-        // If the second name is not found, GetAudioSourceByName returns null and this predicate
+        // If the first name is not found, GetAudioSourceByName returns null and this predicate
         // throws on each poll.
         yield return new WaitUntil(()=> !GetAudioSourceByName(firstSoundName).isPlaying);
         PlaySound(secondSoundName);

@@ -42,9 +42,9 @@ public class Pound : Building {
 		right.setAnimation("hammerStill", "loop", 1);
 		right.animate();
 
-		AnimController middleBool = new AnimController(AnimManager.instance.pound, transform.Find("Middle").GetComponent<MeshFilter>(), 15);
-		middleBool.setAnimation("bolt", "lastFrame", 1);
-		middleBool.animate();
+		AnimController middleBolt = new AnimController(AnimManager.instance.pound, transform.Find("Middle").GetComponent<MeshFilter>(), 15);
+		middleBolt.setAnimation("bolt", "lastFrame", 1);
+		middleBolt.animate();
 
 		base.Start();
 	}

@@ -140,7 +140,7 @@ public class GameController : Singleton<GameController>
         launchPadController.showLaunchPadPopupEvent += () => LaunchPadInfo(true);
         launchPadController.onUpgradeLaunchPadEvent += UpgradeLaunchPad;
         bottomUI.SetHandler(OnBottomUI);
-        if (gameState.tutorialStep != 0)
+        if (gameState.tutorialStep != GameState.TUTORIAL_START_GAME)
         {
             introRocket.SetActive(false);
             pod.gameObject.SetActive(false);
@@ -275,7 +275,7 @@ public class GameController : Singleton<GameController>
             gui.ShowPrivacyPopup();
             yield return new WaitUntil(() => gui.showedPrivacy);
         }
-        if (gameState.tutorialStep == 0)
+        if (gameState.tutorialStep == GameState.TUTORIAL_START_GAME)
         {
             StartCoroutine(PlayIntro());
         }

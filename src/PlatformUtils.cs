@@ -6,6 +6,7 @@ using UnityEngine.Advertisements;
 using PlayFab;
 using PlayFab.ClientModels;
 using VoxelBusters.NativePlugins;
+using DiggerJConstants;
 
 using System;
 using System.Linq;
@@ -107,11 +108,11 @@ public class PlatformUtils : MonoBehaviour
             }
             NPBinding.NotificationService.CancelAllLocalNotification();
             NPBinding.NotificationService.ClearNotifications();
-            ppi.id1 = ScheduleLocalNotification(CreateNotification("So much cash! So much winning!", 1 * 86400, eNotificationRepeatInterval.NONE));
-            ppi.id2 = ScheduleLocalNotification(CreateNotification("Collude with me! So much money it's insane.", 3 * 86400, eNotificationRepeatInterval.NONE));
-            ppi.id3 = ScheduleLocalNotification(CreateNotification("Unbelievable amount of money here! It's not fake news!", 7 * 86400, eNotificationRepeatInterval.NONE));
-            ppi.id4 = ScheduleLocalNotification(CreateNotification("Nobody cares more about you making money than me!", 14 * 86400, eNotificationRepeatInterval.NONE));
-            ppi.id5 = ScheduleLocalNotification(CreateNotification("I have great respect for you, if you collect your money.", 25 * 86400, eNotificationRepeatInterval.NONE));
+            ppi.id1 = ScheduleLocalNotification(CreateNotification("So much cash! So much winning!", 1 * Constants.dayInSeconds, eNotificationRepeatInterval.NONE));
+            ppi.id2 = ScheduleLocalNotification(CreateNotification("Collude with me! So much money it's insane.", 3 * Constants.dayInSeconds, eNotificationRepeatInterval.NONE));
+            ppi.id3 = ScheduleLocalNotification(CreateNotification("Unbelievable amount of money here! It's not fake news!", 7 * Constants.dayInSeconds, eNotificationRepeatInterval.NONE));
+            ppi.id4 = ScheduleLocalNotification(CreateNotification("Nobody cares more about you making money than me!", 14 * Constants.dayInSeconds, eNotificationRepeatInterval.NONE));
+            ppi.id5 = ScheduleLocalNotification(CreateNotification("I have great respect for you, if you collect your money.", 25 * Constants.dayInSeconds, eNotificationRepeatInterval.NONE));
         }
     }
 

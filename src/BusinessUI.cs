@@ -715,7 +715,7 @@ public class BusinessUI : MonoBehaviour
         int amount = gameController.GetMineBaseAmount(myIndex);
 
 
-        if (amount >= 800)
+        if (amount >= DiggerJConstants.Constants.mineMaxLevel)
         {
             // At level 800 or above the bar is pinned full, the label is fixed at "Level 800", the
             // max-level panel replaces the upgrade panel and the method returns before any
@@ -1042,7 +1042,7 @@ public class BusinessUI : MonoBehaviour
 
 
             // At level 800 the upgrade button is always turned off, whatever cost is shown.
-            if (gameController.GetMineBaseAmount(myIndex) >= 800)
+            if (gameController.GetMineBaseAmount(myIndex) >= DiggerJConstants.Constants.mineMaxLevel)
             {
                 buyBtn.interactable = false;
             }
@@ -1111,7 +1111,7 @@ public class BusinessUI : MonoBehaviour
 
     private void UpdateUpgradeButton()
     {
-        if (gameController.GetMineBaseAmount(myIndex) >= 800)
+        if (gameController.GetMineBaseAmount(myIndex) >= DiggerJConstants.Constants.mineMaxLevel)
         {
             affordToUpgrade = false;
         }
@@ -1163,7 +1163,7 @@ public class BusinessUI : MonoBehaviour
         }
 
         // At max level the amount is forced to 0, but the cost computed above is still returned.
-        if (gameController.GetMineBaseAmount(myIndex) >= 800)
+        if (gameController.GetMineBaseAmount(myIndex) >= DiggerJConstants.Constants.mineMaxLevel)
         {
             mineUpgradeAmount = 0;
         }
@@ -1593,10 +1593,9 @@ public class BusinessUI : MonoBehaviour
         // second.
         _planetController.CurrentPlanet.businessConfig[myIndex].specialMineUnlockTimeLeft -= 1;
         
-        // The leading zero is harmless. The threshold is 86400 s, one day, and at or above it the
-        // time is shown with its days.
+        // At or above one day (86400 s) the time is shown with its days.
         if (_planetController.CurrentPlanet
-                .businessConfig[myIndex].specialMineUnlockTimeLeft >= 086400)
+                .businessConfig[myIndex].specialMineUnlockTimeLeft >= DiggerJConstants.Constants.dayInSeconds)
         {
             timeLeftToUnlockText.text = NumberUtils.TimeFormat(_planetController.CurrentPlanet
                 .businessConfig[myIndex].specialMineUnlockTimeLeft, true);

@@ -137,7 +137,7 @@ public class LaunchPadController : MonoBehaviour
 
             // At level 2400 or above the bar is pinned full and the early return skips the band
             // rollover logic.
-            if (amountHas >= 2400)
+            if (amountHas >= DiggerJConstants.Constants.launchPadMaxLevel)
             {
                 amountBar.SetFillerSizeAsPercentage(100, false);
                 return fillerBarAmount;

@@ -398,19 +398,19 @@ public class BusinessUI : MonoBehaviour
             {
                 _planetController.CurrentPlanet.businessConfig[myIndex].booster =  Business.ManagerType.DrillingSpeedBoost;
 
-                drillBottList.ForEach(obj => { obj.SetShaftManager( Business.ManagerType.DrillingSpeedBoost); });
+                drillBottList.ForEach(driller => { driller.SetShaftManager( Business.ManagerType.DrillingSpeedBoost); });
             }
             else if (val == 2)
             {
                 _planetController.CurrentPlanet.businessConfig[myIndex].booster =  Business.ManagerType.MovementSpeedBoost;
 
-                drillBottList.ForEach(obj => { obj.SetShaftManager( Business.ManagerType.MovementSpeedBoost); });
+                drillBottList.ForEach(driller => { driller.SetShaftManager( Business.ManagerType.MovementSpeedBoost); });
             }
             else
             {
                 _planetController.CurrentPlanet.businessConfig[myIndex].booster =  Business.ManagerType.UpgradeCostBoost;
 
-                drillBottList.ForEach(obj => { obj.SetShaftManager( Business.ManagerType.UpgradeCostBoost); });
+                drillBottList.ForEach(driller => { driller.SetShaftManager( Business.ManagerType.UpgradeCostBoost); });
             }
 
             _planetController.CurrentPlanet.businessConfig[myIndex].automatic = true;

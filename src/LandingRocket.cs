@@ -83,8 +83,8 @@ public class LandingRocket : MonoBehaviour
 	/// </summary>
 	public void takeOff(float rocketLoadingTime)
 	{
-		Sequence obj = DOTween.Sequence();
-		obj.PrependInterval(rocketLoadingTime).OnComplete(delegate
+		Sequence sequence = DOTween.Sequence();
+		sequence.PrependInterval(rocketLoadingTime).OnComplete(delegate
 		{
 			anim.setAnimation("enter", "loop", 1);
 			anim.onComplete = finish;

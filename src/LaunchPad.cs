@@ -131,8 +131,8 @@ public class LaunchPad : Building
 
 	public void takeOff(float rocketLoadingTime)
 	{
-		Sequence obj = DOTween.Sequence();
-		obj.PrependInterval(rocketLoadingTime).OnComplete(delegate
+		Sequence sequence = DOTween.Sequence();
+		sequence.PrependInterval(rocketLoadingTime).OnComplete(delegate
 		{
 			audioChannel1.Play();
 			// The flight rocket takes on this pad's level before the take-off animation begins.

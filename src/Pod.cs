@@ -44,8 +44,8 @@ public class Pod : MonoBehaviour
 			
 			if (! shadow)
 			{
-				GameObject obj = GameObject.Find("Library");
-				shadow = Instantiate(obj.GetComponent<Library>().shadow, this.transform.position, this.transform.rotation) as GameObject;	
+				GameObject libraryObject = GameObject.Find("Library");
+				shadow = Instantiate(libraryObject.GetComponent<Library>().shadow, this.transform.position, this.transform.rotation) as GameObject;	
 				shadow.transform.parent = GameObject.Find("Ground").transform;
                 shadow.transform.localScale = new Vector3(unitWidth, unitWidth/4, 1F);
 			}

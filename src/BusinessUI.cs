@@ -79,7 +79,7 @@ public class BusinessUI : MonoBehaviour
     private LaunchPad launchPad;
     private ShaftManagerController shaftManagerController;
 
-    private bool shafManagerIsSet;
+    private bool hireManagerPopupShown;
     private float originalY;
     private bool wasReset;
     private bool justUnlocked;
@@ -900,7 +900,7 @@ public class BusinessUI : MonoBehaviour
         
         // The hire popup is refreshed only while it is open for this shaft without a boss, so its
         // affordability stays current.
-        if (!BusinessIsAutomaticOrBoosted() && shafManagerIsSet)
+        if (!BusinessIsAutomaticOrBoosted() && hireManagerPopupShown)
         {
             Facade.I.Popups.UpdateHireManagerPopup(myIndex, _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(), ManagerIsAffordToBuy(), null);
 
@@ -1365,8 +1365,8 @@ public class BusinessUI : MonoBehaviour
 
     private double MinerExtractionPerSec(int id)
     {
-        double minerCapacity = gameController.GetExtractionPerSecOfMiner(id); 
-        return Math.Round(minerCapacity, 2);
+        double minerExtractionSec = gameController.GetExtractionPerSecOfMiner(id); 
+        return Math.Round(minerExtractionSec, 2);
     }
 
     private double MinerExtractionPerSecUpgrade(int id)
@@ -1405,7 +1405,7 @@ public class BusinessUI : MonoBehaviour
 
         bossTutorial.SetActive(false);
         gameController.platformUtils.SendEvent("Show Boss Popup", "mine", string.Empty + myIndex);
-        shafManagerIsSet = true;
+        hireManagerPopupShown = true;
         Facade.I.Popups.ShowHireManagerPopup(myIndex,
             _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(),
             ManagerIsAffordToBuy(), (result =>
@@ -1441,7 +1441,7 @@ public class BusinessUI : MonoBehaviour
                 }
 
                 // The popup has closed: RefreshUI leaves it alone.
-                shafManagerIsSet = false;
+                hireManagerPopupShown = false;
                 
             }));
     }

@@ -89,7 +89,7 @@ public class BusinessPanelController : MonoBehaviour
         base.gameObject.GetComponent<RectTransform>().offsetMax = endPosOffsetMax;
     }
 
-    private void SwipeToLeft(float animationDuration, int unlockedShaftCount)
+    private void SwipeToLeft(float animationDuration, int mineCount)
     {
         //if tutorial hasn't finished, don't allow swipes
         if ((int)gameController.gameState.tutorialStep < 7) {
@@ -98,23 +98,23 @@ public class BusinessPanelController : MonoBehaviour
 
         Debug.Log ("SWIPE LEFT " + gameController.gameState.tutorialStep);
 
-		ChangeSwipeCount(unlockedShaftCount);
+		ChangeSwipeCount(mineCount);
 
 		// Every swipe entry point returns while this is set, so swipes cannot stack mid-tween.
 		animationPlaying = true;
 
-		transform.DOLocalMoveX (transform.localPosition.x - (distanceToSwipe * unlockedShaftCount), animationDuration).OnComplete (() => {
+		transform.DOLocalMoveX (transform.localPosition.x - (distanceToSwipe * mineCount), animationDuration).OnComplete (() => {
 			animationPlaying = false;
 		});
     }
 
-    private void SwipeToRight(float animationDuration, int unlockedShaftCount)
+    private void SwipeToRight(float animationDuration, int mineCount)
     {
-        ChangeSwipeCount(-unlockedShaftCount);//we've covered mines already so reduce, show upgraded view instantly so animation works better
+        ChangeSwipeCount(-mineCount);//we've covered mines already so reduce, show upgraded view instantly so animation works better
 
 		animationPlaying = true;
 
-		transform.DOLocalMoveX (transform.localPosition.x + (distanceToSwipe * unlockedShaftCount), animationDuration).OnComplete (() => {
+		transform.DOLocalMoveX (transform.localPosition.x + (distanceToSwipe * mineCount), animationDuration).OnComplete (() => {
 			animationPlaying = false;
 		});
     }

@@ -140,10 +140,10 @@ public class OdeeController : MonoBehaviour
     {
         // Estimated trip time: (move plus extract) per unlocked shaft; with 4 shafts and the
         // defaults, 4*1.8 + 4*3 = 19.2 s.
-        float rocketWaitTime = m_OdeeDefaultMoveSpeed * GameController.Instance.GetUnlockedShaftCount() + m_OdeeDefaultExtactsSpeed * GameController.Instance.GetUnlockedShaftCount();
+        float tripTime = m_OdeeDefaultMoveSpeed * GameController.Instance.GetUnlockedShaftCount() + m_OdeeDefaultExtactsSpeed * GameController.Instance.GetUnlockedShaftCount();
         // If the trip would not finish at least a second before the rocket, extraction is cut to a
         // quarter and the move time is set so the trip fits the budget.
-        if (rocketWaitTime >= m_RocketSpeed - 1)
+        if (tripTime >= m_RocketSpeed - 1)
         {
             _odeeExtactsSpeed = m_OdeeDefaultExtactsSpeed / 4f;
             _odeeMoveSpeed = m_RocketSpeed / GameController.Instance.GetUnlockedShaftCount() - _odeeExtactsSpeed - 0.05f;

@@ -110,7 +110,7 @@ public class LaunchPad : Building
 		if (playChoppa)
 		{
 			choppaCountdown -= Time.deltaTime;
-			if ((bool)manager && choppaCountdown < 0f)
+			if (manager && choppaCountdown < 0f)
 			{
 				manager.audioSource.PlayOneShot(library.getInChopaaSFX);
 				playChoppa = false;

@@ -79,7 +79,7 @@ public class BusinessUI : MonoBehaviour
     private LaunchPad launchPad;
     private ShaftManagerController shaftManagerController;
 
-    private bool shafManagerIsSet;
+    private bool hireManagerPopupShown;
     private float originalY;
     private bool wasReset;
     private bool justUnlocked;
@@ -398,19 +398,19 @@ public class BusinessUI : MonoBehaviour
             {
                 _planetController.CurrentPlanet.businessConfig[myIndex].booster =  Business.ManagerType.DrillingSpeedBoost;
 
-                drillBottList.ForEach(obj => { obj.SetShaftManager( Business.ManagerType.DrillingSpeedBoost); });
+                drillBottList.ForEach(driller => { driller.SetShaftManager( Business.ManagerType.DrillingSpeedBoost); });
             }
             else if (val == 2)
             {
                 _planetController.CurrentPlanet.businessConfig[myIndex].booster =  Business.ManagerType.MovementSpeedBoost;
 
-                drillBottList.ForEach(obj => { obj.SetShaftManager( Business.ManagerType.MovementSpeedBoost); });
+                drillBottList.ForEach(driller => { driller.SetShaftManager( Business.ManagerType.MovementSpeedBoost); });
             }
             else
             {
                 _planetController.CurrentPlanet.businessConfig[myIndex].booster =  Business.ManagerType.UpgradeCostBoost;
 
-                drillBottList.ForEach(obj => { obj.SetShaftManager( Business.ManagerType.UpgradeCostBoost); });
+                drillBottList.ForEach(driller => { driller.SetShaftManager( Business.ManagerType.UpgradeCostBoost); });
             }
 
             _planetController.CurrentPlanet.businessConfig[myIndex].automatic = true;
@@ -715,7 +715,7 @@ public class BusinessUI : MonoBehaviour
         int amount = gameController.GetMineBaseAmount(myIndex);
 
 
-        if (amount >= 800)
+        if (amount >= DiggerJConstants.Constants.mineMaxLevel)
         {
             // At level 800 or above the bar is pinned full, the label is fixed at "Level 800", the
             // max-level panel replaces the upgrade panel and the method returns before any
@@ -900,7 +900,7 @@ public class BusinessUI : MonoBehaviour
         
         // The hire popup is refreshed only while it is open for this shaft without a boss, so its
         // affordability stays current.
-        if (!BusinessIsAutomaticOrBoosted() && shafManagerIsSet)
+        if (!BusinessIsAutomaticOrBoosted() && hireManagerPopupShown)
         {
             Facade.I.Popups.UpdateHireManagerPopup(myIndex, _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(), ManagerIsAffordToBuy(), null);
 
@@ -1042,7 +1042,7 @@ public class BusinessUI : MonoBehaviour
 
 
             // At level 800 the upgrade button is always turned off, whatever cost is shown.
-            if (gameController.GetMineBaseAmount(myIndex) >= 800)
+            if (gameController.GetMineBaseAmount(myIndex) >= DiggerJConstants.Constants.mineMaxLevel)
             {
                 buyBtn.interactable = false;
             }
@@ -1111,7 +1111,7 @@ public class BusinessUI : MonoBehaviour
 
     private void UpdateUpgradeButton()
     {
-        if (gameController.GetMineBaseAmount(myIndex) >= 800)
+        if (gameController.GetMineBaseAmount(myIndex) >= DiggerJConstants.Constants.mineMaxLevel)
         {
             affordToUpgrade = false;
         }
@@ -1163,7 +1163,7 @@ public class BusinessUI : MonoBehaviour
         }
 
         // At max level the amount is forced to 0, but the cost computed above is still returned.
-        if (gameController.GetMineBaseAmount(myIndex) >= 800)
+        if (gameController.GetMineBaseAmount(myIndex) >= DiggerJConstants.Constants.mineMaxLevel)
         {
             mineUpgradeAmount = 0;
         }
@@ -1365,8 +1365,8 @@ public class BusinessUI : MonoBehaviour
 
     private double MinerExtractionPerSec(int id)
     {
-        double minerCapacity = gameController.GetExtractionPerSecOfMiner(id); 
-        return Math.Round(minerCapacity, 2);
+        double minerExtractionSec = gameController.GetExtractionPerSecOfMiner(id); 
+        return Math.Round(minerExtractionSec, 2);
     }
 
     private double MinerExtractionPerSecUpgrade(int id)
@@ -1405,7 +1405,7 @@ public class BusinessUI : MonoBehaviour
 
         bossTutorial.SetActive(false);
         gameController.platformUtils.SendEvent("Show Boss Popup", "mine", string.Empty + myIndex);
-        shafManagerIsSet = true;
+        hireManagerPopupShown = true;
         Facade.I.Popups.ShowHireManagerPopup(myIndex,
             _planetController.CurrentPlanet.businessConfig[myIndex].shaftManagerCost, BusinessIsAutomaticOrBoosted(),
             ManagerIsAffordToBuy(), (result =>
@@ -1441,7 +1441,7 @@ public class BusinessUI : MonoBehaviour
                 }
 
                 // The popup has closed: RefreshUI leaves it alone.
-                shafManagerIsSet = false;
+                hireManagerPopupShown = false;
                 
             }));
     }
@@ -1593,10 +1593,9 @@ public class BusinessUI : MonoBehaviour
         // second.
         _planetController.CurrentPlanet.businessConfig[myIndex].specialMineUnlockTimeLeft -= 1;
         
-        // The leading zero is harmless. The threshold is 86400 s, one day, and at or above it the
-        // time is shown with its days.
+        // At or above one day (86400 s) the time is shown with its days.
         if (_planetController.CurrentPlanet
-                .businessConfig[myIndex].specialMineUnlockTimeLeft >= 086400)
+                .businessConfig[myIndex].specialMineUnlockTimeLeft >= DiggerJConstants.Constants.dayInSeconds)
         {
             timeLeftToUnlockText.text = NumberUtils.TimeFormat(_planetController.CurrentPlanet
                 .businessConfig[myIndex].specialMineUnlockTimeLeft, true);

@@ -137,10 +137,9 @@ public class BusinessUI : MonoBehaviour
         ShowBoss();
     }
 
-    public bool BusinessIsUnlocked()
+    public bool BusinessIsLocked()
     {
-        // This returns wasLocked as it is, so true means the shaft is still locked, whatever the
-        // method name says.
+        // True while the shaft is still locked.
         return wasLocked;
     }
 
